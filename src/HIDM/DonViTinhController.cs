@@ -1,0 +1,193 @@
+using DalmevexMES.Common.DBHelper;
+using DBHelper = DalmevexMES.Common.DBHelper;
+using HIS_v2.Common;
+using HIS_v2.BO.DTO.ComboboxDTO;
+using log4net;
+using Oracle.ManagedDataAccess.Client;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using HIS_v2.BO.Models;
+using System.Data.Entity;
+using HIS_v2.BO.HIST;
+using System.Collections;
+
+namespace HIS_v2.BO.HIDM
+{
+    public class DonViTinhController
+    {
+        /// <summary>
+        /// One list is shared by every method here, so each method clears it before adding its own
+        /// parameters. Nothing left from an earlier call may stay in it, or that procedure would
+        /// receive extra arguments.
+        /// </summary>
+        private static List<OracleParameter> lstParam = new List<OracleParameter>();
+        private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+        private static Entities db = new Entities();
+        /// <summary>
+        /// This is read once, when the class is first used. Later changes to
+        /// LoginController.userInfor are not seen here.
+        /// </summary>
+        private static HIST_USERS user = LoginController.userInfor;
+        public static IList<HIDM_DVT> GetList(string searchKey, string hieuluc)
+        {
+            try
+            {
+                lstParam.Clear();
+                lstParam.Add(new OracleParameter("p_MA_TEN", OracleDbType.Varchar2, searchKey, ParameterDirection.Input));//Kiểu dữ liệu và hướng dữ liệu
+                lstParam.Add(new OracleParameter("p_ENABLED_FLAG", OracleDbType.Varchar2, hieuluc, ParameterDirection.Input));
+                // The procedure returns its rows through this cursor, and ExecuteProcToList maps
+                // them to HIDM_DVT.
+                lstParam.Add(new OracleParameter("p_OUT_DATA", OracleDbType.RefCursor, ParameterDirection.Output));
+                IList<HIDM_DVT> lst = DBHelper.DatabaseOracle.ExecuteProcToList<HIDM_DVT>("HIDM_DANH_MUC_PART2.HIDM_DVT_GET", lstParam);
+                return lst;
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex.Message);
+                // Errors produce an empty list, so the caller cannot tell a failure from a search
+                // with no matches. The cause only appears in the log.
+                return new List<HIDM_DVT>();
+            }
+
+        }
+
+        public static string UpdateDVT(HIDM_DVT dvt)
+        {
+            try
+            {
+                lstParam.Clear();
+                lstParam.Add(new OracleParameter("p_ID_DVT", OracleDbType.Decimal, dvt.ID_DVT, ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_MA_DVT", OracleDbType.Varchar2, dvt.MA_DVT, ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_MO_TA", OracleDbType.Varchar2, dvt.MO_TA, ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_LANG_CODE", OracleDbType.Varchar2, dvt.LANG_CODE, ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_DOMAIN_CODE", OracleDbType.Varchar2, dvt.DOMAIN_CODE, ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_UNIT_ID", OracleDbType.Decimal, dvt.UNIT_ID, ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_ENABLED_FLAG", OracleDbType.Varchar2, dvt.ENABLED_FLAG, ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_UPDATED_BY", OracleDbType.Decimal, dvt.UPDATED_BY, ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_MODULE", OracleDbType.Varchar2, dvt.MODULE, ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_GHI_CHU", OracleDbType.Varchar2, dvt.GHI_CHU, ParameterDirection.Input));
+                
+                // For a stored procedure the non-query call returns -1, so -1 is treated as
+                // success. Any other value produces the failure message.
+                int result = DBHelper.DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_PART2.PRC_HIDM_DVT_UPDATE", lstParam);
+                // An ID_DVT of 0 selects the "add" wording, and any other value selects the
+                // "update" wording. Only the message differs, and the same procedure runs in both
+                // cases.
+                return result == -1 ? "OK" : (dvt.ID_DVT == 0 ? "Thêm mới" : "Cập nhật thông tin ") + "đơn vị tính thất bại !";
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex.Message);
+                // The raw exception message is returned to the caller as the error text, in place
+                // of "OK".
+                return ex.Message;
+            }
+        }
+        public static string DeleteDVT(decimal[] id)
+        {
+            try
+            {
+                lstParam.Clear();
+                // All IDs go in one array to a single procedure call, so the delete is one round
+                // trip however many IDs there are.
+                lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_DVT", id, ParameterDirection.Input));
+                int result = DBHelper.DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_PART2.PRC_HIDM_DVT_DELETE", lstParam);
+                return result == -1 ? "OK" : "Xóa đơn vị tính thất bại !";
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex.Message);
+                return ex.Message;
+            }
+        }
+
+        public static string ImportToDB(List<HIDM_DICH_VU_KCB> lstdichVu)
+        {
+            try
+            {
+                lstParam.Clear();
+                // Each array is one column built in list order. Index i in every array refers to
+                // the same row, so all arrays must stay the same length and order.
+                var c1 = lstdichVu.Select(x => x.MA_DICH_VU).ToArray();
+                var c2 = lstdichVu.Select(x => x.TEN_DICH_VU).ToArray();
+                // .Value throws if any row has no value here, which also applies to DON_GIA_BH,
+                // UNIT_ID and LAST_UPDATED_BY. The catch then returns that exception's message,
+                // and nothing is sent to the database.
+                var c3 = lstdichVu.Select(x => x.ID_DV_TINH.Value).ToArray();
+                var c4 = lstdichVu.Select(x => x.DON_GIA_BH.Value).ToArray();
+                var c5 = lstdichVu.Select(x => x.NGAY_AD_GIA_BH).ToArray();
+                var c6 = lstdichVu.Select(x => x.MA_NHOM).ToArray();
+                var c7 = lstdichVu.Select(x => x.MA_LOAI).ToArray();
+                var c8 = lstdichVu.Select(x => x.MA_TT).ToArray();
+                var c9 = lstdichVu.Select(x => x.MA_QD).ToArray();
+                var c10 = lstdichVu.Select(x => x.LANG_CODE).ToArray();
+                var c11 = lstdichVu.Select(x => x.DOMAIN_CODE).ToArray();
+                var c12 = lstdichVu.Select(x => x.UNIT_ID.Value).ToArray();
+                var c13 = lstdichVu.Select(x => x.LAST_UPDATED_BY.Value).ToArray();
+                var c18 = lstdichVu.Select(x => x.ENABLED_FLAG).ToArray();
+                
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_MA_DICH_VU", c1, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_TEN_DICH_VU", c2, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateDecimalAssociativeArray("p_ID_DV_TINH", c3, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateDecimalAssociativeArray("p_DON_GIA_BH", c4, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_NGAY_AD_GIA_BH", c5, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_MA_NHOM", c6, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_MA_LOAI", c7, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_MA_TT", c8, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_MA_QD", c9, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_LANG_CODE", c10, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_DOMAIN_CODE", c11, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateDecimalAssociativeArray("p_UNIT_ID", c12, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateDecimalAssociativeArray("p_LAST_UPDATED_BY", c13, ParameterDirection.Input));
+               
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_ENABLED_FLAG", c18, ParameterDirection.Input));
+
+                int result = DBHelper.DatabaseOracle.ExecuteProcNonQuery("HIDM_DICH_VU_PKG.PRC_HIDM_DICH_VU_KCB_IMPORT", lstParam);
+                return result == -1 ? "OK" : "Nhập thông tin từ excel thất bại !";
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex.Message);
+                return ex.Message;
+            }
+        }
+        public static string ImportToDBDVT(List<HIDM_DVT> lstDVT, int deleteAll = 0)
+        {
+            try
+            {
+                lstParam.Clear();
+                for (int i = 0; i < lstDVT.Count; i++)
+                {
+                    lstParam.Clear();
+                    // The unit code and description are passed under the procedure's p_MA_NHA_CC
+                    // and p_TEN_NHA_CC names. Binding relies on these names, so they must match
+                    // the procedure's signature.
+                    lstParam.Add(new OracleParameter("p_MA_NHA_CC", OracleDbType.Varchar2, lstDVT[i].MA_DVT, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_TEN_NHA_CC", OracleDbType.Varchar2, lstDVT[i].MO_TA, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_UNIT_ID", OracleDbType.Decimal, lstDVT[i].UNIT_ID, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_UPDATED_BY", OracleDbType.Decimal, lstDVT[i].UPDATED_BY, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_LANG_CODE", OracleDbType.Varchar2, lstDVT[i].LANG_CODE, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_DOMAIN_CODE", OracleDbType.Varchar2, lstDVT[i].DOMAIN_CODE, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_ENABLED_FLAG", OracleDbType.Char, lstDVT[i].ENABLED_FLAG, ParameterDirection.Input));
+                    // The same deleteAll value goes with every row. The procedure therefore sees
+                    // the flag once per row, not once per import.
+                    lstParam.Add(new OracleParameter("p_DELETE_ALL", OracleDbType.Decimal, deleteAll, ParameterDirection.Input));
+
+                    // Each row is its own procedure call and its result is ignored. If row N
+                    // throws, rows before N are already written, and the exception message is
+                    // returned. An empty list makes no database call and still returns "OK".
+                    DBHelper.DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_PKG.PRC_HIDM_DVT_IMPORT", lstParam);
+                }
+                return "OK";
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex.Message);
+                return ex.Message;
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace HIS_v2.BO.Models
+{
+    /// <summary>
+    /// Read-only lookup of hospital types, one code and name per row.
+    /// </summary>
+    public class HIDM_DM_LOAI_BV_VW
+    {
+        public decimal ID_HIDM_DM_LOAI_BV { get; set; }
+        public string MA { get; set; }
+        public string TEN { get; set; }
+        public string LANG_CODE { get; set; }
+        public string DOMAIN_CODE { get; set; }
+        public decimal? UNIT_ID { get; set; }
+        public string ENABLED_FLAG { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+namespace HIS_v2.BO.Models
+{
+    public class HIDM_XU_TRI_SAU_KHAM_VW
+    {
+
+        /// <summary>
+        /// This is a lookup row made of a code and a name, scoped by language, domain and unit.
+        /// </summary>
+        public decimal ID_HIDM_XU_TRI_SAU_KHAM { get; set; }
+        public string MA { get; set; }
+        public string TEN { get; set; }
+        public string LANG_CODE { get; set; }
+        public string DOMAIN_CODE { get; set; }
+        public decimal? UNIT_ID { get; set; }
+    }
+}

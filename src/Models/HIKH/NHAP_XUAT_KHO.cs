@@ -1,0 +1,12 @@
+using log4net;
+using System.ComponentModel.DataAnnotations;
+
+namespace HIS_v2.BO.Models.HIKH
+{
+    /// <summary>
+    /// Internal and empty, so it is invisible outside this assembly and carries no data.
+    /// </summary>
+    class NHAP_XUAT_KHO
+    {
+    }
+}
