@@ -5,12 +5,11 @@ using System.Data;
 using HIS_v2.BO.Models;
 using HIS_v2.BO.HIST;
 using Entity = HIS_v2.BO.Models;
-using ZalneRex.Common.DBHelper;
+using DalmevexMES.Common.DBHelper;
 using System.Collections;
 using Oracle.ManagedDataAccess.Client;
 using System.Reflection;
 using log4net;
-using ZalneRex.Common;
 using System.Data.SqlClient;
 
 namespace HIS_v2.BO.HIDM

@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
-using ZalneRex.Common.DBHelper;
+using DalmevexMES.Common.DBHelper;
 
 namespace HIS_v2.BO.HIDM
 {

@@ -1,8 +1,6 @@
 using HIS_v2.BO.HIST;
 using HIS_v2.BO.Models;
 using HIS_v2.Common;
-using HIS_v2.Common.Parameter;
-using HIS_v2.Common.Response;
 using log4net;
 using Oracle.ManagedDataAccess.Client;
 using System;

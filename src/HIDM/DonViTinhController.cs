@@ -1,7 +1,6 @@
 using DalmevexMES.Common.DBHelper;
 using DBHelper = DalmevexMES.Common.DBHelper;
 using HIS_v2.Common;
-using HIS_v2.BO.DTO.ComboboxDTO;
 using log4net;
 using Oracle.ManagedDataAccess.Client;
 using System;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 
-using ZalneRex.Common;
+using DBHelper = DalmevexMES.Common.DBHelper;
 using HIS_v2.Common;
 using HIS_v2.BO.Models;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using HIS_v2.BO.Models;
 using DalmevexMES.Common.DBHelper;
-using HIS_v2.BO.Models.HIKB;
 using log4net;
 using Oracle.ManagedDataAccess.Client;
 using HIS_v2.BO.Models.Reports;

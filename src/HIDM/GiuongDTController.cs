@@ -10,6 +10,7 @@ using System.Configuration;
 using HIS_v2.BO.HIST;
 using System.Data.Common;
 using DalmevexMES.Common.DBHelper;
+using DBHelper = DalmevexMES.Common.DBHelper;
 
 namespace HIS_v2.BO.HIDM
 {

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using log4net;
 using DalmevexMES.Common.DBHelper;
+using DBHelper = DalmevexMES.Common.DBHelper;
 using HIS_v2.BO.Models;
 using DalmevexMES.Common;
 using HIS_v2.BO.HIST;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using HIS_v2.BO.Models;
 using Oracle.ManagedDataAccess.Client;
 using System.Data;
-using ZalneRex.Common.DBHelper;
+using DalmevexMES.Common.DBHelper;
 using System.Reflection;
 using log4net;
 using System.Data.SqlClient;

@@ -5,10 +5,8 @@ using System.Linq;
 using System.Configuration;
 using Oracle.ManagedDataAccess.Client;
 using System.Reflection;
-using HIS_v2.BO.Models.Stored;
 using HIS_v2.BO.Models;
 using HIS_v2.BO.Models.HIKH;
-using HIS_v2.BO.Models.Params;
 using HIS_v2.Common;
 
 namespace HIS_v2.BO.HIST

@@ -6,7 +6,7 @@ using Oracle.ManagedDataAccess.Client;
 using log4net;
 using System.Reflection;
 using System.Configuration;
-using ZalneRex.Common.DBHelper;
+using DalmevexMES.Common.DBHelper;
 using HIS_v2.BO.Models;
 
 namespace HIS_v2.BO.HIST

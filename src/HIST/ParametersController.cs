@@ -5,7 +5,7 @@ using Oracle.ManagedDataAccess.Client;
 using log4net;
 using System.Reflection;
 using System.Configuration;
-using ZalneRex.Common.DBHelper;
+using DalmevexMES.Common.DBHelper;
 using HIS_v2.BO.Models;
 using HIS_v2.BO.Models.HIST;
 

@@ -5,7 +5,7 @@ using System.Data;
 using System.Xml.Serialization;
 using log4net;
 using System.Reflection;
-using ZalneRex.Common.DBHelper;
+using DalmevexMES.Common.DBHelper;
 
 namespace HIS_v2.BO.HIST
 {

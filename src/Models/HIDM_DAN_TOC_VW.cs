@@ -1,5 +1,5 @@
 using System.Data.SqlClient;
-using ZalneRex.Common.DBHelper;
+using DalmevexMES.Common.DBHelper;
 
 namespace HIS_v2.BO.Models
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using log4net;
-using ZalneRex.Common.DBHelper;
+using DalmevexMES.Common.DBHelper;
 
 namespace HIS_v2.BO.Models
 {

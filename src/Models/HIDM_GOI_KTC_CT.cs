@@ -1,6 +1,6 @@
 using System.Data.SqlClient;
 using log4net;
-using ZalneRex.Common.DBHelper;
+using DalmevexMES.Common.DBHelper;
 
 namespace HIS_v2.BO.Models
 {

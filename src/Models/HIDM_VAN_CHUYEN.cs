@@ -1,6 +1,6 @@
 using System;
 using System.Data.SqlClient;
-using ZalneRex.Common.DBHelper;
+using DalmevexMES.Common.DBHelper;
 
 namespace HIS_v2.BO.Models
 {

@@ -1,4 +1,3 @@
-using HIS_v2.BO.Common;
 using System;
 namespace HIS_v2.BO.Models
 {

@@ -1,7 +1,5 @@
 using HIS_v2.BO.Models;
-using HIS_v2.BO.Models.Commons;
 using HIS_v2.BO.Models.Reports;
-using HIS_v2.BO.Repositories;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,7 +9,7 @@ using System.Reflection;
 using log4net;
 using Oracle.ManagedDataAccess.Client;
 using System.Security.Cryptography;
-using ZalneRex.Common.DBHelper;
+using DalmevexMES.Common.DBHelper;
 
 namespace HIS_v2.BO.Reports
 {

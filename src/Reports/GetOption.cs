@@ -173,9 +173,8 @@ namespace HIS_v2.BO.Reports
                     {
                         if (item.Trim() == "01" || item.Trim() == "02" || item.Trim() == "03")
                         {
-                            // The quarter is appended only if the text built so far does not
-                            // already contain that numeral.
-                            if (!KQ.Contains("I"))
+                            // The quarter is appended only if it is not already in the list.
+                            if (!HasQuarter(KQ, "I"))
                             {
                                 if (string.IsNullOrEmpty(KQ)) KQ = "I";
                                 else KQ += ", I";
@@ -185,7 +184,7 @@ namespace HIS_v2.BO.Reports
                         }
                         if (item.Trim() == "04" || item.Trim() == "05" || item.Trim() == "06")
                         {
-                            if (!KQ.Contains("II"))
+                            if (!HasQuarter(KQ, "II"))
                             {
 
                                 if (string.IsNullOrEmpty(KQ)) KQ = "II";
@@ -194,7 +193,7 @@ namespace HIS_v2.BO.Reports
                         }
                         if (item.Trim() == "07" || item.Trim() == "08" || item.Trim() == "09")
                         {
-                            if (!KQ.Contains("III"))
+                            if (!HasQuarter(KQ, "III"))
                             {
                                 if (string.IsNullOrEmpty(KQ)) KQ = "III";
                                 else KQ += ", III";
@@ -202,7 +201,7 @@ namespace HIS_v2.BO.Reports
                         }
                         if (item.Trim() == "10" || item.Trim() == "11" || item.Trim() == "12")
                         {
-                            if (!KQ.Contains("IV"))
+                            if (!HasQuarter(KQ, "IV"))
                             {
                                 if (string.IsNullOrEmpty(KQ)) KQ = "IV";
                                 else KQ += ", IV";
@@ -223,9 +222,9 @@ namespace HIS_v2.BO.Reports
 
         /// <summary>
         /// Returns two strings: the months from the start date's month through the end date's month
-        /// as "01, 02, …", and their quarters as "I, II, …". Only the month numbers are compared,
-        /// so if the end month is earlier than the start month, both strings come back empty. A
-        /// missing date defaults to today.
+        /// as "01, 02, …", and their quarters as "I, II, …", across years in date order. If the end
+        /// date is before the start month, both strings come back empty. A missing date defaults
+        /// to today.
         /// </summary>
         public static List<string> GetQuaterByTuNgay_DenNgay(string _tuNgay,string _denNgay)
         {
@@ -240,16 +239,16 @@ namespace HIS_v2.BO.Reports
                     TuNgay = Convert.ToDateTime(_tuNgay);
                 if (!string.IsNullOrEmpty(_denNgay))
                     DenNgay= Convert.ToDateTime(_denNgay);
-                // The loop walks month numbers only, so the years of the two dates play no part.
-                for (int i=TuNgay.Month;i<= DenNgay.Month;i++)
+                // The loop walks the first day of each month, so the years of the two dates count.
+                for (DateTime thang = new DateTime(TuNgay.Year, TuNgay.Month, 1); thang <= DenNgay; thang = thang.AddMonths(1))
                 {
-                    switch(i)
+                    switch(thang.Month)
                     {
                         case 1:
                             if(string.IsNullOrEmpty(lst_thang))
                                 lst_thang ="01";
                             else lst_thang+=", 01";
-                            if (!lst_quy.Contains("I"))
+                            if (!HasQuarter(lst_quy, "I"))
                             {
 
                                 if (string.IsNullOrEmpty(lst_quy)) lst_quy = "I";
@@ -260,7 +259,7 @@ namespace HIS_v2.BO.Reports
                             if (string.IsNullOrEmpty(lst_thang))
                                 lst_thang = "02";
                             else lst_thang += ", 02";
-                            if (!lst_quy.Contains("I"))
+                            if (!HasQuarter(lst_quy, "I"))
                             {
 
                                 if (string.IsNullOrEmpty(lst_quy)) lst_quy = "I";
@@ -271,7 +270,7 @@ namespace HIS_v2.BO.Reports
                             if (string.IsNullOrEmpty(lst_thang))
                                 lst_thang = "03";
                             else lst_thang += ", 03";
-                            if (!lst_quy.Contains("I"))
+                            if (!HasQuarter(lst_quy, "I"))
                             {
 
                                 if (string.IsNullOrEmpty(lst_quy)) lst_quy = "I";
@@ -282,7 +281,7 @@ namespace HIS_v2.BO.Reports
                             if (string.IsNullOrEmpty(lst_thang))
                                 lst_thang = "04";
                             else lst_thang += ", 04";
-                            if (!lst_quy.Contains("II"))
+                            if (!HasQuarter(lst_quy, "II"))
                             {
 
                                 if (string.IsNullOrEmpty(lst_quy)) lst_quy = "II";
@@ -293,7 +292,7 @@ namespace HIS_v2.BO.Reports
                             if (string.IsNullOrEmpty(lst_thang))
                                 lst_thang = "05";
                             else lst_thang += ", 05";
-                            if (!lst_quy.Contains("II"))
+                            if (!HasQuarter(lst_quy, "II"))
                             {
 
                                 if (string.IsNullOrEmpty(lst_quy)) lst_quy = "II";
@@ -304,7 +303,7 @@ namespace HIS_v2.BO.Reports
                             if (string.IsNullOrEmpty(lst_thang))
                                 lst_thang = "06";
                             else lst_thang += ", 06";
-                            if (!lst_quy.Contains("II"))
+                            if (!HasQuarter(lst_quy, "II"))
                             {
 
                                 if (string.IsNullOrEmpty(lst_quy)) lst_quy = "II";
@@ -315,7 +314,7 @@ namespace HIS_v2.BO.Reports
                             if (string.IsNullOrEmpty(lst_thang))
                                 lst_thang = "07";
                             else lst_thang += ", 07";
-                            if (!lst_quy.Contains("III"))
+                            if (!HasQuarter(lst_quy, "III"))
                             {
 
                                 if (string.IsNullOrEmpty(lst_quy)) lst_quy = "III";
@@ -326,7 +325,7 @@ namespace HIS_v2.BO.Reports
                             if (string.IsNullOrEmpty(lst_thang))
                                 lst_thang = "08";
                             else lst_thang += ", 08";
-                            if (!lst_quy.Contains("III"))
+                            if (!HasQuarter(lst_quy, "III"))
                             {
 
                                 if (string.IsNullOrEmpty(lst_quy)) lst_quy = "III";
@@ -337,7 +336,7 @@ namespace HIS_v2.BO.Reports
                             if (string.IsNullOrEmpty(lst_thang))
                                 lst_thang = "09";
                             else lst_thang += ", 09";
-                            if (!lst_quy.Contains("III"))
+                            if (!HasQuarter(lst_quy, "III"))
                             {
 
                                 if (string.IsNullOrEmpty(lst_quy)) lst_quy = "III";
@@ -348,7 +347,7 @@ namespace HIS_v2.BO.Reports
                             if (string.IsNullOrEmpty(lst_thang))
                                 lst_thang = "10";
                             else lst_thang += ", 10";
-                            if (!lst_quy.Contains("IV"))
+                            if (!HasQuarter(lst_quy, "IV"))
                             {
 
                                 if (string.IsNullOrEmpty(lst_quy)) lst_quy = "IV";
@@ -359,7 +358,7 @@ namespace HIS_v2.BO.Reports
                             if (string.IsNullOrEmpty(lst_thang))
                                 lst_thang = "11";
                             else lst_thang += ", 11";
-                            if (!lst_quy.Contains("IV"))
+                            if (!HasQuarter(lst_quy, "IV"))
                             {
 
                                 if (string.IsNullOrEmpty(lst_quy)) lst_quy = "IV";
@@ -370,7 +369,7 @@ namespace HIS_v2.BO.Reports
                             if (string.IsNullOrEmpty(lst_thang))
                                 lst_thang = "12";
                             else lst_thang += ", 12";
-                            if (!lst_quy.Contains("IV"))
+                            if (!HasQuarter(lst_quy, "IV"))
                             {
 
                                 if (string.IsNullOrEmpty(lst_quy)) lst_quy = "IV";
@@ -391,6 +390,11 @@ namespace HIS_v2.BO.Reports
                 log.Error(ex.Message);
                 return new List<string>();
             }
+        }
+
+        private static bool HasQuarter(string quarters, string quarter)
+        {
+            return quarters.Split(',').Any(q => q.Trim() == quarter);
         }
 
         /// <summary>
@@ -515,11 +519,11 @@ namespace HIS_v2.BO.Reports
                         // After "tỷ" the level wraps to 1, not 0. So the groups above a billion
                         // reuse "nghìn", "triệu" and "tỷ" on top of the "tỷ" already written.
                         if (level > 3) level = 1;
-                        // After a tens digit of 2 or more, a trailing 1 is written "một". A
+                        // After a tens digit of 2 or more, a trailing 1 is written "mốt". A
                         // trailing 5 after any non-zero tens digit becomes "lăm". For example, 15
                         // gives "mười lăm".
                         if (unit1 == 1 && unit10 > 1)
-                            result = "một " + result;
+                            result = "mốt " + result;
                         else
                         {
                             if (unit1 == 5 && unit10 > 0)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using HIS_v2.BO.Models;
 using HIS_v2.BO.Models.Reports;
-using ZalneRex.Common.DBHelper;
+using DalmevexMES.Common.DBHelper;
 using System.Reflection;
 using log4net;
 using Oracle.ManagedDataAccess.Client;

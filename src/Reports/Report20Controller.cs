@@ -4,13 +4,10 @@ using System.Collections.Generic;
 using HIS_v2.BO.Models;
 using Oracle.ManagedDataAccess.Client;
 using System.Data;
-using HIS_v2.BO.Models.HistoryTransaction;
-using HIS_v2.BO.Models.Treatment;
 using log4net;
 using HIS_v2.BO;
-using HIS_v2.BO.Models.MedicineType;
 using HIS_v2.BO.Models.Reports;
-using ZalneRex.Common.DBHelper;
+using DalmevexMES.Common.DBHelper;
 
 namespace HIS_v2.BO.Reports
 {

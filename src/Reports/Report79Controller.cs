@@ -3,7 +3,7 @@ using HIS_v2.BO.Models.Reports;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using ZalneRex.Common.DBHelper;
+using DalmevexMES.Common.DBHelper;
 using Oracle.ManagedDataAccess.Client;
 using log4net;
 

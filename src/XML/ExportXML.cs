@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using ZalneRex.Common.DBHelper;
+using DalmevexMES.Common.DBHelper;
 using System.Xml;
 using HIS_v2.BO.Models;
 using System.Configuration;

@@ -1,0 +1,9 @@
+namespace HIS_v2.BO.Models.HISTORY
+{
+    public class dsXml2
+    {
+        public dsXml2()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace HIS_v2.BO.Models.HISTORY
+{
+    public class dsXml3
+    {
+        public dsXml3()
+        {
+        }
+    }
+}
