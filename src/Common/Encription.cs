@@ -6,7 +6,7 @@ using System.Text;
 namespace HIS_v2.BO
 {
     /// <summary>
-    /// Triple DES (ECB, PKCS7) with the key of the "SecurityKey" setting, MD5-hashed when useHashing is set.
+    /// AES (ECB, PKCS7) with the key of the "SecurityKey" setting, SHA-256-hashed when useHashing is set.
     /// Encrypt gives Base64 text, which Decrypt turns back.
     /// </summary>
     public static class Encription
@@ -14,27 +14,27 @@ namespace HIS_v2.BO
         public static string Encrypt(string toEncrypt, bool useHashing)
         {
             byte[] data = Encoding.UTF8.GetBytes(toEncrypt);
-            using (TripleDES des = CreateCipher(useHashing))
+            using (Aes aes = CreateCipher(useHashing))
             {
-                return Convert.ToBase64String(des.EncryptEcb(data, PaddingMode.PKCS7));
+                return Convert.ToBase64String(aes.EncryptEcb(data, PaddingMode.PKCS7));
             }
         }
 
         public static string Decrypt(string cipherString, bool useHashing)
         {
             byte[] data = Convert.FromBase64String(cipherString);
-            using (TripleDES des = CreateCipher(useHashing))
+            using (Aes aes = CreateCipher(useHashing))
             {
-                return Encoding.UTF8.GetString(des.DecryptEcb(data, PaddingMode.PKCS7));
+                return Encoding.UTF8.GetString(aes.DecryptEcb(data, PaddingMode.PKCS7));
             }
         }
 
-        private static TripleDES CreateCipher(bool useHashing)
+        private static Aes CreateCipher(bool useHashing)
         {
             byte[] key = Encoding.UTF8.GetBytes(ConfigurationManager.AppSettings["SecurityKey"]);
-            TripleDES des = TripleDES.Create();
-            des.Key = useHashing ? MD5.HashData(key) : key;
-            return des;
+            Aes aes = Aes.Create();
+            aes.Key = useHashing ? SHA256.HashData(key) : key;
+            return aes;
         }
     }
 }

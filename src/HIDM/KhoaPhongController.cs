@@ -182,8 +182,8 @@ namespace HIS_v2.BO.HIDM
                 lstParam.Add(new OracleParameter("p_IS_CHILD", OracleDbType.Varchar2, khoaphong.IS_CHILD, ParameterDirection.Input));
 
 
-                int result = DBHelper.DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_HIDM_QUOC_GIA_UPDATE", lstParam);
-                return result == -1 ? "OK" : "Cập nhật thông tin  quốc gia thất bại !";
+                int result = DBHelper.DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_PKG.PRC_HIDM_KHOA_PHONG_ISCHILD", lstParam);
+                return result == -1 ? "OK" : "Cập nhật thông tin khoa phòng thất bại !";
             }
             catch (Exception ex)
             {

@@ -41,7 +41,7 @@ namespace HIS_v2.BO.HIST
                 PwdEncrypt = row["PASSWORD"].ToString();
                 decimal _userId = decimal.Parse(UserID);
 
-                if (LoginController.userInfor.ENABLED_FLAG == "N")
+                if (row["ENABLED_FLAG"].ToString() == "N")
                 {
                     return "Tài khoản đã bị khóa";
                 }
@@ -574,9 +574,9 @@ namespace HIS_v2.BO.HIST
         public static string GenPasswordDecrypt(string id, string pass)
         {
             string retVal = "";
-            var pwdDecrypt = Encription.Decrypt(pass.Trim().ToUpper(), true);
+            var pwdDecrypt = Encription.Decrypt(pass.Trim(), true);
             if (!string.IsNullOrEmpty(id))
-                retVal = Encription.Decrypt(id + pass.Trim().ToUpper(), true);
+                retVal = pwdDecrypt.Substring(id.Length);
             else retVal = pwdDecrypt;
             return retVal;
         }

@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using System.Linq;
+using HIS_v2.BO.HIDM;
+using HIS_v2.BO.Models;
+using Xunit;
+
+namespace HIS_v2.BO.Tests
+{
+    public class KhoaPhongTests
+    {
+        [Fact]
+        public void AddUpdateAndListDepartments()
+        {
+            HIDM_KHOA_PHONG khoa = new HIDM_KHOA_PHONG { MA_BP = "KN", TEN_BP = "Khoa Nội", UNIT_ID = 1, ENABLED_FLAG = "Y", UPDATED_BY = 1, IS_CHILD = "N" };
+            Assert.Equal("OK", KhoaPhongController.UpdateKhoaPhong(khoa));
+            HIDM_KHOA_PHONG saved = KhoaPhongController.GetListKP(0).Single(x => x.MA_BP == "KN");
+            Assert.Equal(1m, saved.ENABLED_FLAG_NUMBER);
+
+            saved.TEN_BP = "Khoa Nội tổng hợp";
+            Assert.Equal("OK", KhoaPhongController.UpdateKhoaPhong(saved));
+            saved.IS_CHILD = "Y";
+            Assert.Equal("OK", KhoaPhongController.UpdateKhoaPhong_ISCHILD(saved));
+            HIDM_KHOA_PHONG read = KhoaPhongController.GetListKP(saved.ID_BO_PHAN).Single();
+            Assert.Equal("Khoa Nội tổng hợp", read.TEN_BP);
+            Assert.Equal("Y", read.IS_CHILD);
+            Assert.Equal(1m, read.IS_CHILD_NUMBER);
+        }
+
+        [Fact]
+        public void ImportDepartmentsAsArrays()
+        {
+            List<HIDM_KHOA_PHONG> rows = new List<HIDM_KHOA_PHONG>
+            {
+                new HIDM_KHOA_PHONG { MA_BP = "IA1", TEN_BP = "Khoa A", UNIT_ID = 1, ENABLED_FLAG = "Y", UPDATED_BY = 1 },
+                new HIDM_KHOA_PHONG { MA_BP = "IA2", TEN_BP = "Khoa B", UNIT_ID = 1, ENABLED_FLAG = "N", UPDATED_BY = 1 },
+            };
+            Assert.Equal("OK", KhoaPhongController.ImportToDB(rows));
+            Assert.Equal("Khoa B", KhoaPhongController.GetListKP(0).Single(x => x.MA_BP == "IA2").TEN_BP);
+            rows[1].UPDATED_BY = null;
+            Assert.NotEqual("OK", KhoaPhongController.ImportToDB(rows));
+        }
+
+        [Fact]
+        public void ImportDepartmentsRowByRow()
+        {
+            List<HIDM_KHOA_PHONG> rows = new List<HIDM_KHOA_PHONG>
+            {
+                new HIDM_KHOA_PHONG { MA_BP = "IR1", TEN_BP = "Khoa cũ", UNIT_ID = 1, ENABLED_FLAG = "Y" },
+            };
+            Assert.Equal("OK", KhoaPhongController.ImportToDBKPhong(rows));
+            rows[0].TEN_BP = "Khoa mới";
+            Assert.Equal("OK", KhoaPhongController.ImportToDBKPhong(rows));
+            Assert.Equal("Khoa cũ", KhoaPhongController.GetListKP(0).Single(x => x.MA_BP == "IR1").TEN_BP);
+            Assert.Equal("OK", KhoaPhongController.ImportToDBKPhong(rows, 1));
+            Assert.Equal("Khoa mới", KhoaPhongController.GetListKP(0).Single(x => x.MA_BP == "IR1").TEN_BP);
+        }
+    }
+}
