@@ -133,3 +133,94 @@ CREATE TABLE hidm_khoa_phong (
     is_child text,
     update_date timestamp
 );
+
+CREATE TABLE hist_parameters (
+    param_id numeric PRIMARY KEY DEFAULT nextval('his_seq'),
+    param_code text,
+    param_name text,
+    param_value text,
+    description text,
+    param_value_type text,
+    app_can_edit text,
+    module text,
+    scope text,
+    domain_code text,
+    unit_id numeric,
+    id_bo_phan numeric,
+    enabled_flag text,
+    updated_by numeric,
+    update_date timestamp,
+    using_effect_date text,
+    display_flag text
+);
+
+CREATE TABLE hist_parameters_eff_date (
+    param_id numeric,
+    effect_date text,
+    param_value text,
+    description text,
+    enabled_flag text,
+    updated_by numeric,
+    update_date timestamp,
+    PRIMARY KEY (param_id, effect_date)
+);
+
+CREATE TABLE hidm_doi_tuong (
+    ma_doi_tuong text PRIMARY KEY,
+    dien_giai text,
+    nhom_doi_tuong text,
+    so_ngay_dvktc numeric,
+    da_tuyen text,
+    gia_tri_the_tu timestamp,
+    gia_tri_the_den timestamp,
+    is_active boolean NOT NULL DEFAULT true,
+    dinh_suat text,
+    ma_quyen_loi numeric,
+    khu_vuc_kk text,
+    dia_chi_dt text
+);
+
+-- Lookup lists that are views in the source database.
+CREATE TABLE hidm_duong_dung_vw (
+    id_hidm_duong_dung numeric PRIMARY KEY DEFAULT nextval('his_seq'),
+    ma text,
+    ten text,
+    lang_code text,
+    domain_code text,
+    unit_id numeric
+);
+
+CREATE TABLE hidm_dm_loai_duoc_vw (
+    id_hidm_dm_loai_duoc numeric PRIMARY KEY DEFAULT nextval('his_seq'),
+    ma text,
+    ten text,
+    lang_code text,
+    domain_code text,
+    unit_id numeric,
+    enabled_flag text
+);
+
+-- Staging tables of the insurance claim XML export (HIKB_XML.PRC_BHXH_XML fills them).
+CREATE TABLE xml_tonghop (
+    ma_lk text, ma_bn text, ho_ten text, ngay_sinh text, gioi_tinh numeric, dia_chi text, ma_the text, ma_dkbd text,
+    gt_the_tu text, gt_the_den text, mien_cung_ct text, ten_benh text, ma_benh text, ma_benhkhac text,
+    ma_lydo_vvien numeric, ma_noi_chuyen text, ma_tai_nan numeric, ngay_vao text, ngay_ra text, so_ngay_dtri numeric,
+    ket_qua_dtri numeric, tinh_trang_rv numeric, ngay_ttoan text, t_thuoc numeric, t_vtyt numeric, t_tongchi numeric,
+    t_bntt numeric, t_bncct numeric, t_bhtt numeric, t_nguonkhac numeric, t_ngoaids numeric, nam_qt numeric,
+    thang_qt numeric, ma_loai_kcb numeric, ma_khoa text, ma_cskcb text, ma_khuvuc text, ma_pttt_qt text, can_nang numeric
+);
+
+CREATE TABLE xml_bang_ctthuoc (
+    ma_lk text, ma_thuoc text, ma_nhom numeric, ten_thuoc text, don_vi_tinh text, ham_luong text, duong_dung text,
+    lieu_dung text, so_dang_ky text, tt_thau text, pham_vi numeric, tyle_tt numeric, so_luong numeric, don_gia numeric,
+    thanh_tien numeric, muc_huong numeric, t_nguonkhac numeric, t_bntt numeric, t_bhtt numeric, t_bncct numeric,
+    t_ngoaids numeric, ma_khoa text, ma_bac_si text, ma_benh text, ngay_yl text, ma_pttt numeric
+);
+
+CREATE TABLE xml_bang_ctdv (
+    ma_lk text, ma_dich_vu text, ma_vat_tu text, ma_nhom numeric, goi_vtyt text, ten_vat_tu text, ten_dich_vu text,
+    don_vi_tinh text, pham_vi numeric, so_luong numeric, don_gia numeric, tt_thau text, tyle_tt numeric,
+    thanh_tien numeric, t_trantt numeric, muc_huong numeric, t_nguonkhac numeric, t_bntt numeric, t_bhtt numeric,
+    t_bncct numeric, t_ngoalds numeric, ma_khoa text, ma_giuong text, ma_bac_si text, ma_benh text, ngay_yl text,
+    ngay_kq text, ma_pttt numeric
+);

@@ -77,3 +77,15 @@ BEGIN
     UPDATE hist_users SET last_signed_in = now(), enabled_flag = coalesce(p_flag, enabled_flag)
      WHERE user_id = p_user_id;
 END $$ LANGUAGE plpgsql;
+
+-- The rights strings of the user's enabled roles on one page (its file name).
+CREATE FUNCTION hist_pkg.prc_hist_check_permission(OUT p_out_permission refcursor, p_user_id numeric, p_file_name text) AS $$
+BEGIN
+    OPEN p_out_permission FOR
+        SELECT rp.role_id, rp.page_id, rp.control_string
+          FROM hist_user_role ur
+          JOIN hist_roles r ON r.role_id = ur.role_id AND r.enabled_flag = 'Y'
+          JOIN hist_role_page rp ON rp.role_id = ur.role_id AND coalesce(rp.is_active, true)
+          JOIN hist_pages_menu m ON m.page_id = rp.page_id
+         WHERE ur.user_id = p_user_id AND m.file_name = p_file_name;
+END $$ LANGUAGE plpgsql;

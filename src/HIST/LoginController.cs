@@ -549,6 +549,7 @@ namespace HIS_v2.BO.HIST
         public static void UpdateCurrentUser(HIST_USERS user, bool hieuLuc = true)
         {
              db = new Entities();
+            db.HIST_USERS.Attach(user);
             if (!hieuLuc)
             {
                 user.ENABLED_FLAG = "N";

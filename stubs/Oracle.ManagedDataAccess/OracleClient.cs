@@ -205,9 +205,12 @@ namespace Oracle.ManagedDataAccess.Client
         internal readonly NpgsqlConnection Inner = new NpgsqlConnection();
         internal OracleTransaction Transaction;
 
-        public OracleConnection() { }
+        public OracleConnection()
+        {
+            Inner.StateChange += (sender, e) => OnStateChange(e);
+        }
 
-        public OracleConnection(string connectionString)
+        public OracleConnection(string connectionString) : this()
         {
             ConnectionString = connectionString;
         }

@@ -11,6 +11,7 @@ namespace HIS_v2.BO.Tests
         [Fact]
         public void AddUpdateAndListDepartments()
         {
+            TestDb.Query("DELETE FROM hidm_khoa_phong WHERE ma_bp = 'KN'");
             HIDM_KHOA_PHONG khoa = new HIDM_KHOA_PHONG { MA_BP = "KN", TEN_BP = "Khoa Nội", UNIT_ID = 1, ENABLED_FLAG = "Y", UPDATED_BY = 1, IS_CHILD = "N" };
             Assert.Equal("OK", KhoaPhongController.UpdateKhoaPhong(khoa));
             HIDM_KHOA_PHONG saved = KhoaPhongController.GetListKP(0).Single(x => x.MA_BP == "KN");
@@ -43,6 +44,7 @@ namespace HIS_v2.BO.Tests
         [Fact]
         public void ImportDepartmentsRowByRow()
         {
+            TestDb.Query("DELETE FROM hidm_khoa_phong WHERE ma_bp = 'IR1'");
             List<HIDM_KHOA_PHONG> rows = new List<HIDM_KHOA_PHONG>
             {
                 new HIDM_KHOA_PHONG { MA_BP = "IR1", TEN_BP = "Khoa cũ", UNIT_ID = 1, ENABLED_FLAG = "Y" },

@@ -28,8 +28,8 @@ namespace HIS_v2.BO.Tests
         [Fact]
         public void LockedAccountCannotLogIn()
         {
-            TestDb.Query("INSERT INTO hist_users (user_id, login_name, password, unit_id, enabled_flag) VALUES (501, 'locked', '"
-                + LoginController.GenPasswordEncript("501", "pw") + "', 1, 'N') ON CONFLICT DO NOTHING");
+            TestDb.Query("DELETE FROM hist_users WHERE user_id = 501; INSERT INTO hist_users (user_id, login_name, password, unit_id, enabled_flag) VALUES (501, 'locked', '"
+                + LoginController.GenPasswordEncript("501", "pw") + "', 1, 'N')");
             Assert.Equal("Tài khoản đã bị khóa", LoginController.Login("locked", "pw"));
         }
 
@@ -48,8 +48,8 @@ namespace HIS_v2.BO.Tests
         [Fact]
         public void RecordLoginAndLock()
         {
-            TestDb.Query("INSERT INTO hist_users (user_id, login_name, password, unit_id, enabled_flag) VALUES (502, 'nurse', '"
-                + LoginController.GenPasswordEncript("502", "pw") + "', 1, 'Y') ON CONFLICT DO NOTHING");
+            TestDb.Query("DELETE FROM hist_users WHERE user_id = 502; INSERT INTO hist_users (user_id, login_name, password, unit_id, enabled_flag) VALUES (502, 'nurse', '"
+                + LoginController.GenPasswordEncript("502", "pw") + "', 1, 'Y')");
             LoginController.UpdateLastLogin(502, "Y");
             Assert.NotEqual(System.DBNull.Value, LoginController.LoginUsers(502).Rows[0]["LAST_SIGNED_IN"]);
             Assert.Equal("OK", LoginController.Login("nurse", "pw"));
