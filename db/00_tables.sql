@@ -224,3 +224,52 @@ CREATE TABLE xml_bang_ctdv (
     t_bncct numeric, t_ngoalds numeric, ma_khoa text, ma_giuong text, ma_bac_si text, ma_benh text, ngay_yl text,
     ngay_kq text, ma_pttt numeric
 );
+
+CREATE TABLE hidm_benh_vien (
+    id_benh_vien numeric PRIMARY KEY DEFAULT nextval('his_seq'),
+    ma_tinh text, ma_benh_vien text, ma_huyen text, ten_benh_vien text, hang_bv numeric, tuyen_bv numeric,
+    dia_chi text, loai_bv numeric, ma_cap_tren text, ma_xa text, quoc_gia numeric, lang_code text, scope text,
+    domain_code text, unit_id numeric, last_update_date timestamp, last_updated_by numeric, enabled_flag text,
+    data_source text, ten_tieng_anh text, ghi_chu text, stt numeric, ten_khong_dau text
+);
+
+CREATE TABLE hidm_dvhc (
+    id_dvhc numeric PRIMARY KEY DEFAULT nextval('his_seq'),
+    ma_dvhc text, ten_dvhc text, ten_tat text, ten_kd text, ma_cap_cha text, cap_dv numeric, ma_don_vi text,
+    ref_id text, lang_code text, scope text, domain_code text, unit_id numeric, last_update_date timestamp,
+    last_updated_by numeric, enabled_flag text, data_source text, ma_tinh text, ma_huyen text, ma_xa text,
+    ten_xa text, ten_huyen text, ten_tinh text
+);
+
+CREATE TABLE hidm_icd10 (
+    id_dm numeric PRIMARY KEY DEFAULT nextval('his_seq'),
+    ma_icd text, ten_icd text, ghi_chu text, benh_thuong_gap text, benh_dai_ngay text, benh_man_tinh text,
+    ma_khoa text, ngoai_dinh_suat text, gioi_tinh numeric, nhom_benh text, lang_code text, domain_code text,
+    unit_id numeric, last_update_date timestamp, last_updated_by numeric, enabled_flag text, data_source text,
+    id_icd_chuong numeric, id_icd_nhom numeric, ma_icd_anh_xa text, benh_yhct text
+);
+
+CREATE TABLE hidm_hoat_chat (
+    id_hoat_chat numeric PRIMARY KEY DEFAULT nextval('his_seq'),
+    ma_hc text, ten_hc text, lang_code text, domain_code text, unit_id numeric, nhom text, ma_atc text,
+    ma_thong_tu text, ghi_chu text, enabled_flag text, updated_by numeric, update_date timestamp
+);
+
+CREATE TABLE hidm_nha_cc (
+    id_nha_cc numeric PRIMARY KEY DEFAULT nextval('his_seq'),
+    ma_nha_cc text, ten_nha_cc text, lang_code text, domain_code text, unit_id numeric, id_nuoc numeric,
+    id_tinh_tp numeric, so_tai_khoan text, ma_so_thue text, dia_chi text, so_dt text, nguoi_lh text, ghi_chu text,
+    enabled_flag text, updated_by numeric, update_date timestamp
+);
+
+CREATE TABLE hidm_hang_sx (
+    id_hang_sx numeric PRIMARY KEY DEFAULT nextval('his_seq'),
+    ma_hang_sx text, ten_hang_sx text, lang_code text, domain_code text, unit_id numeric, id_nuoc_sx numeric,
+    ghi_chu text, enabled_flag text, updated_by numeric, update_date timestamp
+);
+
+CREATE TABLE tbyt_9324_dm_tai_nan_tt (
+    ma text PRIMARY KEY,
+    ten text,
+    ghi_chu text
+);

@@ -67,14 +67,17 @@ namespace HIS_v2.BO.HIST
 
         public void LoadDataTN()
         {
+            DTTaiNan = GetTaiNan();
         }
 
         public void LoadDataBS()
         {
+            dataBacSy = GetBacSy("");
         }
 
         public void LoadDataKP()
         {
+            DataKhoa = GetKhoa();
         }
 
         public void LoadDataDVHC()
@@ -284,9 +287,8 @@ namespace HIS_v2.BO.HIST
                 lstItem.Add(itemAll);
                 List<OracleParameter> lstOra = new List<OracleParameter>();
                 lstOra.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
-                // lstItem is reassigned to the procedure result here, so only the rows it returns
-                // are returned.
-                lstItem = DatabaseOracle.ExecuteProcToList<DropDownItem>("HIDM_HOAT_CHAT_GET_USE", lstOra).ToList();
+                // The procedure's rows follow the "all" entry.
+                lstItem.AddRange(DatabaseOracle.ExecuteProcToList<DropDownItem>("HIDM_HOAT_CHAT_GET_USE", lstOra));
                 return lstItem;
             }
             catch (Exception ex)
@@ -308,9 +310,8 @@ namespace HIS_v2.BO.HIST
                 lstItem.Add(itemAll);
                 List<OracleParameter> lstOra = new List<OracleParameter>();
                 lstOra.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
-                // lstItem is reassigned to the procedure result here, so only the rows it returns
-                // are returned.
-                lstItem = DatabaseOracle.ExecuteProcToList<DropDownItem>("HIDM_NHA_CC_GET_USE", lstOra).ToList();
+                // The procedure's rows follow the "all" entry.
+                lstItem.AddRange(DatabaseOracle.ExecuteProcToList<DropDownItem>("HIDM_NHA_CC_GET_USE", lstOra));
                 return lstItem;
             }
             catch (Exception ex)
@@ -404,9 +405,8 @@ namespace HIS_v2.BO.HIST
                 lstItem.Add(itemAll);
                 List<OracleParameter> lstOra = new List<OracleParameter>();
                 lstOra.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
-                // lstItem is reassigned to the procedure result here, so only the rows it returns
-                // are returned.
-                lstItem = DatabaseOracle.ExecuteProcToList<DropDownItem>("HIDM_HANG_SX_GET_USE", lstOra).ToList();
+                // The procedure's rows follow the "all" entry.
+                lstItem.AddRange(DatabaseOracle.ExecuteProcToList<DropDownItem>("HIDM_HANG_SX_GET_USE", lstOra));
                 return lstItem;
             }            
             catch (Exception ex)

@@ -129,9 +129,9 @@ namespace HIS_v2.BO.HIST
             }
             catch (Exception ex)
             {
-                // If Open or BeginTransaction threw, Transaction is still null. This line then
-                // throws a NullReferenceException that escapes the method.
-                myCommand.Transaction.Rollback();
+                // If Open or BeginTransaction threw, there is no transaction to roll back.
+                if (myCommand.Transaction != null)
+                    myCommand.Transaction.Rollback();
                 log.Error(ex.Message);
                 return ex.Message;
             }

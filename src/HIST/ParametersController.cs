@@ -124,8 +124,8 @@ namespace HIS_v2.BO.HIST
 
                 // Operator precedence matters here. The " tham số thất bại !" suffix binds only to
                 // the failure branch of the outer conditional, so success still returns plain
-                // "OK".
-                string result1 = kq == -1 ? "OK" : (ngaythang.PARAM_ID == 0 ? "Thêm mới" : "Thêm mới thông tin ") + " tham số thất bại !";
+                // "OK". The flag from CheckNgaythang tells an add from an update.
+                string result1 = kq == -1 ? "OK" : (i == 0 ? "Thêm mới" : "Cập nhật thông tin") + " tham số thất bại !";
                 return result1;
             }
             catch (Exception ex)
@@ -138,8 +138,8 @@ namespace HIS_v2.BO.HIST
 
         #region         XÓA tham số hệ thống
         /// <summary>
-        /// Deletes a batch of parameters in one call, passing the ids as an associative array. The
-        /// call goes to a procedure in HIDM_DANH_MUC_PART2, not HIST_PKG.
+        /// Deletes a batch of parameters with their dated values in one call, passing the ids as an
+        /// associative array.
         /// </summary>
         public static string DeletePARAM(decimal[] id)
         {
@@ -147,7 +147,7 @@ namespace HIS_v2.BO.HIST
             {
                 lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_PARAM_ID", id, ParameterDirection.Input));
-                int kq = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_PART2.HIST_PARAMETERS_DATE1_DELETE", lstParam);
+                int kq = DatabaseOracle.ExecuteProcNonQuery("HIST_PKG.PRC_PARAMETER_DELETE", lstParam);
                 return kq == -1 ? "OK" : "Xóa tham số hệ thống thất bại !";
             }
             catch (Exception ex)
@@ -174,12 +174,14 @@ namespace HIS_v2.BO.HIST
                 listpara.Add(new OracleParameter("p_OUT_DATA_DATE", OracleDbType.RefCursor, ParameterDirection.Output));
                 
                 System.Data.DataSet rs = DatabaseOracle.ExecuteProcDataSet("HIST_PKG.PRC_PARAMETER_GET", listpara);
-                // This only checks that at least one table exists, but Tables[1] is also read.
                 if (rs.Tables.Count > 0)
                 {
                     List<HIST_PARAMETERS> listpara1 = DatabaseOracle.ConvertDataTableToList<HIST_PARAMETERS>(rs.Tables[0]);
-                    List<HIST_PARAMETERS_EFF_DATE> listpara2 = DatabaseOracle.ConvertDataTableToList<HIST_PARAMETERS_EFF_DATE>(rs.Tables[1]);
                     lst.lstParamters = listpara1;
+                }
+                if (rs.Tables.Count > 1)
+                {
+                    List<HIST_PARAMETERS_EFF_DATE> listpara2 = DatabaseOracle.ConvertDataTableToList<HIST_PARAMETERS_EFF_DATE>(rs.Tables[1]);
                     lst.lstParamDate = listpara2;
                 }
                 return lst;

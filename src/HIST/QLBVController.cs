@@ -45,9 +45,9 @@ namespace HIS_v2.BO.HIST
             }
             catch (Exception ex)
             {
-                // If Open or BeginTransaction failed, Transaction is null here and the exception
-                // escapes the method.
-                myCommand.Transaction.Rollback();
+                // If Open or BeginTransaction failed, there is no transaction to roll back.
+                if (myCommand.Transaction != null)
+                    myCommand.Transaction.Rollback();
                 Console.Write(ex.Message);
                 return false;
             }
@@ -82,7 +82,8 @@ namespace HIS_v2.BO.HIST
             }
             catch (Exception ex)
             {
-                myCommand.Transaction.Rollback();
+                if (myCommand.Transaction != null)
+                    myCommand.Transaction.Rollback();
                 Console.Write(ex.Message);
                 return false;
             }

@@ -1,0 +1,37 @@
+-- Shared helpers of the catalogue functions.
+
+-- Saves one row of table t from the named column values: a new row with the next id when id is null
+-- or 0, otherwise an update of the row whose key column equals id. Returns the row's id.
+CREATE FUNCTION his_save(t text, key text, id numeric, vals jsonb) RETURNS numeric AS $$
+DECLARE
+    is_new boolean := coalesce(id, 0) = 0;
+    cols text;
+BEGIN
+    IF is_new THEN
+        id := nextval('his_seq');
+        vals := vals || jsonb_build_object(key, id);
+    END IF;
+    SELECT string_agg(quote_ident(k), ', ') INTO cols FROM jsonb_object_keys(vals) k;
+    IF is_new THEN
+        EXECUTE format('INSERT INTO %I (%s) SELECT %s FROM jsonb_populate_record(NULL::%I, $1)', t, cols, cols, t) USING vals;
+    ELSE
+        EXECUTE format('UPDATE %I SET (%s) = (SELECT %s FROM jsonb_populate_record(NULL::%I, $1)) WHERE %I = $2',
+                       t, cols, cols, t, key) USING vals, id;
+    END IF;
+    RETURN id;
+END $$ LANGUAGE plpgsql;
+
+-- Imports one row of table t. A row already holding the same codes is replaced when delete_all is 1
+-- and kept as it is otherwise.
+CREATE FUNCTION his_import(t text, key text, codes jsonb, vals jsonb, delete_all numeric) RETURNS void AS $$
+DECLARE
+    found boolean;
+BEGIN
+    IF delete_all = 1 THEN
+        EXECUTE format('DELETE FROM %I r WHERE to_jsonb(r) @> $1', t) USING codes;
+    ELSE
+        EXECUTE format('SELECT EXISTS (SELECT 1 FROM %I r WHERE to_jsonb(r) @> $1)', t) INTO found USING codes;
+        IF found THEN RETURN; END IF;
+    END IF;
+    PERFORM his_save(t, key, NULL, codes || vals);
+END $$ LANGUAGE plpgsql;
