@@ -273,3 +273,96 @@ CREATE TABLE tbyt_9324_dm_tai_nan_tt (
     ten text,
     ghi_chu text
 );
+
+-- Patients, visits and their orders.
+CREATE TABLE hidm_benh_nhan (
+    id_benh_nhan text PRIMARY KEY, unit_id numeric, domain_code text, ho_ten text, ten_khong_dau text,
+    so_bhyt text, gioi_tinh text, ngay_sinh text, dia_chi text, dia_chi_hc text, so_dt text, han_bhyt_tu text,
+    han_bhyt_den text, ma_dkkbd text, noi_dkkbd text, co_bhyt boolean, dan_toc text, quoc_tich text,
+    img_path text, nguoi_than text, id_bn_ht_cu text, thuoc_vung_kk text, nghe_nghiep text, so_cmt_hc text,
+    ghi_chu text, ngay_doi_the_bhyt text, last_update_date timestamp, last_updated_by numeric,
+    enabled_flag text, du_5_nam_bh text, du_6_thang_lt text, khong_cung_ct text, ngay_bd_ko_cct text,
+    id_dan_toc numeric, id_quoc_tich numeric, id_qh_nguoi_than numeric, so_dt_nguoi_than text
+);
+
+CREATE TABLE hidm_benh_nhan_bhyt (
+    id_luot_kham text, id_benh_nhan text, ho_ten text, ten_khong_dau text, so_bhyt text, gioi_tinh text,
+    ngay_sinh text, dia_chi text, dia_chi_hc text, han_bhyt_tu text, han_bhyt_den text, ma_dkkbd text,
+    noi_dkkbd text, ngay_ap_dung text, is_the_chinh text, thuoc_vung_kk text, is_doi_the integer,
+    muc_huong numeric, id_dia_chi_hc numeric
+);
+
+CREATE TABLE hikb_kham_hs (
+    id_luot_kham text PRIMARY KEY, ngay_kham text, id_benh_nhan text, ho_ten text, ho_ten_ko_dau text,
+    ngay_sinh text, gioi_tinh text, dia_chi text, id_dia_chi_hc numeric, dia_chi_hc text, so_cmt_hc text,
+    co_bhyt text, so_bhyt text, han_bhyt_tu text, han_bhyt_den text, ma_noi_dkkbd text, ma_ly_do_vv numeric,
+    noi_gioi_thieu text, id_icd_ngt numeric, ma_icd_ngt text, ten_icd_ngt text, trieu_chung text,
+    id_icd numeric, ma_icd text, ten_icd text, id_phong_kham numeric, ten_phong_kham text,
+    so_thu_tu_kham numeric, id_nhom_uu_tien numeric, xu_tri_sau_kham numeric, co_giu_the_bh numeric,
+    ban_kham numeric, ngay_ra_vien timestamp, tien_cong_kham numeric, tien_van_chuyen numeric,
+    id_icd_benh_phu numeric, ma_icd_benh_phu text, ten_benh_phu text, id_icd_benh_phu2 numeric,
+    ma_icd_benh_phu2 text, ten_benh_phu2 text, loi_dan text, ghi_chu text, ket_luan text, muc_huong numeric,
+    du_5_nam_bh text, du_6_thang_lt text, thuoc_vung_kk text, ap_ty_le boolean, khong_cung_ct text,
+    ngay_bd_ko_cct text, ma_cong_kham text, tien_cong_kham_bh numeric, trang_thai_hs text,
+    muc_huong_ra_vien numeric, noi_tru_cd boolean, so_ho_so text, id_tiep_nhan text, nguoi_tiep_nhan text,
+    ngay_tiep_nhan text, id_bac_sy_kham numeric, bac_sy_kham text, ma_noi_chuyen text, id_ket_qua_dt numeric,
+    id_tinh_trang_rv numeric, ten_dich_vu_kham text, so_thu_tu_tn numeric, so_lan_in_phieu numeric,
+    id_qh_nguoi_than numeric, ten_nguoi_than text, so_dt_nguoi_than text, chan_doan_sb text,
+    trang_thai_pk text, user_created text, date_created timestamp, last_modified timestamp, user_modified text,
+    ip_client text, unit_id numeric, chk_sum_str text, is_check_service_bhxh text, mo_ta_service_bhxh text,
+    xac_nhan_bp_vp text, id_cong_kham numeric, bhxh_tra numeric, ma_tai_nan text, ngay_ttoan text,
+    tam_ung numeric, khoa_du_lieu text
+);
+
+CREATE TABLE hikb_kham_ck (
+    id_kham_ck numeric PRIMARY KEY DEFAULT nextval('his_seq'), id_luot_kham text, lan_kham numeric,
+    ngay_kham text, id_phong_kham numeric, phong_kham text, stt_pk numeric, noi_dung text, ngay_tao timestamp,
+    trang_thai numeric, don_gia_bv numeric, don_gia_bh numeric, ma_chi_dinh text, id_bac_sy_cd numeric,
+    ten_bac_sy_cd text, da_in_phieu boolean, tien_cong_kham numeric, trang_thai_bn numeric,
+    tien_cong_kham_bh numeric, nop_tien_truoc text, id_cong_kham numeric, ma_cong_kham text,
+    ten_dich_vu_kham text
+);
+
+CREATE TABLE hikb_kham_cls (
+    id_chi_dinh numeric PRIMARY KEY DEFAULT nextval('his_seq'), id_luot_kham text, id_dich_vu numeric,
+    ma_dich_vu text, ten_dich_vu text, trong_dmbh text, ty_le_bh_tra numeric, id_dv_tinh numeric,
+    don_gia_bh numeric, don_gia_bv numeric, don_gia_khac numeric, so_luong numeric, thanh_tien numeric,
+    bhxh_cc_chi_tra numeric, bhxh_tra numeric, nguon_khac_tra numeric, da_in_phieu_cd text, bhyt_tam_thu text,
+    da_thanh_toan text, ma_nhom_cls text, so_phieu_cd text, loai_phieu text, ghi_chu text, unit_id numeric,
+    last_update_date timestamp, last_updated_by numeric, enabled_flag text, id_bac_sy_cd numeric,
+    ten_bac_sy_cd text, ngay_chi_dinh text, trang_thai_cd text, da_lay_mau text, id_mau text,
+    ngay_thuc_hien text, id_bac_sy_th numeric, ten_bac_sy_th text, id_noi_th numeric, ten_noi_th text,
+    ngay_tra_kq text, ket_qua text, id_bs_chan_doan numeric, ten_bs_chan_doan text, ket_luan text,
+    id_bs_ket_luan numeric, ten_bs_ket_luan text, imag_path1 text, imag_path2 text, imag_path3 text,
+    imag_path4 text, ma_nhom_vp text, ma_nhom_vp_cha text, loai text, muc_huong numeric
+);
+
+CREATE TABLE hikb_kham_ke_don (
+    id_chi_dinh numeric PRIMARY KEY DEFAULT nextval('his_seq'), id_luot_kham text, id_kho_cd numeric,
+    so_phieu_cd text, loai_phieu text, unit_id numeric, last_update_date timestamp, last_updated_by numeric,
+    id_bac_sy_cd numeric, ten_bac_sy_cd text, ngay_chi_dinh text, trang_thai_cd text, chk_sum_str text,
+    ma_vach text, loai_don numeric, da_in_phieu_cd text, da_thanh_toan text
+);
+
+CREATE TABLE hikb_kham_ke_don_ct (
+    id_chi_dinh numeric, id_kho_cd numeric, id_thuoc numeric, ma_thuoc text, ten_thuoc text, trong_dmbh text,
+    ty_le_bh_tra numeric, id_dv_tinh numeric, don_vi_tinh text, so_luong numeric, duong_dung text,
+    don_vi_dung text, luong_dung_sang numeric, luong_dung_chieu numeric, luong_dung_toi numeric,
+    cach_dung text, ghi_chu text, don_gia_bh numeric, don_gia_bv numeric, don_gia_khac numeric,
+    thanh_tien numeric, bhxh_cc_chi_tra numeric, bhxh_tra numeric, nguon_khac_tra numeric,
+    last_update_date timestamp, last_updated_by numeric, trang_thai_cd text, id_duong_dung numeric,
+    id_dv_dung numeric, stt_cd numeric, chk_sum_str text, ma_vach text, da_in_phieu_cd text,
+    da_thanh_toan text, so_phieu_cd text, loai_phieu text, unit_id numeric, muc_huong numeric
+);
+
+CREATE TABLE hivp_bang_ke_vp (
+    id_vien_phi numeric PRIMARY KEY DEFAULT nextval('his_seq'), id_luot_kham text, so_vao_vien text,
+    so_ho_so text, loai_kcb text, id_benh_nhan text, unit_id numeric, khoa_cd text, co_bhyt text, ngay_ps text,
+    id_dich_vu numeric, ma_dich_vu text, ten_dich_vu text, trong_dmbh text, ty_le_bh_tra numeric,
+    id_dv_tinh numeric, ten_dv_tinh text, don_gia_bh numeric, don_gia_bv numeric, don_gia_khac numeric,
+    so_luong numeric, thanh_tien numeric, bhxh_cc_chi_tra numeric, bhxh_tra numeric, nguon_khac_tra numeric,
+    ma_nhom_cls text, so_phieu_cd text, nhom_vp text, loai_dich_vu text, da_thanh_toan text,
+    dot_thanh_toan numeric, ngay_tt text, khoa_th text, da_thuc_hien text, muc_huong_vv numeric,
+    muc_huong_rv numeric, id_khoa_cd numeric, id_khoa_th numeric, id_bien_lai numeric, id_chi_dinh numeric,
+    so_bhyt text
+);

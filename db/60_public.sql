@@ -57,3 +57,61 @@ CREATE FUNCTION hidm_hang_sx_get_use(OUT p_cur refcursor) AS $$
 BEGIN
     OPEN p_cur FOR SELECT id_hang_sx AS value, ten_hang_sx AS text FROM hidm_hang_sx WHERE enabled_flag = 'Y' ORDER BY ten_hang_sx;
 END $$ LANGUAGE plpgsql;
+
+-- Reception and visits.
+CREATE FUNCTION benh_vien_get_by(ovalue text, OUT curparam refcursor) AS $$
+BEGIN
+    OPEN curparam FOR SELECT * FROM hidm_benh_vien WHERE ma_benh_vien = ovalue;
+END $$ LANGUAGE plpgsql;
+
+-- The next patient code of the unit's year: two digits of the year and a six-digit running number.
+CREATE FUNCTION getidbn(p_unit_id text, OUT p_cursor refcursor) AS $$
+BEGIN
+    OPEN p_cursor FOR
+        SELECT to_char(current_date, 'YY') || lpad((coalesce(max(substr(id_benh_nhan, 3)::numeric), 0) + 1)::text, 6, '0') AS id_benh_nhan
+          FROM hidm_benh_nhan
+         WHERE id_benh_nhan ~ ('^' || to_char(current_date, 'YY') || '[0-9]{6}$') AND unit_id = p_unit_id::numeric;
+END $$ LANGUAGE plpgsql;
+
+-- Saves the patient's details: adds the patient when the code is new.
+CREATE FUNCTION proc_hidm_benh_nhan_update(p_id_benh_nhan text, p_unit_id numeric, p_domain_code text, p_ho_ten text,
+        p_ten_khong_dau text, p_so_bhyt text, p_gioi_tinh text, p_ngay_sinh text, p_dia_chi text, p_dia_chi_hc text,
+        p_so_dt text, p_han_bhyt_tu text, p_han_bhyt_den text, p_ma_dkkbd text, p_noi_dkkbd text, p_co_bhyt numeric,
+        p_dan_toc text, p_quoc_tich text, p_img_path text, p_nguoi_than text, p_id_bn_ht_cu text, p_thuoc_vung_kk text,
+        p_nghe_nghiep text, p_so_cmt_hc text, p_ghi_chu text, p_ngay_doi_the_bhyt text, p_last_update_date timestamp,
+        p_last_updated_by numeric, p_enabled_flag text, p_du_5_nam_bh text, p_du_6_thang_lt text, p_khong_cung_ct text,
+        p_ngay_bd_ko_cct text, p_id_dan_toc numeric, p_id_quoc_tich numeric, p_id_qh_nguoi_than numeric,
+        p_so_dt_nguoi_than text) RETURNS void AS $$
+    INSERT INTO hidm_benh_nhan VALUES (p_id_benh_nhan, p_unit_id, p_domain_code, p_ho_ten, p_ten_khong_dau, p_so_bhyt,
+           p_gioi_tinh, p_ngay_sinh, p_dia_chi, p_dia_chi_hc, p_so_dt, p_han_bhyt_tu, p_han_bhyt_den, p_ma_dkkbd,
+           p_noi_dkkbd, p_co_bhyt <> 0, p_dan_toc, p_quoc_tich, p_img_path, p_nguoi_than, p_id_bn_ht_cu, p_thuoc_vung_kk,
+           p_nghe_nghiep, p_so_cmt_hc, p_ghi_chu, p_ngay_doi_the_bhyt, coalesce(p_last_update_date, now()),
+           p_last_updated_by, p_enabled_flag, p_du_5_nam_bh, p_du_6_thang_lt, p_khong_cung_ct, p_ngay_bd_ko_cct,
+           p_id_dan_toc, p_id_quoc_tich, p_id_qh_nguoi_than, p_so_dt_nguoi_than)
+    ON CONFLICT (id_benh_nhan) DO UPDATE SET (unit_id, domain_code, ho_ten, ten_khong_dau, so_bhyt, gioi_tinh, ngay_sinh,
+           dia_chi, dia_chi_hc, so_dt, han_bhyt_tu, han_bhyt_den, ma_dkkbd, noi_dkkbd, co_bhyt, dan_toc, quoc_tich,
+           img_path, nguoi_than, id_bn_ht_cu, thuoc_vung_kk, nghe_nghiep, so_cmt_hc, ghi_chu, ngay_doi_the_bhyt,
+           last_update_date, last_updated_by, enabled_flag, du_5_nam_bh, du_6_thang_lt, khong_cung_ct, ngay_bd_ko_cct,
+           id_dan_toc, id_quoc_tich, id_qh_nguoi_than, so_dt_nguoi_than)
+         = (EXCLUDED.unit_id, EXCLUDED.domain_code, EXCLUDED.ho_ten, EXCLUDED.ten_khong_dau, EXCLUDED.so_bhyt,
+           EXCLUDED.gioi_tinh, EXCLUDED.ngay_sinh, EXCLUDED.dia_chi, EXCLUDED.dia_chi_hc, EXCLUDED.so_dt,
+           EXCLUDED.han_bhyt_tu, EXCLUDED.han_bhyt_den, EXCLUDED.ma_dkkbd, EXCLUDED.noi_dkkbd, EXCLUDED.co_bhyt,
+           EXCLUDED.dan_toc, EXCLUDED.quoc_tich, EXCLUDED.img_path, EXCLUDED.nguoi_than, EXCLUDED.id_bn_ht_cu,
+           EXCLUDED.thuoc_vung_kk, EXCLUDED.nghe_nghiep, EXCLUDED.so_cmt_hc, EXCLUDED.ghi_chu,
+           EXCLUDED.ngay_doi_the_bhyt, EXCLUDED.last_update_date, EXCLUDED.last_updated_by, EXCLUDED.enabled_flag,
+           EXCLUDED.du_5_nam_bh, EXCLUDED.du_6_thang_lt, EXCLUDED.khong_cung_ct, EXCLUDED.ngay_bd_ko_cct,
+           EXCLUDED.id_dan_toc, EXCLUDED.id_quoc_tich, EXCLUDED.id_qh_nguoi_than, EXCLUDED.so_dt_nguoi_than);
+$$ LANGUAGE sql;
+
+-- Deleting a visit: its service orders, its examinations, then the visit record.
+CREATE FUNCTION del_hikb_cls_bylk(p_lk text) RETURNS void AS $$
+    DELETE FROM hikb_kham_cls WHERE id_luot_kham = p_lk;
+$$ LANGUAGE sql;
+
+CREATE FUNCTION del_hikb_ck_bylk(p_lk text) RETURNS void AS $$
+    DELETE FROM hikb_kham_ck WHERE id_luot_kham = p_lk;
+$$ LANGUAGE sql;
+
+CREATE FUNCTION del_luot_kham_bylk(p_lk text) RETURNS void AS $$
+    DELETE FROM hikb_kham_hs WHERE id_luot_kham = p_lk;
+$$ LANGUAGE sql;

@@ -30,7 +30,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         private static Entities db = new Entities();
         private static HIST_USERS user = LoginController.userInfor;
-        public static IList<HIDM_DICH_VU_KCB> LoadBenhNhan(String idTen, String gioiTinh, string diaChi, decimal index, decimal pageSize)
+        public static IList<HIDM_BENH_NHAN> LoadBenhNhan(String idTen, String gioiTinh, string diaChi, decimal index, decimal pageSize)
         {
             try
             {
@@ -46,10 +46,7 @@ namespace HIS_v2.BO.HIDM
                 // p_TOTAL_PAGE is bound as an output but never read back, so callers get one page
                 // of rows and no page count.
                 paramCollection.Add(new OracleParameter("p_TOTAL_PAGE", OracleDbType.Decimal, ParameterDirection.Output));
-                // The call returns HIDM_DICH_VU_KCB rows from the service paging procedure, not
-                // HIDM_BENH_NHAN rows, even though the filters passed are patient name, sex and
-                // address.
-                IList<HIDM_DICH_VU_KCB> data = DatabaseOracle.ExecuteProcToList<HIDM_DICH_VU_KCB>("HIDM_DANH_MUC_PART2.PRC_HIDM_DICH_VU_KCB_PAGING", paramCollection);
+                IList<HIDM_BENH_NHAN> data = DatabaseOracle.ExecuteProcToList<HIDM_BENH_NHAN>("HIDM_DANH_MUC_PART2.PRC_HIDM_BENH_NHAN_PAGING", paramCollection);
                 return data;
             }
             catch (Exception ex)
@@ -57,7 +54,7 @@ namespace HIS_v2.BO.HIDM
                 // Only the message is logged and an empty list is returned, so a failed query
                 // looks the same to the caller as a search with no matches.
                 log.Error(ex.Message);
-                return new List<HIDM_DICH_VU_KCB>();
+                return new List<HIDM_BENH_NHAN>();
             }
         }
 

@@ -45,17 +45,21 @@ namespace HIS_v2.BO.HIST
 
         // MA_BENH_VIEN
         private static DataTable dtbv;  // store date from Database
+        private static string dtbvValue;
         /// <summary>
-        /// Returns the first non-empty hospital table ever loaded and, once it is cached, ignores
-        /// value and leaves maBenh as "" for every later call.
+        /// Returns the hospital table of value, kept from the last non-empty lookup when value is
+        /// the same, and sets maBenh from its first row.
         /// </summary>
         public static DataTable Get_benh_vien_by(string value, ref string maBenh)
         {
             // chi load 1 lan
             maBenh = "";
-            // Cache hit skips the database entirely, so maBenh is not filled from the cached rows.
-            if (dtbv != null && dtbv.Rows.Count > 0)
+            // A cache hit for the same value skips the database.
+            if (dtbv != null && dtbv.Rows.Count > 0 && dtbvValue == value)
+            {
+                maBenh = dtbv.Rows[0]["MA_BENH_VIEN"].ToString();
                 return dtbv;
+            }
 
             OracleDataAdapter nguon = new OracleDataAdapter();
             DataTable thenguon = new DataTable();
@@ -74,7 +78,10 @@ namespace HIS_v2.BO.HIST
                     // Only a non-empty result is cached, so an empty result is fetched again on
                     // the next call.
                     if (thenguon.Rows.Count > 0)
+                    {
                         dtbv = thenguon;
+                        dtbvValue = value;
+                    }
                     // With no rows this throws; the catch then logs it and returns an empty table,
                     // leaving maBenh as "".
                     maBenh = thenguon.Rows[0]["MA_BENH_VIEN"].ToString();
@@ -640,7 +647,7 @@ namespace HIS_v2.BO.HIST
                 // BHTT
                 CurrentDV.BHTT = CO_BHYT.Value ? (CurrentDV.TRONG_DMBH == "Y" ? ((CurrentDV.DON_GIA ?? 0) * CurrentDV.SO_LUONG * (CurrentDV.TY_LE ?? 0)) * MUC_HUONG : 0) : 0;
                 // BENH_NHAN_TT
-                CurrentDV.BENH_NHAN_TT = CO_BHYT.Value ? (CurrentDV.THANH_TIEN - CurrentDV.THANH_TIEN * CurrentDV.TY_LE) - CurrentDV.NGUON_KHAC : CurrentDV.THANH_TIEN;
+                CurrentDV.BENH_NHAN_TT = CO_BHYT.Value ? (CurrentDV.THANH_TIEN - CurrentDV.BHTT) - CurrentDV.NGUON_KHAC : CurrentDV.THANH_TIEN;
             }
         }
 
