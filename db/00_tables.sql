@@ -366,3 +366,132 @@ CREATE TABLE hivp_bang_ke_vp (
     muc_huong_rv numeric, id_khoa_cd numeric, id_khoa_th numeric, id_bien_lai numeric, id_chi_dinh numeric,
     so_bhyt text
 );
+
+-- Catalogues.
+
+CREATE TABLE hidm_dich_vu_kham (
+    id_dich_vu numeric PRIMARY KEY DEFAULT nextval('his_seq'), ma_dich_vu text, ten_dich_vu text,
+    trong_dmbh text, ma_nhom text, ten_tat text, ten_khong_dau text, ma_loai text, loai text, loai_phieu text,
+    ghi_chu text, lang_code text, domain_code text, unit_id numeric, last_update_date timestamp,
+    last_updated_by numeric, enabled_flag text, data_source text, id_dv_cap_cha numeric, id_dv_tinh numeric,
+    don_gia_bh numeric, don_gia_bv numeric, don_gia_khac numeric, ngay_ad_gia_bh text, ngay_ad_gia_bv text,
+    don_gia_bh_cu numeric, don_gia_bv_cu numeric, ty_le_bh numeric, ma_anh_xa text
+);
+
+CREATE TABLE hidm_dvt (
+    id_dvt numeric PRIMARY KEY DEFAULT nextval('his_seq'), ma_dvt text, mo_ta text, lang_code text,
+    domain_code text, unit_id numeric, enabled_flag text, updated_by numeric, update_date timestamp,
+    module text, ghi_chu text
+);
+
+CREATE TABLE hidm_icd10_chuong (
+    id_dm numeric PRIMARY KEY DEFAULT nextval('his_seq'), ma numeric, ten text, lang_code text,
+    domain_code text, unit_id numeric, last_update_date timestamp, last_updated_by numeric, enabled_flag text,
+    data_source text
+);
+
+CREATE TABLE hidm_icd10_nhom (
+    id_dm numeric PRIMARY KEY DEFAULT nextval('his_seq'), id_chuong numeric, ma text, ten text, lang_code text,
+    domain_code text, unit_id numeric, last_update_date timestamp, last_updated_by numeric, enabled_flag text,
+    data_source text
+);
+
+CREATE TABLE hidm_flex_values (
+    flex_value_id numeric PRIMARY KEY DEFAULT nextval('his_seq'), flex_value_set text, flex_value text,
+    last_update_date timestamp, last_updated_by numeric, creation_date timestamp, created_by numeric,
+    description text, enabled_flag text, summary_flag text, parent_flex_value_id numeric,
+    hierarchy_level numeric, flex_value_category text, attribute1 text, attribute2 text, attribute3 text,
+    attribute4 text, attribute5 text, unit_id numeric, display_order numeric, lang_code text,
+    description_ref text, brief_name text, domain_code text
+);
+
+CREATE TABLE hidm_flex_value_categories (
+    flex_value_category_id numeric PRIMARY KEY DEFAULT nextval('his_seq'), flex_value_set text,
+    flex_value_category text, description text, enabled_flag text, last_update_date timestamp,
+    last_updated_by numeric, creation_date timestamp, created_by numeric, parent_flex_value_category text,
+    note text, form_display_flag text, display_order numeric, lang_code text, data_source text,
+    domain_code text, unit_id numeric, description_ref text, module text
+);
+
+CREATE TABLE hidm_van_chuyen (
+    id_hang_hoa numeric PRIMARY KEY DEFAULT nextval('his_seq'), ma_hang text, ten_hang text, don_gia numeric,
+    ty_le numeric, thanh_tien numeric, unit_id numeric, user_created numeric, date_created timestamp,
+    enabled_flag text, user_modify numeric, date_modify timestamp, khoang_cach numeric
+);
+
+CREATE TABLE hidm_dich_vu_kcb (
+    id_dich_vu numeric PRIMARY KEY DEFAULT nextval('his_seq'), ma_dich_vu text, ten_dich_vu text,
+    trong_dmbh text, id_dv_tinh numeric, don_gia_bh numeric, don_gia_bv numeric, don_gia_khac numeric,
+    ngay_ad_gia_bh text, ngay_ad_gia_bv text, don_gia_bh_cu numeric, don_gia_bv_cu numeric, ma_nhom text,
+    ty_le_bh numeric, ten_tat text, ten_ko_dau text, ma_loai text, loai text, loai_phieu text, ghi_chu text,
+    ma_tt text, ten_tt text, ma_qd text, ten_qd text, ma_tuong_duong text, lang_code text, domain_code text,
+    unit_id numeric, last_update_date timestamp, last_updated_by numeric, enabled_flag text, data_source text,
+    id_dv_cap_cha numeric, ma_nhom_cha text, ma_anh_xa text, id_nhom_cd_cls numeric, bhyt_nop_phi text,
+    id_noi_thuc_hien numeric, phong_thuc_hien text, thuong_dung text, ma_khoa text, don_gia_bh_tt15 numeric,
+    don_gia_bv_tt15 numeric
+);
+
+CREATE TABLE hidm_giuong_dt (
+    id_giuong numeric PRIMARY KEY DEFAULT nextval('his_seq'), id_bo_phan text, unit_id numeric, ma_giuong text,
+    ten_giuong text, trong_dmbh text, ty_le_bh numeric, id_dv_tinh numeric, don_gia_bh numeric,
+    don_gia_bv numeric, don_gia_khac numeric, ngay_ad_gia_bh text, ngay_ad_gia_bv text, don_gia_bh_cu numeric,
+    don_gia_bv_cu numeric, id_loai_giuong numeric, ma_nhom text, sl_ghep_max numeric, data_source text,
+    lang_code text, enabled_flag text, updated_by numeric, update_date timestamp, domain_code text,
+    ma_giuong_4210 text
+);
+
+CREATE TABLE hidm_loai_giuong (
+    id_loai_giuong numeric PRIMARY KEY DEFAULT nextval('his_seq'), ma_dich_vu text, ten_dich_vu text,
+    id_dv_tinh numeric, don_gia_bh numeric, don_gia_bv numeric, don_gia_khac numeric, don_gia_bh_cu numeric,
+    don_gia_bv_cu numeric, ma_nhom text, ty_le_bh numeric, ma_loai text, loai text, loai_phieu text,
+    ghi_chu text, ma_tt text, ten_tt text, ma_qd text, ten_qd text, lang_code text, domain_code text,
+    unit_id numeric, last_update_date timestamp, last_updated_by numeric, enabled_flag text, data_source text,
+    id_dv_cap_cha numeric, ma_nhom_cha text, ma_anh_xa text, ma_tien_giuong text, don_gia_bh_tt15 numeric,
+    don_gia_bv_tt15 numeric
+);
+
+CREATE TABLE hidm_duoc (
+    id_hang_hoa numeric PRIMARY KEY DEFAULT nextval('his_seq'), ma_hang text, ten_hang text, lang_code text,
+    domain_code text, unit_id numeric, id_hoat_chat numeric, quy_cach text, ham_luong text, id_nhom numeric,
+    ma_nhom_byt text, id_loai numeric, id_loai_duoc numeric, bar_code text, id_duong_dung numeric,
+    luong_dung_sang numeric, luong_dung_chieu numeric, luong_dung_toi numeric, cach_dung text, ghi_chu text,
+    id_dv_tinh numeric, id_dv_dung numeric, trong_dm_bhyt text, ty_le_bhyt numeric, so_dang_ky text,
+    thiet_yeu text, id_nuoc_sx numeric, id_hang_sx numeric, id_nha_cc numeric, ma_anh_xa text,
+    enabled_flag text, updated_by numeric, update_date timestamp, don_gia numeric, gia_bv numeric,
+    ngay_ap_dung text, canh_bao_hh numeric, ten_tat text, ma_loai text, thong_tin_thau text,
+    tran_thanh_toan numeric, is_stent numeric, is_by numeric, ma_khoa text
+);
+
+CREATE TABLE hidm_nuoc_sx (
+    id_nuoc_sx numeric PRIMARY KEY DEFAULT nextval('his_seq'), ma_nuoc_sx text, ten_nuoc_sx text, ghi_chu text,
+    enabled_flag text
+);
+
+CREATE TABLE hidm_goi_ktc (
+    ma_goi text PRIMARY KEY, ten_goi text, ghi_chu text, unit_id numeric, user_created numeric,
+    date_created timestamp, muc_huong numeric, enabled_flag text, user_modify numeric, date_modify timestamp,
+    lang_code text
+);
+
+CREATE TABLE hidm_goi_ktc_ct (
+    id_vat_tu numeric, ma_vat_tu text, ten_vat_tu text, so_luong numeric, don_gia numeric, thanh_tien numeric,
+    tran_tt numeric, bhtt numeric, bncct numeric, bntt numeric, ma_goi text
+);
+
+CREATE TABLE hidm_ql_bhyt (
+    id_quyen_loi numeric PRIMARY KEY DEFAULT nextval('his_seq'), ma_ql numeric, ql_chung numeric,
+    ql_dvkt_cao text, ql_van_chuyen text, doi_tuong text, dien_giai text, ql_dv_ktc numeric,
+    gh_luongtt numeric, ngay_ap_dung text, ap_ty_le text, enabled_flag text
+);
+
+CREATE TABLE hidm_quan_nhan (
+    id numeric PRIMARY KEY DEFAULT nextval('his_seq'), ho_ten text, ma_the text, ma_can_bo text,
+    ngay_sinh timestamp, gioi_tinh numeric, ngay_nhap_ngu timestamp, ngay_xuat_ngu timestamp,
+    ly_do_xuat_ngu text, cap_bac text, chuc_vu text, don_vi text, dan_toc numeric, trinh_do text, lien_he text,
+    ngay_tao timestamp, nguoi_tao numeric, enabled_flag text
+);
+
+CREATE TABLE hidm_dm_hang_bv_vw (
+    id_hidm_dm_hang_bv numeric PRIMARY KEY DEFAULT nextval('his_seq'),
+    ma text, ten text, lang_code text, domain_code text, unit_id numeric, enabled_flag text
+);

@@ -1,13 +1,14 @@
 -- Shared helpers of the catalogue functions.
 
--- Saves one row of table t from the named column values: a new row with the next id when id is null
--- or 0, otherwise an update of the row whose key column equals id. Returns the row's id.
+-- Saves one row of table t from the named column values: a new row, with the next id in its key column
+-- when key is given, when id is null or 0; otherwise an update of the row whose key column equals id.
+-- Returns the row's id.
 CREATE FUNCTION his_save(t text, key text, id numeric, vals jsonb) RETURNS numeric AS $$
 DECLARE
     is_new boolean := coalesce(id, 0) = 0;
     cols text;
 BEGIN
-    IF is_new THEN
+    IF is_new AND key IS NOT NULL THEN
         id := nextval('his_seq');
         vals := vals || jsonb_build_object(key, id);
     END IF;
@@ -34,4 +35,10 @@ BEGIN
         IF found THEN RETURN; END IF;
     END IF;
     PERFORM his_save(t, key, NULL, codes || vals);
+END $$ LANGUAGE plpgsql;
+
+-- Sets the enabled flag of the rows of table t whose key column is one of ids.
+CREATE FUNCTION his_set_flag(t text, key text, ids text[], flag text) RETURNS void AS $$
+BEGIN
+    EXECUTE format('UPDATE %I SET enabled_flag = $1 WHERE %I::text = ANY ($2)', t, key) USING flag, ids;
 END $$ LANGUAGE plpgsql;

@@ -54,3 +54,118 @@ BEGIN
          WHERE coalesce(p_id_bo_phan, 0) = 0 OR k.id_bo_phan = p_id_bo_phan
          ORDER BY k.ma_bp;
 END $$ LANGUAGE plpgsql;
+
+-- ICD-10 chapters.
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_icd10_chuong_get(OUT p_out_data refcursor) AS $$
+BEGIN
+    OPEN p_out_data FOR SELECT * FROM hidm_icd10_chuong ORDER BY ma;
+END $$ LANGUAGE plpgsql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_icd10_chuong_update(p_id_dm numeric, p_ma numeric, p_ten text,
+        p_lang_code text, p_domain_code text, p_unit_id numeric, p_last_updated_by numeric, p_enabled_flag text,
+        p_data_source text) RETURNS void AS $$
+    SELECT his_save('hidm_icd10_chuong', 'id_dm', p_id_dm, jsonb_build_object('ma', p_ma, 'ten', p_ten,
+        'lang_code', p_lang_code, 'domain_code', p_domain_code, 'unit_id', p_unit_id, 'last_updated_by', p_last_updated_by,
+        'last_update_date', localtimestamp, 'enabled_flag', p_enabled_flag, 'data_source', p_data_source));
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_icd10_chuong_delete(p_id_dm numeric[]) RETURNS void AS $$
+    DELETE FROM hidm_icd10_chuong WHERE id_dm = ANY (p_id_dm);
+$$ LANGUAGE sql;
+
+-- Row-by-row imports: a row with the same code is replaced when p_DELETE_ALL is 1 and kept otherwise.
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_benh_vien_bv_import(p_ma_nha_cc text, p_ten_nha_cc text, p_hang_bv numeric,
+        p_loai_bv numeric, p_tuyen_bv numeric, p_dia_chi text, p_enabled_flag text, p_unit_id numeric,
+        p_domain_code text, p_last_updated_by numeric, p_delete_all numeric) RETURNS void AS $$
+    SELECT his_import('hidm_benh_vien', 'id_benh_vien', jsonb_build_object('ma_benh_vien', p_ma_nha_cc),
+        jsonb_build_object('ten_benh_vien', p_ten_nha_cc, 'hang_bv', p_hang_bv, 'loai_bv', p_loai_bv, 'tuyen_bv', p_tuyen_bv,
+            'dia_chi', p_dia_chi, 'enabled_flag', p_enabled_flag, 'unit_id', p_unit_id, 'domain_code', p_domain_code,
+            'last_updated_by', p_last_updated_by, 'last_update_date', localtimestamp), p_delete_all);
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_dvhc_import(p_ma_dvhc text, p_ten_dvhc text, p_ten_xa text, p_ten_huyen text,
+        p_ten_tinh text, p_unit_id numeric, p_lang_code text, p_domain_code text, p_enabled_flag text,
+        p_delete_all numeric) RETURNS void AS $$
+    SELECT his_import('hidm_dvhc', 'id_dvhc', jsonb_build_object('ma_dvhc', p_ma_dvhc),
+        jsonb_build_object('ten_dvhc', p_ten_dvhc, 'ten_xa', p_ten_xa, 'ten_huyen', p_ten_huyen, 'ten_tinh', p_ten_tinh,
+            'unit_id', p_unit_id, 'lang_code', p_lang_code, 'domain_code', p_domain_code, 'enabled_flag', p_enabled_flag,
+            'last_update_date', localtimestamp), p_delete_all);
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_flex_values_import(p_flex_value_set text, p_flex_value text,
+        p_description text, p_unit_id numeric, p_last_updated_by numeric, p_lang_code text, p_domain_code text,
+        p_enabled_flag text, p_delete_all numeric) RETURNS void AS $$
+    SELECT his_import('hidm_flex_values', 'flex_value_id',
+        jsonb_build_object('flex_value_set', p_flex_value_set, 'flex_value', p_flex_value),
+        jsonb_build_object('description', p_description, 'unit_id', p_unit_id, 'last_updated_by', p_last_updated_by,
+            'lang_code', p_lang_code, 'domain_code', p_domain_code, 'enabled_flag', p_enabled_flag,
+            'last_update_date', localtimestamp), p_delete_all);
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_flex_cate_import(p_flex_value_set text, p_flex_value_category text,
+        p_description text, p_unit_id numeric, p_last_updated_by numeric, p_lang_code text, p_domain_code text,
+        p_enabled_flag text, p_delete_all numeric) RETURNS void AS $$
+    SELECT his_import('hidm_flex_value_categories', 'flex_value_category_id',
+        jsonb_build_object('flex_value_set', p_flex_value_set, 'flex_value_category', p_flex_value_category),
+        jsonb_build_object('description', p_description, 'unit_id', p_unit_id, 'last_updated_by', p_last_updated_by,
+            'lang_code', p_lang_code, 'domain_code', p_domain_code, 'enabled_flag', p_enabled_flag,
+            'last_update_date', localtimestamp), p_delete_all);
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_dtuong_import(p_ma_doi_tuong text, p_dien_giai text, p_is_active numeric,
+        p_delete_all numeric) RETURNS void AS $$
+    SELECT his_import('hidm_doi_tuong', NULL, jsonb_build_object('ma_doi_tuong', p_ma_doi_tuong),
+        jsonb_build_object('dien_giai', p_dien_giai, 'is_active', coalesce(p_is_active <> 0, true)), p_delete_all);
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_dvt_import(p_ma_nha_cc text, p_ten_nha_cc text, p_unit_id numeric,
+        p_updated_by numeric, p_lang_code text, p_domain_code text, p_enabled_flag text, p_delete_all numeric)
+        RETURNS void AS $$
+    SELECT his_import('hidm_dvt', 'id_dvt', jsonb_build_object('ma_dvt', p_ma_nha_cc),
+        jsonb_build_object('mo_ta', p_ten_nha_cc, 'unit_id', p_unit_id, 'updated_by', p_updated_by, 'lang_code', p_lang_code,
+            'domain_code', p_domain_code, 'enabled_flag', p_enabled_flag, 'update_date', localtimestamp), p_delete_all);
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_giuong_dt_import(p_ma_giuong text, p_ma_giuong_4210 text, p_ten_giuong text,
+        p_id_bo_phan text, p_trong_dmbh text, p_don_gia_bh numeric, p_don_gia_bv numeric, p_ty_le_bh numeric,
+        p_id_loai_giuong numeric, p_sl_ghep_max numeric, p_unit_id numeric, p_updated_by numeric, p_lang_code text,
+        p_domain_code text, p_enabled_flag text, p_id_dv_tinh numeric, p_delete_all numeric) RETURNS void AS $$
+    SELECT his_import('hidm_giuong_dt', 'id_giuong', jsonb_build_object('ma_giuong', p_ma_giuong),
+        jsonb_build_object('ma_giuong_4210', p_ma_giuong_4210, 'ten_giuong', p_ten_giuong, 'id_bo_phan', p_id_bo_phan,
+            'trong_dmbh', p_trong_dmbh, 'don_gia_bh', p_don_gia_bh, 'don_gia_bv', p_don_gia_bv, 'ty_le_bh', p_ty_le_bh,
+            'id_loai_giuong', p_id_loai_giuong, 'sl_ghep_max', p_sl_ghep_max, 'unit_id', p_unit_id,
+            'updated_by', p_updated_by, 'lang_code', p_lang_code, 'domain_code', p_domain_code,
+            'enabled_flag', p_enabled_flag, 'id_dv_tinh', p_id_dv_tinh, 'update_date', localtimestamp), p_delete_all);
+$$ LANGUAGE sql;
+
+-- Transport charges.
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_van_chuyen_get(p_ma_ten text, p_enabled_flag text, OUT p_out_data refcursor) AS $$
+BEGIN
+    OPEN p_out_data FOR
+        SELECT *, row_number() OVER (ORDER BY ma_hang) AS stt FROM hidm_van_chuyen
+         WHERE (p_ma_ten IS NULL OR ma_hang ILIKE '%' || p_ma_ten || '%' OR ten_hang ILIKE '%' || p_ma_ten || '%')
+           AND (p_enabled_flag IS NULL OR enabled_flag = p_enabled_flag)
+         ORDER BY ma_hang;
+END $$ LANGUAGE plpgsql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_van_chuyen_update(p_id_hang_hoa numeric, p_ma_hang text, p_ten_hang text,
+        p_don_gia numeric, p_ty_le numeric, p_thanh_tien numeric, p_unit_id numeric, p_user_created numeric,
+        p_date_created timestamp, p_enabled_flag text, p_user_modify numeric, p_date_modify timestamp,
+        p_khoang_cach numeric) RETURNS void AS $$
+    SELECT his_save('hidm_van_chuyen', 'id_hang_hoa', p_id_hang_hoa, jsonb_build_object('ma_hang', p_ma_hang,
+        'ten_hang', p_ten_hang, 'don_gia', p_don_gia, 'ty_le', p_ty_le, 'thanh_tien', p_thanh_tien, 'unit_id', p_unit_id,
+        'user_created', p_user_created, 'date_created', coalesce(p_date_created, localtimestamp),
+        'enabled_flag', p_enabled_flag, 'user_modify', p_user_modify, 'date_modify', coalesce(p_date_modify, localtimestamp),
+        'khoang_cach', p_khoang_cach));
+$$ LANGUAGE sql;
+
+-- Imports one transport charge; a row with the same code is replaced.
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_van_chuyen_import(p_ma_hang text, p_ten_hang text, p_don_gia numeric,
+        p_ty_le numeric, p_thanh_tien numeric, p_unit_id numeric, p_user_created numeric, p_date_created timestamp,
+        p_enabled_flag text, p_user_modify numeric, p_date_modify timestamp, p_khoang_cach numeric) RETURNS void AS $$
+    SELECT his_import('hidm_van_chuyen', 'id_hang_hoa', jsonb_build_object('ma_hang', p_ma_hang),
+        jsonb_build_object('ten_hang', p_ten_hang, 'don_gia', p_don_gia, 'ty_le', p_ty_le, 'thanh_tien', p_thanh_tien,
+            'unit_id', p_unit_id, 'user_created', p_user_created, 'date_created', coalesce(p_date_created, localtimestamp),
+            'enabled_flag', p_enabled_flag, 'user_modify', p_user_modify,
+            'date_modify', coalesce(p_date_modify, localtimestamp), 'khoang_cach', p_khoang_cach), 1);
+$$ LANGUAGE sql;

@@ -51,3 +51,152 @@ END $$ LANGUAGE plpgsql;
 CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_benh_nhan_delete(p_id_benh_nhan text[]) RETURNS void AS $$
     DELETE FROM hidm_benh_nhan WHERE id_benh_nhan = ANY (p_id_benh_nhan);
 $$ LANGUAGE sql;
+
+-- Hospitals.
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_benh_vien_update(p_id_benh_vien numeric, p_ma_tinh text,
+        p_ma_benh_vien text, p_ma_huyen text, p_ten_benh_vien text, p_hang_bv numeric, p_tuyen_bv numeric,
+        p_dia_chi text, p_loai_bv numeric, p_ma_cap_tren text, p_ma_xa text, p_quoc_gia numeric, p_lang_code text,
+        p_scope text, p_domain_code text, p_unit_id numeric, p_last_update_date timestamp, p_last_updated_by numeric,
+        p_enabled_flag text, p_data_source text, p_ten_tieng_anh text, p_ghi_chu text, p_stt numeric,
+        p_ten_khong_dau text) RETURNS void AS $$
+    SELECT his_save('hidm_benh_vien', 'id_benh_vien', p_id_benh_vien, jsonb_build_object('ma_tinh', p_ma_tinh,
+        'ma_benh_vien', p_ma_benh_vien, 'ma_huyen', p_ma_huyen, 'ten_benh_vien', p_ten_benh_vien, 'hang_bv', p_hang_bv,
+        'tuyen_bv', p_tuyen_bv, 'dia_chi', p_dia_chi, 'loai_bv', p_loai_bv, 'ma_cap_tren', p_ma_cap_tren, 'ma_xa', p_ma_xa,
+        'quoc_gia', p_quoc_gia, 'lang_code', p_lang_code, 'scope', p_scope, 'domain_code', p_domain_code,
+        'unit_id', p_unit_id, 'last_update_date', coalesce(p_last_update_date, localtimestamp),
+        'last_updated_by', p_last_updated_by, 'enabled_flag', p_enabled_flag, 'data_source', p_data_source,
+        'ten_tieng_anh', p_ten_tieng_anh, 'ghi_chu', p_ghi_chu, 'stt', p_stt, 'ten_khong_dau', p_ten_khong_dau));
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_benh_vien_delete(p_id_benh_vien numeric[]) RETURNS void AS $$
+    DELETE FROM hidm_benh_vien WHERE id_benh_vien = ANY (p_id_benh_vien);
+$$ LANGUAGE sql;
+
+-- Examination services.
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_dich_vu_kham_get(OUT p_out_data refcursor) AS $$
+BEGIN
+    OPEN p_out_data FOR SELECT * FROM hidm_dich_vu_kham ORDER BY ma_dich_vu;
+END $$ LANGUAGE plpgsql;
+
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_dich_vu_kham_update(p_id_dich_vu numeric, p_ma_dich_vu text,
+        p_ten_dich_vu text, p_trong_dmbh text, p_ma_nhom text, p_ten_tat text, p_ten_khong_dau text, p_ma_loai text,
+        p_loai text, p_loai_phieu text, p_ghi_chu text, p_lang_code text, p_domain_code text, p_unit_id numeric,
+        p_last_update_date timestamp, p_last_updated_by numeric, p_enabled_flag text, p_data_source text,
+        p_id_dv_cap_cha numeric, p_id_dv_tinh numeric, p_don_gia_bh numeric, p_don_gia_bv numeric,
+        p_don_gia_khac numeric, p_ngay_ad_gia_bh text, p_ngay_ad_gia_bv text, p_don_gia_bh_cu numeric,
+        p_don_gia_bv_cu numeric, p_ty_le_bh numeric, p_ma_anh_xa text) RETURNS void AS $$
+    SELECT his_save('hidm_dich_vu_kham', 'id_dich_vu', p_id_dich_vu, jsonb_build_object('ma_dich_vu', p_ma_dich_vu,
+        'ten_dich_vu', p_ten_dich_vu, 'trong_dmbh', p_trong_dmbh, 'ma_nhom', p_ma_nhom, 'ten_tat', p_ten_tat,
+        'ten_khong_dau', p_ten_khong_dau, 'ma_loai', p_ma_loai, 'loai', p_loai, 'loai_phieu', p_loai_phieu,
+        'ghi_chu', p_ghi_chu, 'lang_code', p_lang_code, 'domain_code', p_domain_code, 'unit_id', p_unit_id,
+        'last_update_date', coalesce(p_last_update_date, localtimestamp), 'last_updated_by', p_last_updated_by,
+        'enabled_flag', p_enabled_flag, 'data_source', p_data_source, 'id_dv_cap_cha', p_id_dv_cap_cha,
+        'id_dv_tinh', p_id_dv_tinh, 'don_gia_bh', p_don_gia_bh, 'don_gia_bv', p_don_gia_bv, 'don_gia_khac', p_don_gia_khac,
+        'ngay_ad_gia_bh', p_ngay_ad_gia_bh, 'ngay_ad_gia_bv', p_ngay_ad_gia_bv, 'don_gia_bh_cu', p_don_gia_bh_cu,
+        'don_gia_bv_cu', p_don_gia_bv_cu, 'ty_le_bh', p_ty_le_bh, 'ma_anh_xa', p_ma_anh_xa));
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_dich_vu_kham_delete(p_id_dich_vu numeric[]) RETURNS void AS $$
+    DELETE FROM hidm_dich_vu_kham WHERE id_dich_vu = ANY (p_id_dich_vu);
+$$ LANGUAGE sql;
+
+-- Patient categories whose code or description holds p_MA_TEN, active or not as p_ENABLED_FLAG says.
+CREATE FUNCTION hidm_danh_muc_part2.hidm_doi_tuong_get(p_ma_ten text, p_enabled_flag numeric, OUT p_out_data refcursor) AS $$
+BEGIN
+    OPEN p_out_data FOR
+        SELECT * FROM hidm_doi_tuong
+         WHERE (p_ma_ten IS NULL OR ma_doi_tuong ILIKE '%' || p_ma_ten || '%' OR dien_giai ILIKE '%' || p_ma_ten || '%')
+           AND (p_enabled_flag IS NULL OR is_active = (p_enabled_flag <> 0))
+         ORDER BY ma_doi_tuong;
+END $$ LANGUAGE plpgsql;
+
+-- Units of measure.
+CREATE FUNCTION hidm_danh_muc_part2.hidm_dvt_get(p_ma_ten text, p_enabled_flag text, OUT p_out_data refcursor) AS $$
+BEGIN
+    OPEN p_out_data FOR
+        SELECT *, CASE enabled_flag WHEN 'Y' THEN 1 ELSE 0 END AS enabled_number FROM hidm_dvt
+         WHERE (p_ma_ten IS NULL OR ma_dvt ILIKE '%' || p_ma_ten || '%' OR mo_ta ILIKE '%' || p_ma_ten || '%')
+           AND (p_enabled_flag IS NULL OR enabled_flag = p_enabled_flag)
+         ORDER BY ma_dvt;
+END $$ LANGUAGE plpgsql;
+
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_dvt_update(p_id_dvt numeric, p_ma_dvt text, p_mo_ta text, p_lang_code text,
+        p_domain_code text, p_unit_id numeric, p_enabled_flag text, p_updated_by numeric, p_module text,
+        p_ghi_chu text) RETURNS void AS $$
+    SELECT his_save('hidm_dvt', 'id_dvt', p_id_dvt, jsonb_build_object('ma_dvt', p_ma_dvt, 'mo_ta', p_mo_ta,
+        'lang_code', p_lang_code, 'domain_code', p_domain_code, 'unit_id', p_unit_id, 'enabled_flag', p_enabled_flag,
+        'updated_by', p_updated_by, 'update_date', localtimestamp, 'module', p_module, 'ghi_chu', p_ghi_chu));
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_dvt_delete(p_id_dvt numeric[]) RETURNS void AS $$
+    DELETE FROM hidm_dvt WHERE id_dvt = ANY (p_id_dvt);
+$$ LANGUAGE sql;
+
+-- Enabling or disabling the chosen entries of each catalogue.
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_dich_vu_kcb_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_dich_vu_kcb', 'id_dich_vu', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_benh_vien_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_benh_vien', 'id_benh_vien', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_icd_chuong_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_icd10_chuong', 'id_dm', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_benh_nhan_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_benh_nhan', 'id_benh_nhan', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_flex_values_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_flex_values', 'flex_value_id', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_goi_ktc_update_hl(p_ids text[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_goi_ktc', 'ma_goi', p_ids, p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_ql_bhyt_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_ql_bhyt', 'id_quyen_loi', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+-- Patient categories have an active flag, 1 or 0, in place of an enabled flag.
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_doi_tuong_update_hl(p_ids text[], p_hl numeric) RETURNS void AS $$
+    UPDATE hidm_doi_tuong SET is_active = (p_hl <> 0) WHERE ma_doi_tuong = ANY (p_ids);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_dvt_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_dvt', 'id_dvt', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_duoc_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_duoc', 'id_hang_hoa', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_giuong_dt_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_giuong_dt', 'id_giuong', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_hang_sx_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_hang_sx', 'id_hang_sx', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_hoat_chat_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_hoat_chat', 'id_hoat_chat', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_icd10_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_icd10', 'id_dm', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_khoa_phong_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_khoa_phong', 'id_bo_phan', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_loai_giuong_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_loai_giuong', 'id_loai_giuong', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_nha_cc_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_nha_cc', 'id_nha_cc', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_icd10_nhom_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_icd10_nhom', 'id_dm', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_quan_nhan_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_quan_nhan', 'id', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_nuoc_sx_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_nuoc_sx', 'id_nuoc_sx', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_van_chuyen_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_van_chuyen', 'id_hang_hoa', p_ids::text[], p_hl);
+$$ LANGUAGE sql;
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_dvhc_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
+    SELECT his_set_flag('hidm_dvhc', 'id_dvhc', p_ids::text[], p_hl);
+$$ LANGUAGE sql;

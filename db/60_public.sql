@@ -115,3 +115,59 @@ $$ LANGUAGE sql;
 CREATE FUNCTION del_luot_kham_bylk(p_lk text) RETURNS void AS $$
     DELETE FROM hikb_kham_hs WHERE id_luot_kham = p_lk;
 $$ LANGUAGE sql;
+
+-- Changes a patient category, code included, found by its current code; adds it when there is none.
+CREATE FUNCTION hidm_doi_tuong_dmupdate(p_ma_doi_tuong_cu text, p_ma_doi_tuong text, p_dien_giai text,
+        p_is_active numeric) RETURNS void AS $$
+BEGIN
+    UPDATE hidm_doi_tuong SET ma_doi_tuong = p_ma_doi_tuong, dien_giai = p_dien_giai, is_active = (p_is_active <> 0)
+     WHERE ma_doi_tuong = p_ma_doi_tuong_cu;
+    IF NOT FOUND THEN
+        INSERT INTO hidm_doi_tuong (ma_doi_tuong, dien_giai, is_active) VALUES (p_ma_doi_tuong, p_dien_giai, p_is_active <> 0);
+    END IF;
+END $$ LANGUAGE plpgsql;
+
+-- The hospitals of one type (LOAI_BV).
+CREATE FUNCTION nt_get_hidm_bv_nhom(OUT curparam refcursor, oid_chuong numeric) AS $$
+BEGIN
+    OPEN curparam FOR SELECT * FROM hidm_benh_vien WHERE loai_bv = oid_chuong ORDER BY ma_benh_vien;
+END $$ LANGUAGE plpgsql;
+
+-- Name or code to id look-ups: the id of the first row whose code or name is the given text, whatever
+-- the case; no row when there is none.
+CREATE FUNCTION his_lookup(t text, id text, codes text[], name text) RETURNS refcursor AS $$
+DECLARE
+    c refcursor;
+BEGIN
+    OPEN c FOR EXECUTE format('SELECT %I FROM %I WHERE lower($1) IN (%s) ORDER BY %1$I LIMIT 1', id, t,
+        (SELECT string_agg(format('lower(%I::text)', x), ', ') FROM unnest(codes) x)) USING name;
+    RETURN c;
+END $$ LANGUAGE plpgsql;
+
+CREATE FUNCTION getidhang_bv(p_name text, OUT p_cursor refcursor) AS $$
+    SELECT his_lookup('hidm_dm_hang_bv_vw', 'id_hidm_dm_hang_bv', '{ma,ten}', p_name);
+$$ LANGUAGE sql;
+CREATE FUNCTION getidnuocsanxuat(p_names text, OUT curparam refcursor) AS $$
+    SELECT his_lookup('hidm_nuoc_sx', 'id_nuoc_sx', '{ma_nuoc_sx,ten_nuoc_sx}', p_names);
+$$ LANGUAGE sql;
+CREATE FUNCTION gethangsanxuatbyname(p_name text, OUT p_cusor refcursor) AS $$
+    SELECT his_lookup('hidm_hang_sx', 'id_hang_sx', '{ma_hang_sx,ten_hang_sx}', p_name);
+$$ LANGUAGE sql;
+CREATE FUNCTION getiddonvitinhbyname(p_name text, OUT p_cursor refcursor) AS $$
+    SELECT his_lookup('hidm_dvt', 'id_dvt', '{ma_dvt,mo_ta}', p_name);
+$$ LANGUAGE sql;
+CREATE FUNCTION getidduongdung(p_name text, OUT p_cursor refcursor) AS $$
+    SELECT his_lookup('hidm_duong_dung_vw', 'id_hidm_duong_dung', '{ma,ten}', p_name);
+$$ LANGUAGE sql;
+CREATE FUNCTION getidhoatchat(p_name text, OUT p_cursor refcursor) AS $$
+    SELECT his_lookup('hidm_hoat_chat', 'id_hoat_chat', '{ma_hc,ten_hc}', p_name);
+$$ LANGUAGE sql;
+CREATE FUNCTION getidnhacc(p_name text, OUT p_cursor refcursor) AS $$
+    SELECT his_lookup('hidm_nha_cc', 'id_nha_cc', '{ma_nha_cc,ten_nha_cc}', p_name);
+$$ LANGUAGE sql;
+CREATE FUNCTION getikhoaphong(p_names text, OUT curparam refcursor) AS $$
+    SELECT his_lookup('hidm_khoa_phong', 'id_bo_phan', '{ma_bp,ten_bp}', p_names);
+$$ LANGUAGE sql;
+CREATE FUNCTION getidloaigiuong(p_names text, OUT curparam refcursor) AS $$
+    SELECT his_lookup('hidm_loai_giuong', 'id_loai_giuong', '{ma_dich_vu,ten_dich_vu}', p_names);
+$$ LANGUAGE sql;

@@ -56,7 +56,7 @@ namespace HIS_v2.BO.HIDM
                 lstParam.Add(new OracleParameter("p_LAST_UPDATED_BY", OracleDbType.Decimal, bv.LAST_UPDATED_BY, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ENABLED_FLAG", OracleDbType.Varchar2, bv.ENABLED_FLAG, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_DATA_SOURCE", OracleDbType.Varchar2, bv.DATA_SOURCE, ParameterDirection.Input));
-                lstParam.Add(new OracleParameter("p_ten_tieng_anh", OracleDbType.Decimal, bv.TEN_TIENG_ANH, ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_ten_tieng_anh", OracleDbType.Varchar2, bv.TEN_TIENG_ANH, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ghi_chu", OracleDbType.Varchar2, bv.GHI_CHU, ParameterDirection.Input));
                 // The sequence number is always sent as 0 and never taken from bv.
                 lstParam.Add(new OracleParameter("p_stt", OracleDbType.Decimal, 0, ParameterDirection.Input));

@@ -52,9 +52,7 @@ namespace HIS_v2.BO.HIDM
                 lstParam.Add(new OracleParameter("p_DIEN_GIAI", OracleDbType.Varchar2, diendai, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_IS_ACTIVE", OracleDbType.Decimal, ACTIVE, ParameterDirection.Input));
                 int err = DatabaseOracle.ExecuteProcNonQuery("HIDM_DOI_TUONG_DMUPDATE", lstParam);
-                // This procedure counts 0 as success, unlike the -1 that the service catalogue
-                // checks for.
-                return err == 0 ? "OK" : "Thêm mới thất bại !";
+                return err == -1 ? "OK" : "Thêm mới thất bại !";
             }
             catch (Exception err)
             {

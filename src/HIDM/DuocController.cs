@@ -55,10 +55,7 @@ namespace HIS_v2.BO.HIDM
                     lstParam.Add(new OracleParameter("P_QUY_CACH", OracleDbType.Varchar2, duoc.QUY_CACH, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("P_HAM_LUONG", OracleDbType.Varchar2, duoc.HAM_LUONG, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("P_ID_NHOM", OracleDbType.Decimal, duoc.ID_NHOM, ParameterDirection.Input));
-                    // p_MA_NHOM_BYT is built from the group id's text, not from a separate field.
-                    // For example, an ID_NHOM of 12 is sent as "12", so both parameters always
-                    // carry the same group.
-                    lstParam.Add(new OracleParameter("p_MA_NHOM_BYT", OracleDbType.Varchar2, duoc.ID_NHOM.ToString(), ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_MA_NHOM_BYT", OracleDbType.Varchar2, duoc.MA_NHOM_BYT, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("P_ID_LOAI", OracleDbType.Decimal, duoc.ID_LOAI, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("P_ID_DUONG_DUNG", OracleDbType.Decimal, duoc.ID_DUONG_DUNG, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("P_GHI_CHU", OracleDbType.Varchar2, duoc.GHI_CHU, ParameterDirection.Input));
@@ -108,7 +105,7 @@ namespace HIS_v2.BO.HIDM
                     lstParam.Add(new OracleParameter("P_QUY_CACH", OracleDbType.Varchar2, duoc.QUY_CACH, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("P_HAM_LUONG", OracleDbType.Varchar2, duoc.HAM_LUONG, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("P_ID_NHOM", OracleDbType.Decimal, duoc.ID_NHOM, ParameterDirection.Input));
-                    lstParam.Add(new OracleParameter("p_MA_NHOM_BYT", OracleDbType.Varchar2, duoc.ID_NHOM.ToString(), ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_MA_NHOM_BYT", OracleDbType.Varchar2, duoc.MA_NHOM_BYT, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("P_ID_LOAI", OracleDbType.Decimal, duoc.ID_LOAI, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("P_ID_DUONG_DUNG", OracleDbType.Decimal, duoc.ID_DUONG_DUNG, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("P_GHI_CHU", OracleDbType.Varchar2, duoc.GHI_CHU, ParameterDirection.Input));
@@ -185,7 +182,7 @@ namespace HIS_v2.BO.HIDM
                 int idx_Drug = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_DELETE_DM_HANG", lstParam);
                 // Success is again signalled by -1. On any other result the fixed failure message
                 // is returned, whatever the database did.
-                return (idx_Drug == -1) ? "OK" : "Xóa quốc gia thất bại !";
+                return (idx_Drug == -1) ? "OK" : "Xóa thuốc thất bại !";
 
             }
             catch (Exception ex)
