@@ -495,3 +495,8 @@ CREATE TABLE hidm_dm_hang_bv_vw (
     id_hidm_dm_hang_bv numeric PRIMARY KEY DEFAULT nextval('his_seq'),
     ma text, ten text, lang_code text, domain_code text, unit_id numeric, enabled_flag text
 );
+
+-- Cost groups (decision 9324); LOAI is the kind of item a group belongs to.
+CREATE TABLE tbyt_9324_dm_nhom_cp (
+    ma text PRIMARY KEY, ten_nhom text, ghi_chu text, loai numeric
+);

@@ -169,3 +169,144 @@ CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_van_chuyen_import(p_ma_hang text, p_t
             'enabled_flag', p_enabled_flag, 'user_modify', p_user_modify,
             'date_modify', coalesce(p_date_modify, localtimestamp), 'khoang_cach', p_khoang_cach), 1);
 $$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_hang_sx_import(p_ma_hang_sx text, p_ten_hang_sx text, p_id_nuoc_sx numeric,
+        p_unit_id numeric, p_updated_by numeric, p_lang_code text, p_domain_code text, p_enabled_flag text,
+        p_delete_all numeric) RETURNS void AS $$
+    SELECT his_import('hidm_hang_sx', 'id_hang_sx', jsonb_build_object('ma_hang_sx', p_ma_hang_sx),
+        jsonb_build_object('ten_hang_sx', p_ten_hang_sx, 'id_nuoc_sx', p_id_nuoc_sx, 'unit_id', p_unit_id,
+            'updated_by', p_updated_by, 'lang_code', p_lang_code, 'domain_code', p_domain_code,
+            'enabled_flag', p_enabled_flag, 'update_date', localtimestamp), p_delete_all);
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_hoat_chat_import(p_ma_hc text, p_ten_hc text, p_ma_atc text, p_nhom text,
+        p_ma_thong_tu text, p_unit_id numeric, p_updated_by numeric, p_lang_code text, p_domain_code text,
+        p_enabled_flag text, p_delete_all numeric) RETURNS void AS $$
+    SELECT his_import('hidm_hoat_chat', 'id_hoat_chat', jsonb_build_object('ma_hc', p_ma_hc),
+        jsonb_build_object('ten_hc', p_ten_hc, 'ma_atc', p_ma_atc, 'nhom', p_nhom, 'ma_thong_tu', p_ma_thong_tu,
+            'unit_id', p_unit_id, 'updated_by', p_updated_by, 'lang_code', p_lang_code, 'domain_code', p_domain_code,
+            'enabled_flag', p_enabled_flag, 'update_date', localtimestamp), p_delete_all);
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_nha_cc_import(p_ma_nha_cc text, p_ten_nha_cc text, p_so_tai_khoan text,
+        p_dia_chi text, p_unit_id numeric, p_updated_by numeric, p_lang_code text, p_domain_code text,
+        p_enabled_flag text, p_delete_all numeric) RETURNS void AS $$
+    SELECT his_import('hidm_nha_cc', 'id_nha_cc', jsonb_build_object('ma_nha_cc', p_ma_nha_cc),
+        jsonb_build_object('ten_nha_cc', p_ten_nha_cc, 'so_tai_khoan', p_so_tai_khoan, 'dia_chi', p_dia_chi,
+            'unit_id', p_unit_id, 'updated_by', p_updated_by, 'lang_code', p_lang_code, 'domain_code', p_domain_code,
+            'enabled_flag', p_enabled_flag, 'update_date', localtimestamp), p_delete_all);
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_nuoc_sx_import(p_ma_nuoc_sx text, p_ten_nuoc_sx text, p_ghi_chu text,
+        p_enabled_flag text, p_delete_all numeric) RETURNS void AS $$
+    SELECT his_import('hidm_nuoc_sx', 'id_nuoc_sx', jsonb_build_object('ma_nuoc_sx', p_ma_nuoc_sx),
+        jsonb_build_object('ten_nuoc_sx', p_ten_nuoc_sx, 'ghi_chu', p_ghi_chu, 'enabled_flag', p_enabled_flag), p_delete_all);
+$$ LANGUAGE sql;
+
+-- ICD-10 groups, with their chapter's name.
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_icd10_nhom_get(OUT p_out_data refcursor) AS $$
+BEGIN
+    OPEN p_out_data FOR
+        SELECT n.*, c.ten AS ten_icd_chuong FROM hidm_icd10_nhom n LEFT JOIN hidm_icd10_chuong c ON c.id_dm = n.id_chuong
+         ORDER BY n.ma;
+END $$ LANGUAGE plpgsql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_icd10_nhom_update(p_id_dm numeric, p_id_chuong numeric, p_ma text, p_ten text,
+        p_lang_code text, p_domain_code text, p_unit_id numeric, p_last_updated_by numeric, p_enabled_flag text,
+        p_data_source text) RETURNS void AS $$
+    SELECT his_save('hidm_icd10_nhom', 'id_dm', p_id_dm, jsonb_build_object('id_chuong', p_id_chuong, 'ma', p_ma,
+        'ten', p_ten, 'lang_code', p_lang_code, 'domain_code', p_domain_code, 'unit_id', p_unit_id,
+        'last_updated_by', p_last_updated_by, 'last_update_date', localtimestamp, 'enabled_flag', p_enabled_flag,
+        'data_source', p_data_source));
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_icd10_nhom_delete(p_id_dm numeric[]) RETURNS void AS $$
+    DELETE FROM hidm_icd10_nhom WHERE id_dm = ANY (p_id_dm);
+$$ LANGUAGE sql;
+
+-- Bed types whose code or name holds p_MA_TEN, with the given enabled flag when one is given.
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_loai_giuong_get(p_ma_ten text, p_enabled_flag text, OUT p_out_data refcursor) AS $$
+BEGIN
+    OPEN p_out_data FOR
+        SELECT l.*, row_number() OVER (ORDER BY l.ma_dich_vu) AS stt, t.mo_ta AS ten_dvt
+          FROM hidm_loai_giuong l LEFT JOIN hidm_dvt t ON t.id_dvt = l.id_dv_tinh
+         WHERE (p_ma_ten IS NULL OR l.ma_dich_vu ILIKE '%' || p_ma_ten || '%' OR l.ten_dich_vu ILIKE '%' || p_ma_ten || '%')
+           AND (p_enabled_flag IS NULL OR l.enabled_flag = p_enabled_flag)
+         ORDER BY l.ma_dich_vu;
+END $$ LANGUAGE plpgsql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_loai_giuong_update(p_id_loai_giuong numeric, p_ma_dich_vu text,
+        p_ten_dich_vu text, p_id_dv_tinh numeric, p_don_gia_bh numeric, p_don_gia_bv numeric, p_don_gia_bh_tt15 numeric,
+        p_don_gia_bv_tt15 numeric, p_don_gia_khac numeric, p_don_gia_bh_cu numeric, p_don_gia_bv_cu numeric,
+        p_ma_nhom text, p_ty_le_bh numeric, p_ma_loai text, p_loai text, p_loai_phieu text, p_ghi_chu text, p_ma_tt text,
+        p_ten_tt text, p_ma_qd text, p_ten_qd text, p_lang_code text, p_domain_code text, p_unit_id numeric,
+        p_last_updated_by numeric, p_enabled_flag text, p_data_source text, p_id_dv_cap_cha numeric,
+        p_ma_nhom_cha text, p_ma_anh_xa text, p_ma_tien_giuong text) RETURNS void AS $$
+    SELECT his_save('hidm_loai_giuong', 'id_loai_giuong', p_id_loai_giuong, jsonb_build_object('ma_dich_vu', p_ma_dich_vu,
+        'ten_dich_vu', p_ten_dich_vu, 'id_dv_tinh', p_id_dv_tinh, 'don_gia_bh', p_don_gia_bh, 'don_gia_bv', p_don_gia_bv,
+        'don_gia_bh_tt15', p_don_gia_bh_tt15, 'don_gia_bv_tt15', p_don_gia_bv_tt15, 'don_gia_khac', p_don_gia_khac,
+        'don_gia_bh_cu', p_don_gia_bh_cu, 'don_gia_bv_cu', p_don_gia_bv_cu, 'ma_nhom', p_ma_nhom, 'ty_le_bh', p_ty_le_bh,
+        'ma_loai', p_ma_loai, 'loai', p_loai, 'loai_phieu', p_loai_phieu, 'ghi_chu', p_ghi_chu, 'ma_tt', p_ma_tt,
+        'ten_tt', p_ten_tt, 'ma_qd', p_ma_qd, 'ten_qd', p_ten_qd, 'lang_code', p_lang_code, 'domain_code', p_domain_code,
+        'unit_id', p_unit_id, 'last_updated_by', p_last_updated_by, 'last_update_date', localtimestamp,
+        'enabled_flag', p_enabled_flag, 'data_source', p_data_source, 'id_dv_cap_cha', p_id_dv_cap_cha,
+        'ma_nhom_cha', p_ma_nhom_cha, 'ma_anh_xa', p_ma_anh_xa, 'ma_tien_giuong', p_ma_tien_giuong));
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_loai_giuong_delete(p_id_loai_giuong numeric[]) RETURNS void AS $$
+    DELETE FROM hidm_loai_giuong WHERE id_loai_giuong = ANY (p_id_loai_giuong);
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_loai_giuong_import(p_ma_dich_vu text, p_ten_dich_vu text, p_don_gia_bh numeric,
+        p_don_gia_bv numeric, p_don_gia_bh_tt15 numeric, p_don_gia_bv_tt15 numeric, p_lang_code text, p_domain_code text,
+        p_unit_id numeric, p_last_updated_by numeric, p_ty_le_bh numeric, p_ma_tien_giuong text, p_id_dv_tinh numeric,
+        p_enabled_flag text, p_delete_all numeric) RETURNS void AS $$
+    SELECT his_import('hidm_loai_giuong', 'id_loai_giuong', jsonb_build_object('ma_dich_vu', p_ma_dich_vu),
+        jsonb_build_object('ten_dich_vu', p_ten_dich_vu, 'don_gia_bh', p_don_gia_bh, 'don_gia_bv', p_don_gia_bv,
+            'don_gia_bh_tt15', p_don_gia_bh_tt15, 'don_gia_bv_tt15', p_don_gia_bv_tt15, 'lang_code', p_lang_code,
+            'domain_code', p_domain_code, 'unit_id', p_unit_id, 'last_updated_by', p_last_updated_by,
+            'ty_le_bh', p_ty_le_bh, 'ma_tien_giuong', p_ma_tien_giuong, 'id_dv_tinh', p_id_dv_tinh,
+            'enabled_flag', p_enabled_flag, 'last_update_date', localtimestamp), p_delete_all);
+$$ LANGUAGE sql;
+
+-- The cost groups of one kind.
+CREATE FUNCTION hidm_danh_muc_pkg.prc_get_nhom_cp_by_loai(p_loai numeric, OUT p_out_data refcursor) AS $$
+BEGIN
+    OPEN p_out_data FOR
+        SELECT ma::integer AS ma, ten_nhom AS ten FROM tbyt_9324_dm_nhom_cp WHERE loai = p_loai ORDER BY ma::integer;
+END $$ LANGUAGE plpgsql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_quan_nhan_import(p_ho_ten text, p_ma_the text, p_ma_can_bo text,
+        p_ngay_sinh timestamp, p_gioi_tinh numeric, p_ngay_nhap_ngu timestamp, p_ngay_xuat_ngu timestamp,
+        p_ly_do_xuat_ngu text, p_cap_bac text, p_chuc_vu text, p_don_vi text, p_dan_toc numeric, p_trinh_do text,
+        p_lien_he text, p_nguoi_tao numeric, p_enabled_flag text, p_delete_all numeric) RETURNS void AS $$
+    SELECT his_import('hidm_quan_nhan', 'id', jsonb_build_object('ma_the', p_ma_the),
+        jsonb_build_object('ho_ten', p_ho_ten, 'ma_can_bo', p_ma_can_bo, 'ngay_sinh', p_ngay_sinh, 'gioi_tinh', p_gioi_tinh,
+            'ngay_nhap_ngu', p_ngay_nhap_ngu, 'ngay_xuat_ngu', p_ngay_xuat_ngu, 'ly_do_xuat_ngu', p_ly_do_xuat_ngu,
+            'cap_bac', p_cap_bac, 'chuc_vu', p_chuc_vu, 'don_vi', p_don_vi, 'dan_toc', p_dan_toc, 'trinh_do', p_trinh_do,
+            'lien_he', p_lien_he, 'nguoi_tao', p_nguoi_tao, 'ngay_tao', localtimestamp, 'enabled_flag', p_enabled_flag),
+        p_delete_all);
+$$ LANGUAGE sql;
+
+-- Insurance benefit levels.
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_ql_bhyt_update(p_id_quyen_loi numeric, p_ma_ql numeric, p_ql_chung numeric,
+        p_ql_dvkt_cao text, p_ql_van_chuyen text, p_doi_tuong text, p_dien_giai text, p_ql_dv_ktc numeric,
+        p_gh_luongtt numeric, p_ngay_ap_dung text, p_ap_ty_le text, p_enabled_flag text) RETURNS void AS $$
+    SELECT his_save('hidm_ql_bhyt', 'id_quyen_loi', p_id_quyen_loi, jsonb_build_object('ma_ql', p_ma_ql,
+        'ql_chung', p_ql_chung, 'ql_dvkt_cao', p_ql_dvkt_cao, 'ql_van_chuyen', p_ql_van_chuyen, 'doi_tuong', p_doi_tuong,
+        'dien_giai', p_dien_giai, 'ql_dv_ktc', p_ql_dv_ktc, 'gh_luongtt', p_gh_luongtt, 'ngay_ap_dung', p_ngay_ap_dung,
+        'ap_ty_le', p_ap_ty_le, 'enabled_flag', p_enabled_flag));
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_ql_bhyt_delete(p_id_quyen_loi numeric[]) RETURNS void AS $$
+    DELETE FROM hidm_ql_bhyt WHERE id_quyen_loi = ANY (p_id_quyen_loi);
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_ql_bhyt_import(p_ma_ql numeric, p_ql_chung numeric, p_ql_dvkt_cao text,
+        p_ql_van_chuyen text, p_doi_tuong text, p_dien_giai text, p_ql_dv_ktc numeric, p_gh_luongtt numeric,
+        p_ngay_ap_dung text, p_ap_ty_le text, p_enabled_flag text, p_delete_all numeric) RETURNS void AS $$
+    SELECT his_import('hidm_ql_bhyt', 'id_quyen_loi', jsonb_build_object('ma_ql', p_ma_ql),
+        jsonb_build_object('ql_chung', p_ql_chung, 'ql_dvkt_cao', p_ql_dvkt_cao, 'ql_van_chuyen', p_ql_van_chuyen,
+            'doi_tuong', p_doi_tuong, 'dien_giai', p_dien_giai, 'ql_dv_ktc', p_ql_dv_ktc, 'gh_luongtt', p_gh_luongtt,
+            'ngay_ap_dung', p_ngay_ap_dung, 'ap_ty_le', p_ap_ty_le, 'enabled_flag', p_enabled_flag), p_delete_all);
+$$ LANGUAGE sql;

@@ -200,3 +200,44 @@ $$ LANGUAGE sql;
 CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_dvhc_update_hl(p_ids numeric[], p_hl text) RETURNS void AS $$
     SELECT his_set_flag('hidm_dvhc', 'id_dvhc', p_ids::text[], p_hl);
 $$ LANGUAGE sql;
+
+-- ICD-10 codes.
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_icd10_update(p_id_dm numeric, p_ma_icd text, p_ten_icd text, p_ghi_chu text,
+        p_benh_thuong_gap text, p_benh_dai_ngay text, p_benh_man_tinh text, p_ma_khoa text, p_ngoai_dinh_suat text,
+        p_gioi_tinh numeric, p_nhom_benh text, p_lang_code text, p_domain_code text, p_unit_id numeric,
+        p_last_updated_by numeric, p_enabled_flag text, p_data_source text, p_id_icd_chuong numeric,
+        p_id_icd_nhom numeric, p_ma_icd_anh_xa text, p_benh_yhct text) RETURNS void AS $$
+    SELECT his_save('hidm_icd10', 'id_dm', p_id_dm, jsonb_build_object('ma_icd', p_ma_icd, 'ten_icd', p_ten_icd,
+        'ghi_chu', p_ghi_chu, 'benh_thuong_gap', p_benh_thuong_gap, 'benh_dai_ngay', p_benh_dai_ngay,
+        'benh_man_tinh', p_benh_man_tinh, 'ma_khoa', p_ma_khoa, 'ngoai_dinh_suat', p_ngoai_dinh_suat,
+        'gioi_tinh', p_gioi_tinh, 'nhom_benh', p_nhom_benh, 'lang_code', p_lang_code, 'domain_code', p_domain_code,
+        'unit_id', p_unit_id, 'last_updated_by', p_last_updated_by, 'last_update_date', localtimestamp,
+        'enabled_flag', p_enabled_flag, 'data_source', p_data_source, 'id_icd_chuong', p_id_icd_chuong,
+        'id_icd_nhom', p_id_icd_nhom, 'ma_icd_anh_xa', p_ma_icd_anh_xa, 'benh_yhct', p_benh_yhct));
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_icd10_delete(p_id_dm numeric[]) RETURNS void AS $$
+    DELETE FROM hidm_icd10 WHERE id_dm = ANY (p_id_dm);
+$$ LANGUAGE sql;
+
+-- Military personnel.
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_quan_nhan_update(p_id numeric, p_ho_ten text, p_ma_the text,
+        p_ma_can_bo text, p_ngay_sinh timestamp, p_gioi_tinh numeric, p_ngay_nhap_ngu timestamp,
+        p_ngay_xuat_ngu timestamp, p_ly_do_xuat_ngu text, p_cap_bac text, p_chuc_vu text, p_don_vi text,
+        p_dan_toc numeric, p_trinh_do text, p_lien_he text, p_ngay_tao timestamp, p_nguoi_tao numeric,
+        p_enabled_flag text) RETURNS void AS $$
+    SELECT his_save('hidm_quan_nhan', 'id', p_id, jsonb_build_object('ho_ten', p_ho_ten, 'ma_the', p_ma_the,
+        'ma_can_bo', p_ma_can_bo, 'ngay_sinh', p_ngay_sinh, 'gioi_tinh', p_gioi_tinh, 'ngay_nhap_ngu', p_ngay_nhap_ngu,
+        'ngay_xuat_ngu', p_ngay_xuat_ngu, 'ly_do_xuat_ngu', p_ly_do_xuat_ngu, 'cap_bac', p_cap_bac, 'chuc_vu', p_chuc_vu,
+        'don_vi', p_don_vi, 'dan_toc', p_dan_toc, 'trinh_do', p_trinh_do, 'lien_he', p_lien_he,
+        'ngay_tao', coalesce(p_ngay_tao, localtimestamp), 'nguoi_tao', p_nguoi_tao, 'enabled_flag', p_enabled_flag));
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_quan_nhan_delete(p_ids numeric[]) RETURNS void AS $$
+    DELETE FROM hidm_quan_nhan WHERE id = ANY (p_ids);
+$$ LANGUAGE sql;
+
+-- The number of military personnel with the card code.
+CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_quan_nhan_count_ma(p_ma_the text, OUT p_cur numeric) AS $$
+    SELECT count(*) FROM hidm_quan_nhan WHERE ma_the = p_ma_the;
+$$ LANGUAGE sql;

@@ -72,3 +72,58 @@ CREATE FUNCTION hidm_danh_muc_duoc_pkg.prc_hidm_duoc_import(p_ma_hang text, p_te
             'id_nha_cc', p_id_nha_cc, 'id_duong_dung', p_duongdung, 'ty_le_bhyt', p_ty_le_bhyt, 'is_by', p_is_by,
             'ma_khoa', p_ma_khoa, 'update_date', localtimestamp), p_delete_all);
 $$ LANGUAGE sql;
+
+-- Manufacturers; the calls send the code and name as p_MA_HC/p_TEN_HC and the ids as p_ID_HOAT_CHAT.
+CREATE FUNCTION hidm_danh_muc_duoc_pkg.prc_hidm_hang_sx_update(p_id_hang_sx numeric, p_ma_hc text, p_ten_hc text,
+        p_lang_code text, p_domain_code text, p_unit_id numeric, p_id_nuoc_sx numeric, p_ghi_chu text,
+        p_enabled_flag text, p_updated_by numeric) RETURNS void AS $$
+    SELECT his_save('hidm_hang_sx', 'id_hang_sx', p_id_hang_sx, jsonb_build_object('ma_hang_sx', p_ma_hc,
+        'ten_hang_sx', p_ten_hc, 'lang_code', p_lang_code, 'domain_code', p_domain_code, 'unit_id', p_unit_id,
+        'id_nuoc_sx', p_id_nuoc_sx, 'ghi_chu', p_ghi_chu, 'enabled_flag', p_enabled_flag, 'updated_by', p_updated_by,
+        'update_date', localtimestamp));
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_duoc_pkg.prc_hidm_hang_sx_delete(p_id_hoat_chat numeric[]) RETURNS void AS $$
+    DELETE FROM hidm_hang_sx WHERE id_hang_sx = ANY (p_id_hoat_chat);
+$$ LANGUAGE sql;
+
+-- Active ingredients.
+CREATE FUNCTION hidm_danh_muc_duoc_pkg.prc_hidm_hoat_chat_update(p_id_hoat_chat numeric, p_ma_hc text, p_ten_hc text,
+        p_lang_code text, p_domain_code text, p_unit_id numeric, p_nhom text, p_ma_atc text, p_ma_thong_tu text,
+        p_ghi_chu text, p_enabled_flag text, p_updated_by numeric) RETURNS void AS $$
+    SELECT his_save('hidm_hoat_chat', 'id_hoat_chat', p_id_hoat_chat, jsonb_build_object('ma_hc', p_ma_hc,
+        'ten_hc', p_ten_hc, 'lang_code', p_lang_code, 'domain_code', p_domain_code, 'unit_id', p_unit_id, 'nhom', p_nhom,
+        'ma_atc', p_ma_atc, 'ma_thong_tu', p_ma_thong_tu, 'ghi_chu', p_ghi_chu, 'enabled_flag', p_enabled_flag,
+        'updated_by', p_updated_by, 'update_date', localtimestamp));
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_duoc_pkg.prc_hidm_hoat_chat_delete(p_id_hoat_chat numeric[]) RETURNS void AS $$
+    DELETE FROM hidm_hoat_chat WHERE id_hoat_chat = ANY (p_id_hoat_chat);
+$$ LANGUAGE sql;
+
+-- Suppliers; the account number comes as p_MSO_TAI_KHOAN.
+CREATE FUNCTION hidm_danh_muc_duoc_pkg.prc_hidm_nha_cc_update(p_id_nha_cc numeric, p_ma_nha_cc text, p_ten_nha_cc text,
+        p_lang_code text, p_domain_code text, p_unit_id numeric, p_id_nuoc numeric, p_id_tinh_tp numeric,
+        p_mso_tai_khoan text, p_ma_so_thue text, p_dia_chi text, p_so_dt text, p_nguoi_lh text, p_ghi_chu text,
+        p_enabled_flag text, p_updated_by numeric) RETURNS void AS $$
+    SELECT his_save('hidm_nha_cc', 'id_nha_cc', p_id_nha_cc, jsonb_build_object('ma_nha_cc', p_ma_nha_cc,
+        'ten_nha_cc', p_ten_nha_cc, 'lang_code', p_lang_code, 'domain_code', p_domain_code, 'unit_id', p_unit_id,
+        'id_nuoc', p_id_nuoc, 'id_tinh_tp', p_id_tinh_tp, 'so_tai_khoan', p_mso_tai_khoan, 'ma_so_thue', p_ma_so_thue,
+        'dia_chi', p_dia_chi, 'so_dt', p_so_dt, 'nguoi_lh', p_nguoi_lh, 'ghi_chu', p_ghi_chu, 'enabled_flag', p_enabled_flag,
+        'updated_by', p_updated_by, 'update_date', localtimestamp));
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_duoc_pkg.prc_hidm_nha_cc_delete(p_id_nha_cc numeric[]) RETURNS void AS $$
+    DELETE FROM hidm_nha_cc WHERE id_nha_cc = ANY (p_id_nha_cc);
+$$ LANGUAGE sql;
+
+-- Countries.
+CREATE FUNCTION hidm_danh_muc_duoc_pkg.prc_hidm_quoc_gia_update(p_id_nuoc_sx numeric, p_ma_nuoc_sx text,
+        p_ten_nuoc_sx text, p_ghi_chu text, p_enabled_flag text) RETURNS void AS $$
+    SELECT his_save('hidm_nuoc_sx', 'id_nuoc_sx', p_id_nuoc_sx, jsonb_build_object('ma_nuoc_sx', p_ma_nuoc_sx,
+        'ten_nuoc_sx', p_ten_nuoc_sx, 'ghi_chu', p_ghi_chu, 'enabled_flag', p_enabled_flag));
+$$ LANGUAGE sql;
+
+CREATE FUNCTION hidm_danh_muc_duoc_pkg.prc_hidm_quoc_gia_delete(p_id_nuoc_sx numeric[]) RETURNS void AS $$
+    DELETE FROM hidm_nuoc_sx WHERE id_nuoc_sx = ANY (p_id_nuoc_sx);
+$$ LANGUAGE sql;

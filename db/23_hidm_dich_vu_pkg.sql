@@ -114,3 +114,16 @@ $$ LANGUAGE sql;
 CREATE FUNCTION hidm_dich_vu_pkg.prc_hidm_giuong_dt_delete(p_id_giuong numeric[]) RETURNS void AS $$
     DELETE FROM hidm_giuong_dt WHERE id_giuong = ANY (p_id_giuong);
 $$ LANGUAGE sql;
+
+-- Imports one ICD-10 code: one with the same code is replaced when p_DELETE_ALL is 1 and kept otherwise.
+CREATE FUNCTION hidm_dich_vu_pkg.hidm_idc_import(p_ma_icd text, p_ten_icd text, p_id_icd_nhom numeric, p_unit_id numeric,
+        p_last_updated_by numeric, p_domain_code text, p_lang_code text, p_enabled_flag text, p_benh_man_tinh text,
+        p_ghi_chu text, p_benh_thuong_gap text, p_ngoai_dinh_suat text, p_ma_khoa text, p_benh_yhct text,
+        p_delete_all numeric) RETURNS void AS $$
+    SELECT his_import('hidm_icd10', 'id_dm', jsonb_build_object('ma_icd', p_ma_icd),
+        jsonb_build_object('ten_icd', p_ten_icd, 'id_icd_nhom', p_id_icd_nhom, 'unit_id', p_unit_id,
+            'last_updated_by', p_last_updated_by, 'domain_code', p_domain_code, 'lang_code', p_lang_code,
+            'enabled_flag', p_enabled_flag, 'benh_man_tinh', p_benh_man_tinh, 'ghi_chu', p_ghi_chu,
+            'benh_thuong_gap', p_benh_thuong_gap, 'ngoai_dinh_suat', p_ngoai_dinh_suat, 'ma_khoa', p_ma_khoa,
+            'benh_yhct', p_benh_yhct, 'last_update_date', localtimestamp), p_delete_all);
+$$ LANGUAGE sql;

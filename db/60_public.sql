@@ -171,3 +171,34 @@ $$ LANGUAGE sql;
 CREATE FUNCTION getidloaigiuong(p_names text, OUT curparam refcursor) AS $$
     SELECT his_lookup('hidm_loai_giuong', 'id_loai_giuong', '{ma_dich_vu,ten_dich_vu}', p_names);
 $$ LANGUAGE sql;
+
+-- Supply packages: 1 when the package code, or the item within the package, is already there, else 0.
+CREATE FUNCTION checkgoivattu(p_name text, OUT p_cursor refcursor) AS $$
+BEGIN
+    OPEN p_cursor FOR SELECT count(*) FROM hidm_goi_ktc WHERE ma_goi = p_name;
+END $$ LANGUAGE plpgsql;
+
+CREATE FUNCTION checkgoivattuct(p_idvt numeric, p_name text, OUT p_cursor refcursor) AS $$
+BEGIN
+    OPEN p_cursor FOR SELECT count(*) FROM hidm_goi_ktc_ct WHERE id_vat_tu = p_idvt AND ma_goi = p_name;
+END $$ LANGUAGE plpgsql;
+
+-- Countries for the manufacturer screen.
+CREATE FUNCTION nt_get_hidm__nuoc_sx(OUT curparam refcursor) AS $$
+BEGIN
+    OPEN curparam FOR SELECT id_nuoc_sx, ma_nuoc_sx, ten_nuoc_sx FROM hidm_nuoc_sx WHERE enabled_flag = 'Y' ORDER BY ten_nuoc_sx;
+END $$ LANGUAGE plpgsql;
+
+-- The ICD-10 groups of a chapter.
+CREATE FUNCTION nt_get_hidm_icd_nhom(OUT curparam refcursor, oid_chuong numeric) AS $$
+BEGIN
+    OPEN curparam FOR SELECT * FROM hidm_icd10_nhom WHERE id_chuong = oid_chuong ORDER BY ma;
+END $$ LANGUAGE plpgsql;
+
+-- One country, or every country when the id is 0.
+CREATE FUNCTION hidm_quoc_gia_byid(OUT curparam refcursor, p_id_nuoc_sx numeric) AS $$
+BEGIN
+    OPEN curparam FOR
+        SELECT *, row_number() OVER (ORDER BY ma_nuoc_sx) AS stt FROM hidm_nuoc_sx
+         WHERE coalesce(p_id_nuoc_sx, 0) = 0 OR id_nuoc_sx = p_id_nuoc_sx ORDER BY ma_nuoc_sx;
+END $$ LANGUAGE plpgsql;

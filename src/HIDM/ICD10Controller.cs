@@ -88,7 +88,7 @@ namespace HIS_v2.BO.HIDM
                 // so the whole batch is deleted in one round trip.
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_DM", id, ParameterDirection.Input));
                 var res = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_PART2.PRC_HIDM_ICD10_DELETE", lstParam);
-                return res == -1 ? "OK" : "Xóa dịch vụ thất bại !";
+                return res == -1 ? "OK" : "Xóa ICD10 thất bại !";
             }
             catch (Exception ex)
             {
@@ -124,6 +124,7 @@ namespace HIS_v2.BO.HIDM
                     lstParam.Add(new OracleParameter("p_NGOAI_DINH_SUAT", OracleDbType.Char, lstdichVu[i].NGOAI_DINH_SUAT, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_MA_KHOA", OracleDbType.Varchar2, lstdichVu[i].MA_KHOA, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_BENH_YHCT", OracleDbType.Char, lstdichVu[i].BENH_YHCT, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_DELETE_ALL", OracleDbType.Decimal, deleteAll, ParameterDirection.Input));
                     // The procedure's result is not checked, so a row the procedure rejects
                     // without throwing still counts as imported.
                     var res = DatabaseOracle.ExecuteProcNonQuery("HIDM_DICH_VU_PKG.HIDM_IDC_IMPORT", lstParam);

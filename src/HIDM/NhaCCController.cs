@@ -59,7 +59,7 @@ namespace HIS_v2.BO.HIDM
                 
                 // This update is in HIDM_DANH_MUC_DUOC_PKG, while the import below calls
                 // HIDM_DANH_MUC_PKG.
-                var result = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_HIDM_NHA_C_UPDATE", lstParam);
+                var result = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_HIDM_NHA_CC_UPDATE", lstParam);
                 // Only -1 means success. Example: ID 0 failing gives "Thêm mớinhà cung cấp thất
                 // bại !" with no space, since that literal lacks the trailing space the update
                 // text has.

@@ -237,7 +237,7 @@ namespace HIS_v2.BO.Tests
                 + "DELETE FROM hidm_hoat_chat WHERE id_hoat_chat = 9805; INSERT INTO hidm_hoat_chat (id_hoat_chat, ma_hc, ten_hc) VALUES (9805, 'HC98', 'Amoxicillin');"
                 + "DELETE FROM hidm_nha_cc WHERE id_nha_cc = 9806; INSERT INTO hidm_nha_cc (id_nha_cc, ma_nha_cc, ten_nha_cc) VALUES (9806, 'NCC98', 'Công ty C');"
                 + "DELETE FROM hidm_khoa_phong WHERE id_bo_phan = 9807; INSERT INTO hidm_khoa_phong (id_bo_phan, ma_bp, ten_bp) VALUES (9807, 'KNG', 'Khoa Ngoại');"
-                + "DELETE FROM hidm_loai_giuong WHERE id_loai_giuong = 9808; INSERT INTO hidm_loai_giuong (id_loai_giuong, ma_dich_vu, ten_dich_vu) VALUES (9808, 'LG98', 'Giường thường');"
+                + "DELETE FROM hidm_loai_giuong WHERE id_loai_giuong = 9808; INSERT INTO hidm_loai_giuong (id_loai_giuong, ma_dich_vu, ten_dich_vu) VALUES (9808, 'LG98', 'Giường gấp');"
                 + "DELETE FROM hidm_dm_hang_bv_vw WHERE id_hidm_dm_hang_bv = 9809; INSERT INTO hidm_dm_hang_bv_vw (id_hidm_dm_hang_bv, ma, ten) VALUES (9809, 'H1', 'Hạng 1')");
             Assert.Equal(9801, DuocController.GetNuocSanXuatByName("việt nam"));
             Assert.Equal(9802, DuocController.GetHangSanXuat("Dược Hậu Giang"));
@@ -246,7 +246,7 @@ namespace HIS_v2.BO.Tests
             Assert.Equal(9805, DuocController.GetHoatChatId("HC98"));
             Assert.Equal(9806, DuocController.GetNhaCungCapId("NCC98"));
             Assert.Equal(9807, GiuongDTController.GetKhoaPhongByName("Khoa Ngoại"));
-            Assert.Equal(9808, GiuongDTController.GetLoaiGiuongByName("Giường thường"));
+            Assert.Equal(9808, GiuongDTController.GetLoaiGiuongByName("Giường gấp"));
             Assert.Equal(9809, BenhVienController.GetHangbvId("H1"));
             Assert.Equal(0, DuocController.GetHoatChatId("không có"));
         }
