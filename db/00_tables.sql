@@ -500,3 +500,46 @@ CREATE TABLE hidm_dm_hang_bv_vw (
 CREATE TABLE tbyt_9324_dm_nhom_cp (
     ma text PRIMARY KEY, ten_nhom text, ghi_chu text, loai numeric
 );
+
+-- Stock: receipt and issue vouchers, their lines, batch balances and requisition slips.
+CREATE TABLE hikh_nhap_xuat (
+    id_bd_kho numeric PRIMARY KEY DEFAULT nextval('his_seq'), unit_id numeric, id_ky numeric, id_kho numeric,
+    loai_nx numeric, loai_thuoc numeric, loai_xuat numeric, ten_loai_xuat text, so_phieu text,
+    ngay_lam_viec text, so_chung_tu text, ngay_chung_tu text, id_nguon numeric, nguoi_giao text,
+    nguoi_nhan text, id_nha_cc numeric, ten_nha_cc text, tk_no text, tk_co text, so_bb_kn text,
+    ngay_bb_kn text, thue_suat_vat numeric, tong_tien_ko_vat numeric, tong_tien_co_vat numeric, mo_ta text,
+    trang_thai text, updated_by numeric, update_date timestamp, created_by numeric, creation_date timestamp,
+    auth_by numeric, auth_date timestamp, data_source text
+);
+
+CREATE TABLE hikh_nhap_xuat_ct (
+    id_db_kho_ct numeric PRIMARY KEY DEFAULT nextval('his_seq'), id_bd_kho numeric, trang_thai text,
+    id_hang_hoa numeric, ma_hang text, ten_hang text, ham_luong text, hoat_chat text, quy_cach text, dvt text,
+    so_lo text, han_dung text, id_hang_sx numeric, ten_hang_sx text, id_nuoc_sx numeric, ten_nuoc_sx text,
+    so_luong_tt numeric, don_gia_ko_vat numeric, thanh_tien_ko_vat numeric, don_gia_co_vat numeric,
+    thanh_tien_co_vat numeric, so_dang_ky text, so_qd_bv text, so_luong_ss numeric, vat numeric
+);
+
+CREATE TABLE hikh_ton_kho_ct (
+    id_ton_kho numeric PRIMARY KEY DEFAULT nextval('his_seq'), id_kho numeric, unit_id numeric,
+    id_mat_hang numeric, id_ky numeric, so_lo text, han_su_dung text, so_luong_dk numeric, so_tien_dk numeric,
+    so_luong_nhap numeric, so_tien_nhap numeric, so_luong_xuat numeric, so_tien_xuat numeric,
+    so_luong_ck numeric, so_tien_ck numeric, ngay_nhap text, id_nguon numeric, yymm numeric
+);
+
+CREATE TABLE hikh_du_tru_dt (
+    id_du_tru numeric PRIMARY KEY DEFAULT nextval('his_seq'), unit_id numeric, id_ky numeric,
+    id_khoa_cd numeric, loai_phieu numeric, ty_le numeric, so_phieu text, nhom numeric, ngay_lap text,
+    trang_thai text, created_by numeric, creation_date timestamp, updated_by numeric, update_date timestamp,
+    auth_by numeric, auth_date timestamp, id_phieu_in numeric, value_ky text
+);
+
+CREATE TABLE hikh_du_tru_dt_ct (
+    id_du_tru_ct numeric PRIMARY KEY DEFAULT nextval('his_seq'), id_du_tru numeric, id_kho_cd numeric,
+    id_hang numeric, ma_hang text, ten_hang text, hoat_chat text, trong_dmbh text, ty_le_bh_tra numeric,
+    id_dv_tinh numeric, don_vi_tinh text, id_duong_dung numeric, so_luong numeric, ton_dau_ky numeric,
+    don_gia_bh numeric, don_gia_bv numeric, last_update_date timestamp, last_updated_by numeric,
+    trang_thai text, chk_sum_str numeric, so_luong_da_cap numeric, so_luong_duyet numeric, ty_le numeric,
+    xuat_trong_ky numeric, ham_luong text, quy_cach text, id_hang_sx numeric, ten_hang_sx text,
+    id_nuoc_sx numeric, ten_nuoc_sx text
+);

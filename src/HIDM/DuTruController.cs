@@ -36,9 +36,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         private static HIST_USERS user = LoginController.userInfor;
         /// <summary>
-        /// Shared between Update and InsertDuTruCT. InsertDuTruCT overwrites it inside its loop, so
-        /// by the time Update checks it, it holds the last line's result, or the slip's result if
-        /// there were no lines.
+        /// Result of the last line saved by InsertDuTruCT.
         /// </summary>
         private static int resultdt = 0;
 
@@ -86,7 +84,7 @@ namespace HIS_v2.BO.HIDM
 
 
 
-                resultdt = DBHelper.DatabaseOracle.ExecuteProcNonQuery("HIKH_DU_TRU_PKG.PRC_HIKH_DU_TRU_DT_UDPATE", lstParam);
+                int result = DBHelper.DatabaseOracle.ExecuteProcNonQuery("HIKH_DU_TRU_PKG.PRC_HIKH_DU_TRU_DT_UDPATE", lstParam);
                 // p_OUT carries the new or existing slip ID. A null output makes ToString or
                 // int.Parse throw, which is reported as an exception message.
                 data.ID_DU_TRU = int.Parse(lstParam.Where(x => x.ParameterName == "p_OUT").FirstOrDefault().Value.ToString());
@@ -97,10 +95,10 @@ namespace HIS_v2.BO.HIDM
                     InsertDuTruCT(data.ID_DU_TRU, data.VALUE_KY, decimal.Parse(data.TY_LE.ToString()));
                 }
 
-                // The success check depends on the procedure returning -1 from
+                // The success check depends on the slip's procedure returning -1 from
                 // ExecuteProcNonQuery. Any other value is treated as a failure. The "Thêm mới"
                 // prefix only appears when the returned ID is 0.
-                return resultdt == -1 ? "OK" : (data.ID_DU_TRU == 0 ? "Thêm mới " : "Cập nhật ") + "phiếu dự trù thất bại !";
+                return result == -1 ? "OK" : (data.ID_DU_TRU == 0 ? "Thêm mới " : "Cập nhật ") + "phiếu dự trù thất bại !";
             }
             catch (Exception ex)
             {

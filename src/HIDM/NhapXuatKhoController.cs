@@ -239,7 +239,7 @@ namespace HIS_v2.BO.HIDM
                                     // ID_TON_KHO 0 is passed to the update procedure for a row
                                     // that does not exist yet.
                                     dataTK.ID_TON_KHO = 0;
-                                    dataTK.ID_KHO = item.ID_BD_KHO;
+                                    dataTK.ID_KHO = data.ID_KHO;
                                     dataTK.UNIT_ID = decimal.Parse(data.UNIT_ID.ToString());
                                     dataTK.ID_MAT_HANG = item.ID_HANG_HOA;
                                     dataTK.ID_KY = 1;
@@ -515,8 +515,8 @@ namespace HIS_v2.BO.HIDM
         }
 
         /// <summary>
-        /// Looks up a voucher by its number, adds every line back into the batch balances, then
-        /// deletes the voucher. Only the first voucher with that number is used. Lines are added
+        /// Looks up a voucher by its number, adds every line back into the batch balances (found by
+        /// expiry, as UpdateByKham took them), then deletes the voucher. Only the first voucher with that number is used. Lines are added
         /// back whatever the voucher's status, type or line quantity.
         /// </summary>
         public static string DeleteByLK(string soPhieu, decimal? unitID)
@@ -548,9 +548,9 @@ namespace HIS_v2.BO.HIDM
                         // The caller's unit id is used for the balance lookup, not the unit stored
                         // on the voucher.
                         lstParamCT.Add(new OracleParameter("p_UNIT_ID", OracleDbType.Decimal, unitID, ParameterDirection.Input));
-                        lstParamCT.Add(new OracleParameter("p_SO_LO", OracleDbType.Varchar2, item.SO_LO, ParameterDirection.Input));
+                        lstParamCT.Add(new OracleParameter("p_HAN_DUNG", OracleDbType.Varchar2, item.HAN_DUNG, ParameterDirection.Input));
                         lstParamCT.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
-                        tonkho = DatabaseOracle.ExecuteProcToList<HIKH_TON_KHO_CT>("HIKH_NHAP_HANG_PKG.PRC_HIKH_TON_KHO_CT_GET", lstParamCT);
+                        tonkho = DatabaseOracle.ExecuteProcToList<HIKH_TON_KHO_CT>("HIKH_NHAP_HANG_PKG.PRC_HIKH_TON_KHO_CT_GET2", lstParamCT);
                         // Lines with no matching batch row are skipped, because no balance row is
                         // created during a delete.
                         if (tonkho != null && tonkho.Count > 0)
@@ -600,15 +600,15 @@ namespace HIS_v2.BO.HIDM
             }
         }
         /// <summary>
-        /// Inserts or updates one voucher line. ID_BD_KHO_CT 0 selects the insert wording in the
-        /// failure message. This method does not change stock balances.
+        /// Inserts or updates one voucher line, keyed by ID_DB_KHO_CT; 0 inserts and selects the
+        /// insert wording in the failure message. This method does not change stock balances.
         /// </summary>
         public static string UpdateCT(HIKH_NHAP_XUAT_CT data)
         {
             try
             {
                 lstParam.Clear();
-                lstParam.Add(new OracleParameter("p_ID_DB_KHO_CT", OracleDbType.Decimal, data.ID_BD_KHO_CT, ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_ID_DB_KHO_CT", OracleDbType.Decimal, data.ID_DB_KHO_CT, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ID_BD_KHO", OracleDbType.Decimal, data.ID_BD_KHO, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_TRANG_THAI", OracleDbType.Varchar2, data.TRANG_THAI, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ID_HANG_HOA", OracleDbType.Decimal, data.ID_HANG_HOA, ParameterDirection.Input));
@@ -634,7 +634,7 @@ namespace HIS_v2.BO.HIDM
                 lstParam.Add(new OracleParameter("p_SO_LUONG_SS", OracleDbType.Decimal, data.SO_LUONG_SS, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_VAT", OracleDbType.Decimal, data.VAT, ParameterDirection.Input));
                 int a = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_CT_UPDATE", lstParam);
-                return a == -1 ? "OK" : (data.ID_BD_KHO_CT == 0 ? "Thêm mới " : "Cập nhật ") + "hàng hóa thất bại !";
+                return a == -1 ? "OK" : (data.ID_DB_KHO_CT == 0 ? "Thêm mới " : "Cập nhật ") + "hàng hóa thất bại !";
             }
             catch (Exception ex)
             {

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using DalmevexMES.Common.DBHelper;
 
@@ -14,7 +15,7 @@ namespace HIS_v2.BO.Tests
         public static object Scalar(string sql)
         {
             DataTable table = Query(sql);
-            return table.Rows.Count > 0 ? table.Rows[0][0] : null;
+            return table.Rows.Count > 0 && table.Rows[0][0] != DBNull.Value ? table.Rows[0][0] : null;
         }
     }
 }
