@@ -543,3 +543,11 @@ CREATE TABLE hikh_du_tru_dt_ct (
     xuat_trong_ky numeric, ham_luong text, quy_cach text, id_hang_sx numeric, ten_hang_sx text,
     id_nuoc_sx numeric, ten_nuoc_sx text
 );
+
+-- Transfer letters of visits.
+CREATE TABLE hikh_phieu_chuyen_vien (
+    id_luot_kham text PRIMARY KEY, id_dan_toc text, dan_toc text, ngoai_kieu text, nghe_nghiep text, noi_lam_viec text,
+    id_khoa_phong numeric, khoa_phong text, ma_bac_si numeric, bac_si text, ngay_chuyen timestamp, nguoi_dua text,
+    ma_benh_vien text, benh_vien text, phuong_tien text, dau_hieu_ls text, xet_nghiem text, chan_doan text, thuoc text,
+    tinh_trang text, id_ly_do_chuyen numeric, ly_do_chuyen text
+);

@@ -11,3 +11,11 @@ INSERT INTO hist_roles (role_id, role_desc, role_type, enabled_flag, is_supper, 
 VALUES (1, 'Quản trị', 'ADMIN', 'Y', 'Y', 1);
 
 INSERT INTO hist_user_role (user_id, role_id) VALUES (1, 1);
+
+-- Reference data: the cost groups of decision 9324, by kind (1 drugs and blood, 2 supplies, 3 services).
+INSERT INTO tbyt_9324_dm_nhom_cp (ma, ten_nhom, loai) VALUES
+    ('1', 'Xét nghiệm', 3), ('2', 'Chẩn đoán hình ảnh', 3), ('3', 'Thăm dò chức năng', 3), ('4', 'Thuốc trong danh mục', 1),
+    ('5', 'Thuốc ngoài danh mục', 1), ('6', 'Thuốc thanh toán theo tỷ lệ', 1), ('7', 'Máu và chế phẩm máu', 1),
+    ('8', 'Thủ thuật, phẫu thuật', 3), ('9', 'Dịch vụ kỹ thuật thanh toán theo tỷ lệ', 3), ('10', 'Vật tư y tế trong danh mục', 2),
+    ('11', 'Vật tư y tế thanh toán theo tỷ lệ', 2), ('12', 'Vận chuyển', 3), ('13', 'Khám bệnh', 3),
+    ('14', 'Giường bệnh ngoại trú', 3), ('15', 'Giường bệnh nội trú', 3);

@@ -74,10 +74,7 @@ namespace HIS_v2.BO.HIDM
                 lstParam.Add(new OracleParameter("p_noi_lam_viec", OracleDbType.Varchar2, data.NOI_LAM_VIEC, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_id_khoa_phong", OracleDbType.Decimal, data.ID_KHOA_PHONG, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_khoa_phong", OracleDbType.Varchar2, data.KHOA_PHONG, ParameterDirection.Input));
-                // The doctor code goes in as a string to a Decimal parameter, so Oracle has to
-                // convert it. A code that is not numeric fails at execution and ends up in the
-                // catch block.
-                lstParam.Add(new OracleParameter("p_ma_bac_si", OracleDbType.Decimal, data.MA_BAC_SI.ToString(), ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_ma_bac_si", OracleDbType.Decimal, data.MA_BAC_SI, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_bac_si", OracleDbType.Varchar2, data.BAC_SI, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ngay_chuyen", OracleDbType.Date, data.NGAY_CHUYEN, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_nguoi_dua", OracleDbType.Varchar2, data.NGUOI_DUA, ParameterDirection.Input));
@@ -121,7 +118,7 @@ namespace HIS_v2.BO.HIDM
                 lstParam.Add(new OracleParameter("p_noi_lam_viec", OracleDbType.Varchar2, data.NOI_LAM_VIEC, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_id_khoa_phong", OracleDbType.Decimal, data.ID_KHOA_PHONG, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_khoa_phong", OracleDbType.Varchar2, data.KHOA_PHONG, ParameterDirection.Input));
-                lstParam.Add(new OracleParameter("p_ma_bac_si", OracleDbType.Decimal, data.MA_BAC_SI.ToString(), ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_ma_bac_si", OracleDbType.Decimal, data.MA_BAC_SI, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_bac_si", OracleDbType.Varchar2, data.BAC_SI, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ngay_chuyen", OracleDbType.Date, data.NGAY_CHUYEN, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_nguoi_dua", OracleDbType.Varchar2, data.NGUOI_DUA, ParameterDirection.Input));

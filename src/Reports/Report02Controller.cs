@@ -22,10 +22,11 @@ namespace HIS_v2.BO.Reports
             {
                 List<OracleParameter> lstParam = new List<OracleParameter>();
 
-                lstParam.Add(new OracleParameter("p_err_code", OracleDbType.Varchar2, 250, ParameterDirection.Output));
-                // thang, quy and nam are not passed to the procedure. Only the p_err_code output
-                // parameter, sized to 250 characters, is bound.
-                return DatabaseOracle.ExecuteProcToList<Report02>("HIDM_DANH_MUC_DUOC_PKG.PRC_INSERT_DM_HANG", lstParam);
+                lstParam.Add(new OracleParameter("p_thang", OracleDbType.Decimal, thang, ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_quy", OracleDbType.Decimal, quy, ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_nam", OracleDbType.Decimal, nam, ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("FV_RP_CURSOR", OracleDbType.RefCursor, ParameterDirection.Output));
+                return DatabaseOracle.ExecuteProcToList<Report02>("HIKB_REPORT_PKG.PRC_RP_BAO_CAO_02", lstParam);
             }
             catch (Exception ex)
             {

@@ -107,13 +107,13 @@ namespace HIS_v2.BO.Tests
         [Fact]
         public void PatientCategories()
         {
-            TestDb.Query("DELETE FROM hidm_doi_tuong WHERE ma_doi_tuong LIKE 'T97%'");
-            Assert.Equal("OK", DoiTuongController.ImportToDBDT(new List<HIDM_DOI_TUONG> { new HIDM_DOI_TUONG { MA_DOI_TUONG = "T97", DIEN_GIAI = "Thử", IS_ACTIVE = true } }));
-            Assert.Equal("OK", DoiTuongController.UpdateDT("T97", "T97X", "Thử sửa", false));
-            Assert.Empty(DoiTuongController.GetListDT("T97", true));
-            Assert.Equal("Thử sửa", DoiTuongController.GetListDT("T97", false).Single().DIEN_GIAI);
+            TestDb.Query("DELETE FROM hidm_doi_tuong WHERE ma_doi_tuong LIKE 'CAT97%'");
+            Assert.Equal("OK", DoiTuongController.ImportToDBDT(new List<HIDM_DOI_TUONG> { new HIDM_DOI_TUONG { MA_DOI_TUONG = "CAT97", DIEN_GIAI = "Thử", IS_ACTIVE = true } }));
+            Assert.Equal("OK", DoiTuongController.UpdateDT("CAT97", "CAT97X", "Thử sửa", false));
+            Assert.Empty(DoiTuongController.GetListDT("CAT97", true));
+            Assert.Equal("Thử sửa", DoiTuongController.GetListDT("CAT97", false).Single().DIEN_GIAI);
             // A failed save is reported, not taken for success.
-            Assert.Equal("Thêm mới thất bại !", DoiTuongController.UpdateDT("T97Y", null, "Không mã", true));
+            Assert.Equal("Thêm mới thất bại !", DoiTuongController.UpdateDT("CAT97Y", null, "Không mã", true));
         }
 
         [Fact]

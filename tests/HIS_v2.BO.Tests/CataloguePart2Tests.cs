@@ -106,8 +106,8 @@ namespace HIS_v2.BO.Tests
         [Fact]
         public void CostGroupsByType()
         {
-            TestDb.Query("DELETE FROM tbyt_9324_dm_nhom_cp; INSERT INTO tbyt_9324_dm_nhom_cp VALUES ('4', 'Thuốc trong danh mục', NULL, 1), ('10', 'VTYT trong danh mục', NULL, 2), ('6', 'Thuốc thanh toán tỷ lệ', NULL, 1)");
-            Assert.Equal(new[] { 4, 6 }, new NhomCPController().GetNhomCP(1).Select(x => x.MA));
+            Assert.Equal(new[] { 4, 5, 6, 7 }, new NhomCPController().GetNhomCP(1).Select(x => x.MA));
+            Assert.Equal("Vật tư y tế trong danh mục", new NhomCPController().GetNhomCP(2).First().TEN);
         }
 
         [Fact]

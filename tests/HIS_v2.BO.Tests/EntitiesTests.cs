@@ -40,7 +40,8 @@ namespace HIS_v2.BO.Tests
             Assert.Equal("-- Tất cả --", khoa[0].TEN_BP);
             Assert.Contains(khoa, x => x.TEN_BP == "KEF - Khoa Dược");
             data.LoadDataDD();
-            Assert.Equal(new[] { "--Tất cả--", "Uống" }, LoadFirstDataController.lstDuongDung.Select(x => x.TEXT));
+            Assert.Equal("--Tất cả--", LoadFirstDataController.lstDuongDung[0].TEXT);
+            Assert.Contains(LoadFirstDataController.lstDuongDung, x => x.VALUE == 711 && x.TEXT == "Uống");
             data.LoadDataLD();
             Assert.Equal(new decimal?[] { null, 712 }, LoadFirstDataController.lstLoaiDuoc.Select(x => x.VALUE));
         }

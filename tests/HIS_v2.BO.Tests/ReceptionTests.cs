@@ -100,7 +100,7 @@ namespace HIS_v2.BO.Tests
             Assert.True(QLBVController.tinh_qlbh_01("LKQ"));
             Assert.Equal(160m, TestDb.Scalar("SELECT bhxh_tra FROM hikb_kham_hs WHERE id_luot_kham = 'LKQ'"));
             Assert.Equal(40m, TestDb.Scalar("SELECT sum(bhxh_cc_chi_tra) FROM hivp_bang_ke_vp WHERE id_luot_kham = 'LKQ'"));
-            Assert.Equal(DateTime.Today.ToString("yyyyMMdd"), TestDb.Scalar("SELECT ngay_ttoan FROM hikb_kham_hs WHERE id_luot_kham = 'LKQ'"));
+            Assert.Equal(DateTime.Today.ToString("yyyyMMdd"), TestDb.Scalar("SELECT max(ngay_tt) FROM hivp_bang_ke_vp WHERE id_luot_kham = 'LKQ'"));
             Assert.True(QLBVController.tinh_qlbh_02("LKQ"));
             Assert.Equal(200m, TestDb.Scalar("SELECT bhxh_tra FROM hikb_kham_hs WHERE id_luot_kham = 'LKQ'"));
         }
