@@ -261,7 +261,8 @@ CREATE FUNCTION hikb_report_new_pkg.prc_rp_bao_cao_19_excel(p_thang text, p_nam 
 BEGIN fv_rp_cursor := hikb_report_new_pkg.bao_cao_19(true, p_thang, p_nam, p_tungay, p_denngay, p_unitid, p_doituong, p_noi_ngoai); END $$ LANGUAGE plpgsql;
 
 -- Report 20: drugs (groups 4, 5 and 6). Drug rows have GROUP_NHOM "1.U" (in the list) or "3.X" (paid by
--- ratio or outside the list); the Excel rows add their heading rows (STT "A", "B").
+-- ratio or outside the list); the Excel rows add their heading rows (STT "A", "B", the group's name in
+-- STT_THEO_BYT).
 CREATE FUNCTION hikb_report_new_pkg.bao_cao_20(p_excel boolean, p_thang text, p_nam text, p_tungay text, p_denngay text,
         p_unitid numeric, p_doituong text, p_noi_ngoai text) RETURNS refcursor AS $$
 DECLARE
@@ -279,9 +280,9 @@ BEGIN
               LEFT JOIN hidm_hoat_chat hc ON hc.id_hoat_chat = d.id_hoat_chat
               LEFT JOIN hidm_duong_dung_vw dd ON dd.id_hidm_duong_dung = d.id_duong_dung
             UNION ALL
-            SELECT CASE WHEN h.nhom = '4' THEN '1' ELSE '3' END, 0, CASE WHEN h.nhom = '4' THEN 'A' ELSE 'B' END, NULL, NULL,
+            SELECT CASE WHEN h.nhom = '4' THEN '1' ELSE '3' END, 0, CASE WHEN h.nhom = '4' THEN 'A' ELSE 'B' END,
                    CASE WHEN h.nhom = '4' THEN 'Thuốc trong danh mục' ELSE 'Thuốc thanh toán theo tỷ lệ, ngoài danh mục' END,
-                   NULL, NULL, NULL, NULL, sum(h.sl_noi_tru), sum(h.sl_ngoai_tru), NULL, sum(h.thanh_tien)
+                   NULL, NULL, NULL, NULL, NULL, NULL, sum(h.sl_noi_tru), sum(h.sl_ngoai_tru), NULL, sum(h.thanh_tien)
               FROM hikb_report_new_pkg.hang_muc('{4,5,6}', p_thang, p_nam, p_tungay, p_denngay, p_unitid, p_doituong, p_noi_ngoai) h
              WHERE p_excel GROUP BY h.nhom = '4') r
          ORDER BY left(r.group_nhom, 1), r.thu_tu, r.stt_theo_byt;
@@ -297,7 +298,8 @@ BEGIN fv_rp_cursor := hikb_report_new_pkg.bao_cao_20(true, p_thang, p_nam, p_tun
 
 -- Report 21: technical services. Service rows have GROUP_NHOM I.L (tests), II.H (imaging and functional
 -- tests), III.Y (procedures and surgery), IV.D (services paid by ratio), V.U (examination), VI.U (beds) and
--- VII.U (transport); the Excel rows add their heading rows (STT "A".."G") and the total row "TONG".
+-- VII.U (transport); the Excel rows add their heading rows (STT "A".."G", the group's name in MA_SO_THEO_BYT)
+-- and the total row "TONG".
 CREATE FUNCTION hikb_report_new_pkg.bao_cao_21(p_excel boolean, p_thang text, p_nam text, p_tungay text, p_denngay text,
         p_unitid numeric, p_doituong text, p_noi_ngoai text) RETURNS refcursor AS $$
 DECLARE
@@ -318,7 +320,7 @@ BEGIN
                    row_number() OVER (PARTITION BY nhom_21 ORDER BY ma)::text AS stt, ma AS ma_so_theo_byt, ten AS ten_dv_y_te,
                    sl_noi_tru, sl_ngoai_tru, don_gia_bh AS don_gia, thanh_tien FROM h
             UNION ALL
-            SELECT left(nhom_21, position('.' IN nhom_21) - 1), thu_tu_nhom, 0, chr(64 + thu_tu_nhom), NULL, max(ten_nhom_21),
+            SELECT left(nhom_21, position('.' IN nhom_21) - 1), thu_tu_nhom, 0, chr(64 + thu_tu_nhom), max(ten_nhom_21), NULL,
                    sum(sl_noi_tru), sum(sl_ngoai_tru), NULL, sum(thanh_tien) FROM h WHERE p_excel GROUP BY nhom_21, thu_tu_nhom
             UNION ALL
             SELECT 'TONG', 99, 0, NULL, NULL, 'Tổng cộng', sum(sl_noi_tru), sum(sl_ngoai_tru), NULL, sum(thanh_tien)

@@ -613,6 +613,12 @@ namespace HIS_v2.BO.Reports
                     }
                     else worksheet = package.Workbook.Worksheets.Add("");
 
+                    // Each given header value goes into the cell its row and column name.
+                    SetCell(worksheet, tenCQRow, tenCQColummn, chuquan);
+                    SetCell(worksheet, tenCSKBRow, tenCSKBColummn, tenCSKB);
+                    SetCell(worksheet, maSoRow, maSoColummn, maSo);
+                    SetCell(worksheet, ngayThangBCRow, ngayThangBCColummn, ngayThangBaoCao);
+
                     int position;
                     int rowPosition = dataRow;
                     int stt = 1;
@@ -635,10 +641,9 @@ namespace HIS_v2.BO.Reports
                             // Xử lý riêng format cho từng loại báo cáo
                             if (typeReport == 3 || typeReport == 4 || typeReport == 5)
                             {
-                                // For report types 3, 4 and 5, the reset flag is recomputed for
-                                // each property. Whichever of STT or GROUP_NHOM comes later
-                                // decides it for the cells that follow.
-                                reset = false;
+                                // For report types 3, 4 and 5, the reset flag is set once per row.
+                                // Whichever of STT or GROUP_NHOM comes later decides it for the
+                                // cells that follow.
                                 if (prop.Name == "STT" && value != null)
                                 {
                                     // An STT of a letter A–G marks a group heading row. Its
@@ -727,12 +732,12 @@ namespace HIS_v2.BO.Reports
 
                             if (value != null)
                             {
-                                // A decimal shows two optional decimals only when its text
-                                // contains '.'. Otherwise it gets a whole-number format with
+                                // A decimal shows two optional decimals only when it has a
+                                // fraction. Otherwise it gets a whole-number format with
                                 // thousands separators.
                                 if (prop.PropertyType == typeof(decimal) || prop.PropertyType == typeof(decimal?)) // Nếu ở Model là decimal
                                 {
-                                    var arrValue = value.ToString().Split('.');
+                                    var arrValue = Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture).Split('.');
                                     if (arrValue.Length > 1)
                                     {
                                         worksheet.Cells[rowPosition, position].Style.Numberformat.Format = "#,##0.##";
@@ -827,6 +832,12 @@ namespace HIS_v2.BO.Reports
                 return 0;
             }
         }
+        private static void SetCell(ExcelWorksheet worksheet, int row, int column, string value)
+        {
+            if (row > 0 && column > 0 && value != null)
+                worksheet.Cells[row, column].Value = value;
+        }
+
         /// <summary>
         /// Loại bỏ ký tự ';'(chấm phẩy) thừa của string mã bệnh khác
         /// </summary>

@@ -141,7 +141,7 @@ namespace HIS_v2.BO.XML
 
                     // The file name is DomainCode_stamp_MA_THE_FileCheckOut.xml. Two visits with
                     // the same card number in the same second would get the same name.
-                    string _url = _default + "\\" + domainCode + "_" + mmyydd + "_" + dtc.Rows[i]["MA_THE"] + "_" + "FileCheckOut.xml";
+                    string _url = Path.Combine(_default, domainCode + "_" + mmyydd + "_" + dtc.Rows[i]["MA_THE"] + "_" + "FileCheckOut.xml");
                     FileInfo fi = new FileInfo(_url);
                     // This checks for an existing file only once. If one exists, the row index is
                     // added to the second, so at second 7 with i = 3 the suffix becomes "10". The
@@ -149,7 +149,7 @@ namespace HIS_v2.BO.XML
                     if (fi.Exists)
                     {
                         string mmyydd1 = DateTime.Now.ToString("yyyyMMddHHmm") + (int.Parse(DateTime.Now.Second.ToString()) + i);
-                        _url = _default + "\\" + domainCode + "_" + mmyydd1 + "_" + dtc.Rows[i]["MA_THE"] + "_" + "FileCheckOut.xml";
+                        _url = Path.Combine(_default, domainCode + "_" + mmyydd1 + "_" + dtc.Rows[i]["MA_THE"] + "_" + "FileCheckOut.xml");
                     }
                     // The writer opens the file in UTF-8, and WriteStartDocument(true) marks the
                     // declaration standalone="yes".
@@ -436,7 +436,7 @@ namespace HIS_v2.BO.XML
                         writer.WriteEndElement();
 
                         writer.WriteStartElement("pham_vi");
-                        writer.WriteString(dt.Rows[i]["pham_vl"].ToString());
+                        writer.WriteString(dt.Rows[i]["pham_vi"].ToString());
                         writer.WriteEndElement();
 
                         writer.WriteStartElement("tyle_tt");

@@ -21,6 +21,11 @@ namespace HIS_v2.BO.Tests
         /// </summary>
         public ReportTests()
         {
+            SeedVisits();
+        }
+
+        public static void SeedVisits()
+        {
             TestDb.Query("DELETE FROM hivp_bang_ke_vp WHERE id_luot_kham IN ('900001', '900002');"
                 + "DELETE FROM hikb_kham_hs WHERE id_luot_kham IN ('900001', '900002');"
                 + "DELETE FROM hikb_kham_ke_don_ct WHERE id_chi_dinh = 9001; DELETE FROM hikb_kham_ke_don WHERE id_chi_dinh = 9001;"
