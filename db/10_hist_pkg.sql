@@ -1,25 +1,21 @@
 -- HIST_PKG: log-in, session, access and administration.
 CREATE SCHEMA hist_pkg;
 
--- One row per role of the account: its id, password, lock flag and each role's type.
+-- One row per enabled role of each account: its id, log-in, password, lock flag and each role's type.
+CREATE VIEW hist_pkg.user_roles AS
+    SELECT u.user_id, u.login_name, u.password, u.enabled_flag, r.role_id, r.role_type, r.is_supper
+      FROM hist_users u
+      LEFT JOIN hist_user_role ur ON ur.user_id = u.user_id
+      LEFT JOIN hist_roles r ON r.role_id = ur.role_id AND r.enabled_flag = 'Y';
+
 CREATE FUNCTION hist_pkg.prc_login_his_userid(p_login_name text, OUT p_out_userid refcursor) AS $$
 BEGIN
-    OPEN p_out_userid FOR
-        SELECT u.user_id, u.password, u.enabled_flag, r.role_id, r.role_type, r.is_supper
-          FROM hist_users u
-          LEFT JOIN hist_user_role ur ON ur.user_id = u.user_id
-          LEFT JOIN hist_roles r ON r.role_id = ur.role_id AND r.enabled_flag = 'Y'
-         WHERE u.login_name = p_login_name;
+    OPEN p_out_userid FOR SELECT * FROM hist_pkg.user_roles WHERE login_name = p_login_name;
 END $$ LANGUAGE plpgsql;
 
 CREATE FUNCTION hist_pkg.prc_login_his_data(inuid numeric, OUT p_out_data refcursor) AS $$
 BEGIN
-    OPEN p_out_data FOR
-        SELECT u.user_id, u.login_name, u.enabled_flag, r.role_id, r.role_type, r.is_supper
-          FROM hist_users u
-          LEFT JOIN hist_user_role ur ON ur.user_id = u.user_id
-          LEFT JOIN hist_roles r ON r.role_id = ur.role_id AND r.enabled_flag = 'Y'
-         WHERE u.user_id = inuid;
+    OPEN p_out_data FOR SELECT * FROM hist_pkg.user_roles WHERE user_id = inuid;
 END $$ LANGUAGE plpgsql;
 
 CREATE FUNCTION hist_pkg.prc_login_his_user(inuid numeric, OUT p_out_user refcursor) AS $$
@@ -33,16 +29,17 @@ BEGIN
         SELECT n.* FROM hist_units n JOIN hist_users u ON u.unit_id = n.unit_id WHERE u.user_id = inuid;
 END $$ LANGUAGE plpgsql;
 
--- The page rights of the user's enabled roles.
+-- The active page rights of each user's enabled roles.
+CREATE VIEW hist_pkg.user_pages AS
+    SELECT ur.user_id, rp.role_id, rp.page_id, rp.control_string, m.file_name
+      FROM hist_user_role ur
+      JOIN hist_roles r ON r.role_id = ur.role_id AND r.enabled_flag = 'Y'
+      JOIN hist_role_page rp ON rp.role_id = ur.role_id AND coalesce(rp.is_active, true)
+      JOIN hist_pages_menu m ON m.page_id = rp.page_id;
+
 CREATE FUNCTION hist_pkg.prc_login_his_permission(inuid numeric, OUT p_out_permission refcursor) AS $$
 BEGIN
-    OPEN p_out_permission FOR
-        SELECT m.file_name, ur.user_id, rp.role_id, rp.page_id, rp.control_string
-          FROM hist_user_role ur
-          JOIN hist_roles r ON r.role_id = ur.role_id AND r.enabled_flag = 'Y'
-          JOIN hist_role_page rp ON rp.role_id = ur.role_id AND coalesce(rp.is_active, true)
-          JOIN hist_pages_menu m ON m.page_id = rp.page_id
-         WHERE ur.user_id = inuid;
+    OPEN p_out_permission FOR SELECT * FROM hist_pkg.user_pages WHERE user_id = inuid;
 END $$ LANGUAGE plpgsql;
 
 -- The functions of every page the user's roles reach, in ORDER_ID order within a page.
@@ -52,10 +49,7 @@ BEGIN
         SELECT m.file_name, f.control_desc, f.control_name, f.page_id, f.order_id
           FROM hist_page_functions f
           JOIN hist_pages_menu m ON m.page_id = f.page_id
-         WHERE f.page_id IN (SELECT rp.page_id FROM hist_user_role ur
-                               JOIN hist_roles r ON r.role_id = ur.role_id AND r.enabled_flag = 'Y'
-                               JOIN hist_role_page rp ON rp.role_id = ur.role_id
-                              WHERE ur.user_id = inuid)
+         WHERE f.page_id IN (SELECT page_id FROM hist_pkg.user_pages WHERE user_id = inuid)
          ORDER BY f.page_id, f.order_id;
 END $$ LANGUAGE plpgsql;
 
@@ -81,26 +75,16 @@ END $$ LANGUAGE plpgsql;
 -- The rights strings of the user's enabled roles on one page (its file name).
 CREATE FUNCTION hist_pkg.prc_hist_check_permission(OUT p_out_permission refcursor, p_user_id numeric, p_file_name text) AS $$
 BEGIN
-    OPEN p_out_permission FOR
-        SELECT rp.role_id, rp.page_id, rp.control_string
-          FROM hist_user_role ur
-          JOIN hist_roles r ON r.role_id = ur.role_id AND r.enabled_flag = 'Y'
-          JOIN hist_role_page rp ON rp.role_id = ur.role_id AND coalesce(rp.is_active, true)
-          JOIN hist_pages_menu m ON m.page_id = rp.page_id
-         WHERE ur.user_id = p_user_id AND m.file_name = p_file_name;
+    OPEN p_out_permission FOR SELECT * FROM hist_pkg.user_pages WHERE user_id = p_user_id AND file_name = p_file_name;
 END $$ LANGUAGE plpgsql;
 
 -- The active menu pages the user's enabled roles reach.
 CREATE FUNCTION hist_pkg.prc_hist_get_page_access(OUT p_out_page refcursor, p_user_id numeric) AS $$
 BEGIN
     OPEN p_out_page FOR
-        SELECT m.* FROM hist_pages_menu m
-         WHERE coalesce(m.is_active, true)
-           AND m.page_id IN (SELECT rp.page_id FROM hist_user_role ur
-                               JOIN hist_roles r ON r.role_id = ur.role_id AND r.enabled_flag = 'Y'
-                               JOIN hist_role_page rp ON rp.role_id = ur.role_id AND coalesce(rp.is_active, true)
-                              WHERE ur.user_id = p_user_id)
-         ORDER BY m.module_id, m.order_level;
+        SELECT * FROM hist_pages_menu
+         WHERE coalesce(is_active, true) AND page_id IN (SELECT page_id FROM hist_pkg.user_pages WHERE user_id = p_user_id)
+         ORDER BY module_id, order_level;
 END $$ LANGUAGE plpgsql;
 
 -- Pages and their functions.

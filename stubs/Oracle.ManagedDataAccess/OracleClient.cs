@@ -174,11 +174,6 @@ namespace Oracle.ManagedDataAccess.Client
             return Add(new OracleParameter(name, type, value, direction));
         }
 
-        public new OracleParameter this[int index]
-        {
-            get { return items[index]; }
-        }
-
         public override int Count { get { return items.Count; } }
         public override object SyncRoot { get { return ((ICollection)items).SyncRoot; } }
         public override int Add(object value) { items.Add((OracleParameter)value); return items.Count - 1; }
@@ -447,6 +442,5 @@ namespace Oracle.ManagedDataAccess.Client
         public override DbCommand CreateCommand() { return new OracleCommand(); }
         public override DbConnection CreateConnection() { return new OracleConnection(); }
         public override DbParameter CreateParameter() { return new OracleParameter(); }
-        public override DbDataAdapter CreateDataAdapter() { return new OracleDataAdapter(); }
     }
 }
