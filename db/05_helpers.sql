@@ -22,19 +22,21 @@ BEGIN
     RETURN id;
 END $$ LANGUAGE plpgsql;
 
--- Imports one row of table t. A row already holding the same codes is replaced when delete_all is 1
--- and kept as it is otherwise.
+-- Imports one row of table t. A row already holding the same codes is updated in place with vals when
+-- delete_all is 1, keeping its id and its other columns, and kept as it is otherwise; new codes are added.
 CREATE FUNCTION his_import(t text, key text, codes jsonb, vals jsonb, delete_all numeric) RETURNS void AS $$
 DECLARE
     found boolean;
+    cols text;
 BEGIN
-    IF delete_all = 1 THEN
-        EXECUTE format('DELETE FROM %I r WHERE to_jsonb(r) @> $1', t) USING codes;
-    ELSE
-        EXECUTE format('SELECT EXISTS (SELECT 1 FROM %I r WHERE to_jsonb(r) @> $1)', t) INTO found USING codes;
-        IF found THEN RETURN; END IF;
+    EXECUTE format('SELECT EXISTS (SELECT 1 FROM %I r WHERE to_jsonb(r) @> $1)', t) INTO found USING codes;
+    IF NOT found THEN
+        PERFORM his_save(t, key, NULL, codes || vals);
+    ELSIF delete_all = 1 THEN
+        SELECT string_agg(quote_ident(k), ', ') INTO cols FROM jsonb_object_keys(vals) k;
+        EXECUTE format('UPDATE %I r SET (%s) = (SELECT %s FROM jsonb_populate_record(NULL::%I, $2)) WHERE to_jsonb(r) @> $1',
+                       t, cols, cols, t) USING codes, vals;
     END IF;
-    PERFORM his_save(t, key, NULL, codes || vals);
 END $$ LANGUAGE plpgsql;
 
 -- Sets the enabled flag of the rows of table t whose key column is one of ids.

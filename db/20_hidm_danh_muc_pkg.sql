@@ -73,7 +73,7 @@ CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_icd10_chuong_delete(p_id_dm numeric[]
     DELETE FROM hidm_icd10_chuong WHERE id_dm = ANY (p_id_dm);
 $$ LANGUAGE sql;
 
--- Row-by-row imports: a row with the same code is replaced when p_DELETE_ALL is 1 and kept otherwise.
+-- Row-by-row imports: a row with the same code is updated in place when p_DELETE_ALL is 1 and kept otherwise.
 CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_benh_vien_bv_import(p_ma_nha_cc text, p_ten_nha_cc text, p_hang_bv numeric,
         p_loai_bv numeric, p_tuyen_bv numeric, p_dia_chi text, p_enabled_flag text, p_unit_id numeric,
         p_domain_code text, p_last_updated_by numeric, p_delete_all numeric) RETURNS void AS $$
@@ -159,7 +159,7 @@ CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_van_chuyen_update(p_id_hang_hoa numer
         'khoang_cach', p_khoang_cach));
 $$ LANGUAGE sql;
 
--- Imports one transport charge; a row with the same code is replaced.
+-- Imports one transport charge; a row with the same code is updated in place.
 CREATE FUNCTION hidm_danh_muc_pkg.prc_hidm_van_chuyen_import(p_ma_hang text, p_ten_hang text, p_don_gia numeric,
         p_ty_le numeric, p_thanh_tien numeric, p_unit_id numeric, p_user_created numeric, p_date_created timestamp,
         p_enabled_flag text, p_user_modify numeric, p_date_modify timestamp, p_khoang_cach numeric) RETURNS void AS $$

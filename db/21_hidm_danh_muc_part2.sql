@@ -24,7 +24,7 @@ BEGIN
          OFFSET (greatest(p_page_index, 1) - 1) * p_page_size LIMIT p_page_size;
 END $$ LANGUAGE plpgsql;
 
--- Saves a patient; one with no code is added under the next code of its unit.
+-- Saves a patient; one with no code is added under the next patient code.
 CREATE FUNCTION hidm_danh_muc_part2.prc_hidm_benh_nhan_update(p_id_benh_nhan text, p_unit_id numeric,
         p_domain_code text, p_ho_ten text, p_ten_khong_dau text, p_so_bhyt text, p_gioi_tinh text, p_ngay_sinh text,
         p_dia_chi text, p_dia_chi_hc text, p_so_dt text, p_han_bhyt_tu text, p_han_bhyt_den text, p_ma_dkkbd text,

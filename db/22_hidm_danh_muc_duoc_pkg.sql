@@ -56,7 +56,7 @@ CREATE FUNCTION hidm_danh_muc_duoc_pkg.prc_delete_dm_hang(p_id_hang_hoa numeric[
     DELETE FROM hidm_duoc WHERE id_hang_hoa = ANY (p_id_hang_hoa);
 $$ LANGUAGE sql;
 
--- Imports one drug: one with the same code is replaced when p_DELETE_ALL is 1 and kept otherwise.
+-- Imports one drug: one with the same code is updated in place when p_DELETE_ALL is 1 and kept otherwise.
 CREATE FUNCTION hidm_danh_muc_duoc_pkg.prc_hidm_duoc_import(p_ma_hang text, p_ten_hang text, p_lang_code text,
         p_domain_code text, p_unit_id numeric, p_quy_cach text, p_ham_luong text, p_so_dang_ky text,
         p_enabled_flag text, p_updated_by numeric, p_don_gia numeric, p_ngay_ap_dung text, p_delete_all numeric,

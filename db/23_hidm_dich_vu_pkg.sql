@@ -43,7 +43,7 @@ CREATE FUNCTION hidm_dich_vu_pkg.prc_hidm_dich_vu_kcb_update(p_id_dich_vu numeri
         'id_nhom_cd_cls', p_id_nhom_cd_cls, 'ma_khoa', p_ma_khoa));
 $$ LANGUAGE sql;
 
--- The service import comes in two forms. One row per call: a service with the same code is replaced
+-- The service import comes in two forms. One row per call: a service with the same code is updated in place
 -- when p_DELETE_ALL is 1 and kept otherwise.
 CREATE FUNCTION hidm_dich_vu_pkg.prc_hidm_dich_vu_kcb_import(p_ma_dich_vu text, p_ten_dich_vu text, p_id_dv_tinh numeric,
         p_don_gia_bh numeric, p_don_gia_bh_tt15 numeric, p_ngay_ad_gia_bh text, p_ma_nhom text, p_ma_loai text,
@@ -59,7 +59,7 @@ CREATE FUNCTION hidm_dich_vu_pkg.prc_hidm_dich_vu_kcb_import(p_ma_dich_vu text, 
         p_delete_all);
 $$ LANGUAGE sql;
 
--- The whole list in one call, as parallel arrays: a service with the same code is replaced.
+-- The whole list in one call, as parallel arrays: a service with the same code is updated in place.
 CREATE FUNCTION hidm_dich_vu_pkg.prc_hidm_dich_vu_kcb_import(p_ma_dich_vu text[], p_ten_dich_vu text[],
         p_id_dv_tinh numeric[], p_don_gia_bh numeric[], p_ngay_ad_gia_bh text[], p_ma_nhom text[], p_ma_loai text[],
         p_ma_tt text[], p_ma_qd text[], p_lang_code text[], p_domain_code text[], p_unit_id numeric[],
@@ -115,7 +115,7 @@ CREATE FUNCTION hidm_dich_vu_pkg.prc_hidm_giuong_dt_delete(p_id_giuong numeric[]
     DELETE FROM hidm_giuong_dt WHERE id_giuong = ANY (p_id_giuong);
 $$ LANGUAGE sql;
 
--- Imports one ICD-10 code: one with the same code is replaced when p_DELETE_ALL is 1 and kept otherwise.
+-- Imports one ICD-10 code: one with the same code is updated in place when p_DELETE_ALL is 1 and kept otherwise.
 CREATE FUNCTION hidm_dich_vu_pkg.hidm_idc_import(p_ma_icd text, p_ten_icd text, p_id_icd_nhom numeric, p_unit_id numeric,
         p_last_updated_by numeric, p_domain_code text, p_lang_code text, p_enabled_flag text, p_benh_man_tinh text,
         p_ghi_chu text, p_benh_thuong_gap text, p_ngoai_dinh_suat text, p_ma_khoa text, p_benh_yhct text,

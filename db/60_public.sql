@@ -64,13 +64,14 @@ BEGIN
     OPEN curparam FOR SELECT * FROM hidm_benh_vien WHERE ma_benh_vien = ovalue;
 END $$ LANGUAGE plpgsql;
 
--- The next patient code of the unit's year: two digits of the year and a six-digit running number.
+-- The next patient code of the year: two digits of the year and a six-digit running number, counted over
+-- every unit, since the code is the patient table's only key.
 CREATE FUNCTION getidbn(p_unit_id text, OUT p_cursor refcursor) AS $$
 BEGIN
     OPEN p_cursor FOR
         SELECT to_char(current_date, 'YY') || lpad((coalesce(max(substr(id_benh_nhan, 3)::numeric), 0) + 1)::text, 6, '0') AS id_benh_nhan
           FROM hidm_benh_nhan
-         WHERE id_benh_nhan ~ ('^' || to_char(current_date, 'YY') || '[0-9]{6}$') AND unit_id = p_unit_id::numeric;
+         WHERE id_benh_nhan ~ ('^' || to_char(current_date, 'YY') || '[0-9]{6}$');
 END $$ LANGUAGE plpgsql;
 
 -- Saves the patient's details: adds the patient when the code is new.

@@ -108,7 +108,6 @@ namespace HIS_v2.BO.HIDM
                 lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_QUYEN_LOI", id, System.Data.ParameterDirection.Input));
                 int kq = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_PKG.PRC_HIDM_QL_BHYT_DELETE", lstParam);
-                // The message refers to a unit ("đơn vị") although this deletes benefit levels.
                 return kq == -1 ? "OK" : "Xóa quyền lợi thất bại !";
             }
             catch (Exception ex)

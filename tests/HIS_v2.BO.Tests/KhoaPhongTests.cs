@@ -36,7 +36,18 @@ namespace HIS_v2.BO.Tests
                 new HIDM_KHOA_PHONG { MA_BP = "IA2", TEN_BP = "Khoa B", UNIT_ID = 1, ENABLED_FLAG = "N", UPDATED_BY = 1 },
             };
             Assert.Equal("OK", KhoaPhongController.ImportToDB(rows));
-            Assert.Equal("Khoa B", KhoaPhongController.GetListKP(0).Single(x => x.MA_BP == "IA2").TEN_BP);
+            HIDM_KHOA_PHONG khoaB = KhoaPhongController.GetListKP(0).Single(x => x.MA_BP == "IA2");
+            Assert.Equal("Khoa B", khoaB.TEN_BP);
+
+            khoaB.LOAI_BP = "LS";
+            khoaB.IS_CHILD = "Y";
+            Assert.Equal("OK", KhoaPhongController.UpdateKhoaPhong(khoaB));
+            Assert.Equal("OK", KhoaPhongController.UpdateKhoaPhong(new HIDM_KHOA_PHONG { MA_BP = "IA2.1", TEN_BP = "Phòng B1", ID_BP_CHA = khoaB.ID_BO_PHAN, UNIT_ID = 1, ENABLED_FLAG = "Y", UPDATED_BY = 1 }));
+            rows[1].TEN_BP = "Khoa B mới";
+            Assert.Equal("OK", KhoaPhongController.ImportToDB(rows));
+            HIDM_KHOA_PHONG read = KhoaPhongController.GetListKP(khoaB.ID_BO_PHAN).Single();
+            Assert.Equal(("Khoa B mới", "LS", "Y"), (read.TEN_BP, read.LOAI_BP, read.IS_CHILD));
+            Assert.Equal("Khoa B mới", KhoaPhongController.GetListKP(0).Single(x => x.MA_BP == "IA2.1").TEN_BP_CHA);
             rows[1].UPDATED_BY = null;
             Assert.NotEqual("OK", KhoaPhongController.ImportToDB(rows));
         }

@@ -15,7 +15,7 @@ namespace HIS_v2.BO.Tests
         {
             TestDb.Query("DELETE FROM hidm_benh_vien WHERE ma_benh_vien IN ('79001', '79002');"
                 + "INSERT INTO hidm_benh_vien (ma_benh_vien, ten_benh_vien) VALUES ('79001', 'BV Chợ Rẫy'), ('79002', 'BV Nhi Đồng');"
-                + "DELETE FROM hidm_benh_nhan WHERE unit_id = 7");
+                + "DELETE FROM hidm_benh_nhan");
             string maBenh = "";
             Assert.Equal("BV Chợ Rẫy", DichVuKhamController.Get_benh_vien_by("79001", ref maBenh).Rows[0]["TEN_BENH_VIEN"]);
             Assert.Equal("79001", maBenh);
@@ -24,6 +24,7 @@ namespace HIS_v2.BO.Tests
             Assert.Equal(DateTime.Today.ToString("yy") + "000001", idBN);
             Assert.True(DichVuKhamController.UPDATE_BENHNHAN(new HIDM_BENH_NHAN { ID_BENH_NHAN = idBN, UNIT_ID = 7, HO_TEN = "Nguyễn Văn A", CO_BHYT = true }));
             Assert.Equal(DateTime.Today.ToString("yy") + "000002", DichVuKhamController.Get_ma_bn("7"));
+            Assert.Equal(DateTime.Today.ToString("yy") + "000002", DichVuKhamController.Get_ma_bn("9"));
 
             HIDM_BENH_NHAN_BHYT the = new HIDM_BENH_NHAN_BHYT { ID_LUOT_KHAM = "LK1", ID_BENH_NHAN = idBN, SO_BHYT = "DN4010123456789", IS_THE_CHINH = "Y", MUC_HUONG = 0.8m };
             Assert.True(DichVuKhamController.InsertThemThe(the));
@@ -108,7 +109,7 @@ namespace HIS_v2.BO.Tests
         [Fact]
         public void Patients()
         {
-            TestDb.Query("DELETE FROM hidm_benh_nhan WHERE unit_id = 8");
+            TestDb.Query("DELETE FROM hidm_benh_nhan");
             Assert.Equal("OK", BenhNhanController.UpdateBenhNhan(new HIDM_BENH_NHAN { UNIT_ID = 8, HO_TEN = "Trần Thị Bình", GIOI_TINH = "0", DIA_CHI = "Huế", CO_BHYT = false }));
             Assert.Equal("OK", BenhNhanController.UpdateBenhNhan(new HIDM_BENH_NHAN { UNIT_ID = 8, HO_TEN = "Lê Văn Cường", GIOI_TINH = "1", DIA_CHI = "Huế", CO_BHYT = false }));
             HIDM_BENH_NHAN binh = BenhNhanController.LoadBenhNhan("Bình", null, "Huế", 1, 10).Single();
