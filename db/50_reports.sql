@@ -169,9 +169,10 @@ BEGIN
          ORDER BY c.nhom_vp::integer, c.khoa_cd, c.ten_dich_vu;
 END $$ LANGUAGE plpgsql;
 
--- The totals of the insured visits of a unit in the period, as one row.
+-- The totals of the visits of a unit in the period, as one row: insured visits when p_bhyt is "Y",
+-- uninsured ones when it is "N", both when it is null.
 CREATE FUNCTION his_tong_hop(p_thang text, p_nam text, p_tungay text, p_denngay text, p_unit_id numeric, p_noitru numeric,
-        p_doituong text, p_mabv text, p_tuyen numeric, p_ma_khoa text) RETURNS refcursor AS $$
+        p_doituong text, p_mabv text, p_tuyen numeric, p_ma_khoa text, p_bhyt text) RETURNS refcursor AS $$
 DECLARE
     c refcursor;
 BEGIN
@@ -185,7 +186,8 @@ BEGIN
                sum(giuong_noi_tru) AS giuong_noi_tru, sum(tong_chi_phi) AS tong_chi_phi, sum(bntt) AS bntt,
                sum(bncct) AS bncct, sum(bhxhtt) AS bhxhtt, sum(ngoai_quy) AS ngoai_quy
           FROM his_luot_kham_tong
-         WHERE co_bhyt = 'Y' AND unit_id = p_unit_id AND his_trong_ky(ngay, p_thang, p_nam, p_tungay, p_denngay)
+         WHERE (p_bhyt IS NULL OR coalesce(co_bhyt, 'N') = p_bhyt) AND unit_id = p_unit_id
+           AND his_trong_ky(ngay, p_thang, p_nam, p_tungay, p_denngay)
            AND (coalesce(p_noitru, -1) NOT IN (0, 1) OR noi_tru = (p_noitru = 1))
            AND (p_doituong IS NULL OR left(so_bhyt, 2) = p_doituong)
            AND (p_mabv IS NULL OR ma_noi_dkkbd = p_mabv)
@@ -194,13 +196,13 @@ BEGIN
     RETURN c;
 END $$ LANGUAGE plpgsql;
 
--- The look-up summary: insured visits (p_BHYT "Y"), of one registered hospital, route (MA_LY_DO_VV) or
--- department when given; p_NoiTru 1 inpatients, 0 outpatients, else both.
+-- The look-up summary: insured visits (p_BHYT "Y") or uninsured ones ("N"), of one registered hospital,
+-- route (MA_LY_DO_VV) or department when given; p_NoiTru 1 inpatients, 0 outpatients, else both.
 CREATE FUNCTION hikb_report_pkg.prc_rp_bao_cao_192021_tc(p_thang text, p_nam numeric, p_tungay text, p_denngay text,
         p_unitid numeric, p_noitru numeric, p_bhyt text, p_mabv text, p_tuyen numeric, p_ma_khoa text,
         OUT fv_rp_cursor refcursor, OUT p_err_code text) AS $$
 BEGIN
-    fv_rp_cursor := his_tong_hop(p_thang, p_nam::text, p_tungay, p_denngay, p_unitid, p_noitru, NULL, p_mabv, p_tuyen, p_ma_khoa);
+    fv_rp_cursor := his_tong_hop(p_thang, p_nam::text, p_tungay, p_denngay, p_unitid, p_noitru, NULL, p_mabv, p_tuyen, p_ma_khoa, p_bhyt);
 END $$ LANGUAGE plpgsql;
 
 -- HIKB_REPORT_NEW_PKG: reports 19 (supplies), 20 (drugs), 21 (technical services), 79 and 80 (insured
@@ -211,10 +213,11 @@ CREATE SCHEMA hikb_report_new_pkg;
 CREATE FUNCTION hikb_report_new_pkg.prc_rp_bao_cao_192021_tonghop(p_thang text, p_nam text, p_tungay text, p_denngay text,
         p_unitid numeric, p_noitru numeric, p_doituong text, OUT fv_rp_cursor refcursor, OUT p_err_code text) AS $$
 BEGIN
-    fv_rp_cursor := his_tong_hop(p_thang, p_nam, p_tungay, p_denngay, p_unitid, p_noitru, p_doituong, NULL, NULL, NULL);
+    fv_rp_cursor := his_tong_hop(p_thang, p_nam, p_tungay, p_denngay, p_unitid, p_noitru, p_doituong, NULL, NULL, NULL, 'Y');
 END $$ LANGUAGE plpgsql;
 
--- The insured billing lines of the report's cost groups, summed by item, inpatient and outpatient apart;
+-- The billing lines in the insurance list of the insured visits, in the report's cost groups, summed by
+-- item, inpatient and outpatient apart;
 -- each row also carries its heading (the cost group's code and name).
 CREATE FUNCTION hikb_report_new_pkg.hang_muc(p_nhom text[], p_thang text, p_nam text, p_tungay text, p_denngay text,
         p_unitid numeric, p_doituong text, p_noi_ngoai text)
@@ -225,6 +228,7 @@ CREATE FUNCTION hikb_report_new_pkg.hang_muc(p_nhom text[], p_thang text, p_nam 
            sum(c.thanh_tien)
       FROM his_chi_phi c LEFT JOIN tbyt_9324_dm_nhom_cp n ON n.ma = c.nhom_vp
      WHERE c.nhom_vp = ANY (p_nhom) AND c.unit_id = p_unitid AND c.trong_dmbh = 'Y'
+       AND c.id_luot_kham IN (SELECT id_luot_kham FROM hikb_kham_hs WHERE co_bhyt = 'Y')
        AND his_trong_ky(c.ngay, p_thang, p_nam, p_tungay, p_denngay)
        AND (p_doituong IS NULL OR left(c.ma_the, 2) = p_doituong)
        AND (p_noi_ngoai IS NULL OR p_noi_ngoai NOT IN ('0', '1') OR c.noi_tru = (p_noi_ngoai = '1'))
@@ -324,7 +328,7 @@ BEGIN
                    sum(sl_noi_tru), sum(sl_ngoai_tru), NULL, sum(thanh_tien) FROM h WHERE p_excel GROUP BY nhom_21, thu_tu_nhom
             UNION ALL
             SELECT 'TONG', 99, 0, NULL, NULL, 'Tổng cộng', sum(sl_noi_tru), sum(sl_ngoai_tru), NULL, sum(thanh_tien)
-              FROM h WHERE p_excel) r
+              FROM h HAVING p_excel) r
          ORDER BY r.thu_tu_nhom, r.thu_tu, r.ma_so_theo_byt;
     RETURN c;
 END $$ LANGUAGE plpgsql;

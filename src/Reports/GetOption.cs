@@ -554,7 +554,7 @@ namespace HIS_v2.BO.Reports
                         // so 1005 still says "không trăm lẻ năm" in its lowest group.
                         if (!(unit100 <= 0 && unit10 <= 0) || unit1 > 0)
                             result = arrDigit[unit100] + " trăm " + result;
-                        result = " " + result;
+                        if (!result.StartsWith(" ")) result = " " + result;
                     }
                 }
                 if (isNegative)

@@ -57,6 +57,7 @@ namespace HIS_v2.BO.Tests
         [InlineData(101, "Một trăm lẻ một đồng")]
         [InlineData(-1500, "Âm một nghìn năm trăm đồng")]
         [InlineData(1000000000000, "Một nghìn tỷ đồng")]
+        [InlineData(1000001, "Một triệu không trăm lẻ một đồng")]
         public void AmountInWordsRules(decimal amount, string words)
         {
             Assert.Equal(words, GetOption.NumberToText(amount));

@@ -26,8 +26,8 @@ namespace HIS_v2.BO.Tests
 
         public static void SeedVisits()
         {
-            TestDb.Query("DELETE FROM hivp_bang_ke_vp WHERE id_luot_kham IN ('900001', '900002');"
-                + "DELETE FROM hikb_kham_hs WHERE id_luot_kham IN ('900001', '900002');"
+            TestDb.Query("DELETE FROM hivp_bang_ke_vp WHERE id_luot_kham IN ('900001', '900002', '900003');"
+                + "DELETE FROM hikb_kham_hs WHERE id_luot_kham IN ('900001', '900002', '900003');"
                 + "DELETE FROM hikb_kham_ke_don_ct WHERE id_chi_dinh = 9001; DELETE FROM hikb_kham_ke_don WHERE id_chi_dinh = 9001;"
                 + "DELETE FROM hikb_kham_ck WHERE id_luot_kham = '900001'; DELETE FROM hikb_kham_cls WHERE id_luot_kham = '900001';"
                 + "DELETE FROM hikh_phieu_chuyen_vien WHERE id_luot_kham = '900001';"
@@ -52,6 +52,15 @@ namespace HIS_v2.BO.Tests
                 + "INSERT INTO hikb_kham_cls (id_luot_kham, ma_nhom_cls, ten_dich_vu, so_luong, don_gia_bv, thanh_tien) VALUES ('900001', 'XN', 'Công thức máu', 2, 60000, 120000)");
             Assert.True(QLBVController.tinh_qlbh_01("900001"));
             Assert.True(QLBVController.tinh_qlbh_01("900002"));
+        }
+
+        /// <summary>An uninsured outpatient visit 900003 of March 2024 whose lines are in the insurance list.</summary>
+        private static void SeedUninsuredVisit()
+        {
+            TestDb.Query("INSERT INTO hikb_kham_hs (id_luot_kham, id_benh_nhan, ho_ten, co_bhyt, noi_tru_cd, unit_id, ngay_kham, ngay_ttoan)"
+                + " VALUES ('900003', '24000002', 'Lê Văn Cường', 'N', false, 1, '20240320', '20240320');"
+                + "INSERT INTO hivp_bang_ke_vp (id_luot_kham, unit_id, nhom_vp, id_dich_vu, ma_dich_vu, ten_dich_vu, trong_dmbh, so_luong, don_gia_bh, thanh_tien) VALUES"
+                + " ('900003', 1, '10', 8103, 'BT5', 'Bơm tiêm', 'Y', 3, 5000, 15000), ('900003', 1, '13', 8101, 'K01', 'Khám nội', 'Y', 1, 30000, 30000)");
         }
 
         [Fact]
@@ -115,6 +124,7 @@ namespace HIS_v2.BO.Tests
         [Fact]
         public void Reports19To21()
         {
+            SeedUninsuredVisit();
             Report19 bom = Report19Controller.GetReport("03", 2024, 1, null, null, null, null).Single(x => x.MA_SO_THEO_BYT == "BT5");
             Assert.Equal(2m, bom.SL_NGOAI_TRU);
             Assert.Equal(new[] { "A", "1" }, Report19Controller.GetReport_Excel("03", 2024, 1, null, null, "DN", null).Select(x => x.STT).Take(2));
@@ -122,7 +132,9 @@ namespace HIS_v2.BO.Tests
             Assert.Equal(new decimal?[] { 5, 10 }, new[] { para.SL_NOI_TRU, para.SL_NGOAI_TRU });
             Assert.Equal("1.U", para.GROUP_NHOM);
             Assert.Single(Report20Controller.GetReport("03", 2024, 1, null, null, null, "1"), x => x.STT_THEO_BYT == "PARA" && x.SL_NGOAI_TRU == 0);
-            Assert.DoesNotContain(Report21Controller.GetReport("03", 2024, 1, null, null, null, null), x => x.MA_SO_THEO_BYT == "TP01");
+            var screen21 = Report21Controller.GetReport("03", 2024, 1, null, null, null, null);
+            Assert.DoesNotContain(screen21, x => x.MA_SO_THEO_BYT == "TP01" || x.GROUP_NHOM == "TONG");
+            Assert.Equal(30000m, screen21.Single(x => x.MA_SO_THEO_BYT == "K01").THANH_TIEN);
             var excel21 = Report21Controller.GetReport_Excel("03", 2024, 1, null, null, null, null);
             Assert.Equal("TONG", excel21.Last().GROUP_NHOM);
             Assert.Equal(excel21.Where(x => x.GROUP_NHOM.Contains(".")).Sum(x => x.THANH_TIEN), excel21.Last().THANH_TIEN);
@@ -145,9 +157,12 @@ namespace HIS_v2.BO.Tests
         [Fact]
         public void LookUpSummary()
         {
+            SeedUninsuredVisit();
             Assert.Equal(805000m, Report19Controller.GetReport_TongHopTC("03", 2024, 1, null, null, 2, "Y", null, "01001", 0).TONG_CHI_PHI);
             Assert.Equal(250000m, Report19Controller.GetReport_TongHopTC("03", 2024, 1, null, null, 2, "Y", "KXN", null, 0).TONG_CHI_PHI);
             Assert.Equal(21, GetOption.SetDataTongHopTraCuu("03", 2024, 1, null, null, 2, "Y", null, null, 0).Count);
+            Report19_20_21_TongHop khongBaoHiem = Report19Controller.GetReport_TongHopTC("03", 2024, 1, null, null, 2, "N", null, null, 0);
+            Assert.Equal((1, 45000m), (khongBaoHiem.TONG_BENH_NHAN, khongBaoHiem.TONG_CHI_PHI));
         }
 
         [Fact]
