@@ -17,25 +17,22 @@ namespace HIS_v2.BO.HIDM
     public class BenhNhanController
     {        
         /// <summary>
-        /// One static list is shared by UpdateBenhNhan, DeleteBenhNhan and ImportToDB, and each
-        /// clears and refills it. Two calls running at once on different threads can interleave
-        /// their parameters, so these methods are not safe to call concurrently.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger
                                             (MethodBase.GetCurrentMethod().DeclaringType);
         /// <summary>
-        /// These static fields are created once per process, when the class is first used. user
-        /// copies LoginController.userInfor at that moment, so a later login does not change it.
+        /// db is created once per process, when the class is first used; user is read from
+        /// LoginController.userInfor on each use.
         /// </summary>
         private static Entities db = new Entities();
-        private static HIST_USERS user = LoginController.userInfor;
+        private static HIST_USERS user { get { return LoginController.userInfor; } }
         public static IList<HIDM_BENH_NHAN> LoadBenhNhan(String idTen, String gioiTinh, string diaChi, decimal index, decimal pageSize)
         {
             try
             {
-                // A fresh list is used here, unlike the shared lstParam, so this query does not
-                // clash with the write methods.
                 List<OracleParameter> paramCollection = new List<OracleParameter>();
                 paramCollection.Add(new OracleParameter("p_ID_TEN", OracleDbType.Varchar2, idTen, ParameterDirection.Input));
                 paramCollection.Add(new OracleParameter("p_GIOI_TINH", OracleDbType.Varchar2, gioiTinh, ParameterDirection.Input));
@@ -60,6 +57,7 @@ namespace HIS_v2.BO.HIDM
 
         public static string UpdateBenhNhan(HIDM_BENH_NHAN benhNhan)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -120,6 +118,7 @@ namespace HIS_v2.BO.HIDM
 
         public static string DeleteBenhNhan(string[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -143,6 +142,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDB(List<HIDM_DICH_VU_KCB> lstdichVu)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 // Each column becomes its own array taken from the same list in the same order, so

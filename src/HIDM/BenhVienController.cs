@@ -15,26 +15,28 @@ namespace HIS_v2.BO.HIDM
     {
         private static string oradb = System.Configuration.ConfigurationManager.AppSettings["connectionString"];
 
+        /// <summary>
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
+        /// </summary>
         static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly log4net.ILog log =
                       log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
         static Entities db = new Entities();
         /// <summary>
-        /// The user is read once, when the type is first initialised, and is not refreshed on later
-        /// logins.
+        /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
-        static HIST_USERS user = LoginController.userInfor;
+        static HIST_USERS user { get { return LoginController.userInfor; } }
 
 
         #region Cập nhật thông tin
 
         public static string UpdateBenhVien(HIDM_BENH_VIEN bv)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                // lstParam is shared by every method in this class, so it is cleared before it is
-                // filled for this call.
                 lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_BENH_VIEN", OracleDbType.Decimal, bv.ID_BENH_VIEN, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ma_tinh", OracleDbType.Varchar2, bv.MA_TINH, ParameterDirection.Input));
@@ -90,6 +92,7 @@ namespace HIS_v2.BO.HIDM
 
         public static string Delete(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -124,6 +127,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDBBenhvien(List<HIDM_BENH_VIEN> lstBENHVIEN, int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

@@ -12,9 +12,8 @@ namespace HIS_v2.BO.HIDM
     public class CapNhatHieuLucController
     {
         /// <summary>
-        /// One parameter list shared by every method in this class, so each method clears it before
-        /// filling it. Two calls running at the same time would mix their parameters, because
-        /// nothing here locks it.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         static List<OracleParameter> lstParam = new List<OracleParameter>();
         
@@ -25,10 +24,9 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         static Models.Entities db = new Models.Entities();
         /// <summary>
-        /// Read once, when the class is first used. A login that happens later is not seen through
-        /// this field.
+        /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
-        static Models.HIST_USERS user = HIST.LoginController.userInfor;
+        static Models.HIST_USERS user { get { return HIST.LoginController.userInfor; } }
 
         /// <summary>
         /// Sets the active flag for every ID in the array with a single procedure call. The array
@@ -37,14 +35,13 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static void DICH_VU_KHAM_Update(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 // This joined string, for example 3,7,9 from {3, 7, 9}, is built but never passed
                 // to the database. A null array fails here with NullReferenceException before any
                 // parameter is bound.
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                // Clearing must come first. Without it, parameters left from the previous call
-                // stay in the shared list and the procedure gets too many arguments.
                 lstParam.Clear();
                 // Parameter names and their order must match the procedure's signature: the ID
                 // collection first, then the flag.
@@ -69,6 +66,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static void BENH_VIEN_Update(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -90,6 +88,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static void ICD10_CHUONG_Update(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -108,6 +107,7 @@ namespace HIS_v2.BO.HIDM
 
         public static void BENH_NHAN_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -126,6 +126,7 @@ namespace HIS_v2.BO.HIDM
 
         public static void FLEX_VALUES_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -148,6 +149,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static void GOI_KTC_UPDATE(string[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -166,6 +168,7 @@ namespace HIS_v2.BO.HIDM
 
         public static void QUYEN_LOI_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -188,6 +191,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static void DOI_TUONG_UPDATE(string[] id, decimal hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -211,6 +215,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static void DON_VI_TINH_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -229,6 +234,7 @@ namespace HIS_v2.BO.HIDM
 
         public static void DUOC_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -251,6 +257,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static void HIDM_GIUONG_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -269,6 +276,7 @@ namespace HIS_v2.BO.HIDM
 
         public static void HANG_SX_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -287,6 +295,7 @@ namespace HIS_v2.BO.HIDM
 
         public static void HOAT_CHAT_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -305,6 +314,7 @@ namespace HIS_v2.BO.HIDM
 
         public static void ICD10_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -323,6 +333,7 @@ namespace HIS_v2.BO.HIDM
 
         public static void KHOA_PHONG_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -341,6 +352,7 @@ namespace HIS_v2.BO.HIDM
 
         public static void LOAI_GIUONG_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -359,6 +371,7 @@ namespace HIS_v2.BO.HIDM
 
         public static void NHA_CC_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -380,6 +393,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static void ICD10_NHOM_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -398,6 +412,7 @@ namespace HIS_v2.BO.HIDM
 
         public static void QUAN_NHAN_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -416,6 +431,7 @@ namespace HIS_v2.BO.HIDM
 
         public static void NUOC_SX_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -434,6 +450,7 @@ namespace HIS_v2.BO.HIDM
 
         public static void VAN_CHUYEN_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
@@ -455,6 +472,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static void DVHC_UPDATE(decimal[] id, string hl)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";

@@ -13,8 +13,8 @@ namespace HIS_v2.BO.HIDM
     public class ChuongICDController
     {
         /// <summary>
-        /// A shared static list, cleared at the start of each method. Calls running at the same
-        /// time would overwrite each other's parameters.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         static List<OracleParameter> lstParam = new List<OracleParameter>();
 
@@ -25,6 +25,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static IList<HIDM_ICD10_CHUONG> GetList()
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -48,6 +49,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string UpdateChuongICD(HIDM_ICD10_CHUONG ChuongICD)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -81,6 +83,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string DeleteQL(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

@@ -17,20 +17,20 @@ namespace HIS_v2.BO.HIDM
     public class DMDichVuKhamController
     {
         /// <summary>
-        /// One parameter list is shared by every call in this class and cleared at the start of
-        /// each one. Two calls running at once would interleave their parameters, so these methods
-        /// must not run concurrently.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
         /// <summary>
-        /// Read once, when the class is first used. A user who logs in later is not reflected here.
+        /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
-        private static HIST_USERS user = LoginController.userInfor;
+        private static HIST_USERS user { get { return LoginController.userInfor; } }
 
         public static IList<HIDM_DICH_VU_KHAM> LoadDichVu()
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -55,6 +55,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string UpdateDichVu(HIDM_DICH_VU_KHAM dichVu)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -108,6 +109,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string DeleteDichVu(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

@@ -18,8 +18,8 @@ namespace HIS_v2.BO.HIDM
     public class DVHCController
     {
         /// <summary>
-        /// One parameter list is shared by every method, and each method rebuilds it from scratch.
-        /// Nothing here guards it against concurrent callers.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
 
@@ -27,16 +27,16 @@ namespace HIS_v2.BO.HIDM
 
         private static Entities db = new Entities();
         /// <summary>
-        /// This is read once, when the class is first used, so a later change to
-        /// LoginController.userInfor does not show up in this field.
+        /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
-        private static HIST_USERS user = LoginController.userInfor;
+        private static HIST_USERS user { get { return LoginController.userInfor; } }
         /// <summary>
         /// Adds one administrative unit. The parameters are bound in the order the procedure
         /// declares them, so adding or reordering fields here must match its signature.
         /// </summary>
         public static string INSERT(HIDM_DVHC data)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -87,6 +87,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string UPDATE(HIDM_DVHC data)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -133,6 +134,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string DELETE(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -156,16 +158,15 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDBDVHC(List<HIDM_DVHC> lstDVHC, int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
 
                 for (int i=0;i<lstDVHC.Count;i++)
                 {
-                    // Every call reuses the same static list, so it must be cleared before each
-                    // row; otherwise the parameters of earlier rows would pile up and the
-                    // procedure would get duplicate names. Because the list is shared by all
-                    // methods, two calls running at once would mix their parameters.
+                    // The list is cleared before each row; otherwise the parameters of earlier
+                    // rows would pile up and the procedure would get duplicate names.
                     lstParam.Clear();
                     lstParam.Add(new OracleParameter("p_MA_DVHC", OracleDbType.Varchar2, lstDVHC[i].MA_DVHC, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_TEN_DVHC", OracleDbType.Varchar2, lstDVHC[i].TEN_DVHC, ParameterDirection.Input));
@@ -201,6 +202,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDBDMDCHUNG(List<HIDM_FLEX_VALUES> lstDungChung, int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -234,6 +236,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDBDMDCHUNG2(List<HIDM_FLEX_VALUES> lstDungChung, int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

@@ -19,19 +19,16 @@ namespace HIS_v2.BO.HIDM
     public class DichVuKCBController
     {
         /// <summary>
-        /// This list is shared by every method that calls Clear on it instead of building its own.
-        /// It must be cleared before each procedure call so parameters from an earlier call are not
-        /// sent again.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         static Entities db = new Entities();
         /// <summary>
-        /// This is read once, when the class is first initialised, not on each call. Every later
-        /// insert or update records this user's USER_ID even if a different user signs in
-        /// afterwards.
+        /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
-        static HIST_USERS user = LoginController.userInfor;
+        static HIST_USERS user { get { return LoginController.userInfor; } }
         /// <summary>
         /// Returns one page of services whose code or name matches maTen, optionally filtered by
         /// the diagnostic group nhomCDCLS. A null nhomCDCLS is passed through to the procedure as
@@ -42,7 +39,6 @@ namespace HIS_v2.BO.HIDM
         {
             try
             {
-                // A local list is used here, so this call does not touch the shared static list.
                 List<OracleParameter> lstParam = new List<OracleParameter>();
                 lstParam.Add(new OracleParameter("p_MA_TEN", OracleDbType.Varchar2, maTen, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_NHOM_CDCLS", OracleDbType.Decimal, nhomCDCLS, ParameterDirection.Input));
@@ -91,6 +87,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDB(List<HIDM_VAN_CHUYEN> lstdichVu, int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 for (int i = 0; i < lstdichVu.Count; i++)
@@ -131,10 +128,10 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string UpdateDichVu(HIDM_DICH_VU_KCB dichVu)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                // The shared list is reused, so it is emptied first. The parameter order below
-                // must match what the procedure expects.
+                // The parameter order below must match what the procedure expects.
                 lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_DICH_VU", OracleDbType.Decimal, dichVu.ID_DICH_VU, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA_DICH_VU", OracleDbType.Varchar2, dichVu.MA_DICH_VU, ParameterDirection.Input));
@@ -198,6 +195,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string UpdateVanChuyen(HIDM_VAN_CHUYEN dichVu)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -237,7 +235,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string arrID = id.Length > 0 ? string.Join(",", id) : "";
-                // A local list is used, so the shared static list is left as it was.
                 List<OracleParameter> lstParam = new List<OracleParameter>
                 {
                     new OracleParameter("p_ID_DV", OracleDbType.Varchar2, arrID, ParameterDirection.Input)
@@ -283,6 +280,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDB(List<HIDM_DICH_VU_KCB> lstdichVu, int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

@@ -9,16 +9,21 @@ using DalmevexMES.Common.DBHelper;
 namespace HIS_v2.BO.HIDM
 {
     /// <summary>
-    /// Lists, edits and imports patient categories through stored procedures. It keeps its own
-    /// shared parameter list, with the same rule that calls must not overlap.
+    /// Lists, edits and imports patient categories through stored procedures. Each call builds its
+    /// own parameter list.
     /// </summary>
     public class DoiTuongController
     {
+        /// <summary>
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
+        /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         public static IList<HIDM_DOI_TUONG> GetListDT(string maTen, bool? hieuluc)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -44,6 +49,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string UpdateDT(string DM_Ma, string TT_Ma, string diendai, bool ACTIVE)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -68,6 +74,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDBDT(List<HIDM_DOI_TUONG> lstDT, int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

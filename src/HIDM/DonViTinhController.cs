@@ -18,20 +18,19 @@ namespace HIS_v2.BO.HIDM
     public class DonViTinhController
     {
         /// <summary>
-        /// One list is shared by every method here, so each method clears it before adding its own
-        /// parameters. Nothing left from an earlier call may stay in it, or that procedure would
-        /// receive extra arguments.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
         /// <summary>
-        /// This is read once, when the class is first used. Later changes to
-        /// LoginController.userInfor are not seen here.
+        /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
-        private static HIST_USERS user = LoginController.userInfor;
+        private static HIST_USERS user { get { return LoginController.userInfor; } }
         public static IList<HIDM_DVT> GetList(string searchKey, string hieuluc)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -55,6 +54,7 @@ namespace HIS_v2.BO.HIDM
 
         public static string UpdateDVT(HIDM_DVT dvt)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -87,6 +87,7 @@ namespace HIS_v2.BO.HIDM
         }
         public static string DeleteDVT(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -105,6 +106,7 @@ namespace HIS_v2.BO.HIDM
 
         public static string ImportToDB(List<HIDM_DICH_VU_KCB> lstdichVu)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -155,6 +157,7 @@ namespace HIS_v2.BO.HIDM
         }
         public static string ImportToDBDVT(List<HIDM_DVT> lstDVT, int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

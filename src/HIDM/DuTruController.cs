@@ -22,19 +22,16 @@ namespace HIS_v2.BO.HIDM
         #region Khai báo
 
         /// <summary>
-        /// A single shared parameter list is cleared and refilled by every method. Two calls
-        /// running at once on different threads would mix their parameters. This also means each
-        /// method must Clear before adding, and must read p_OUT before the next call reuses the
-        /// list.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
         /// <summary>
-        /// The user is captured once, when the class is first used. A later login does not change
-        /// the UNIT_ID and USER_ID written by these methods.
+        /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
-        private static HIST_USERS user = LoginController.userInfor;
+        private static HIST_USERS user { get { return LoginController.userInfor; } }
         /// <summary>
         /// Result of the last line saved by InsertDuTruCT.
         /// </summary>
@@ -48,6 +45,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string Update(HIKH_DU_TRU_DT data, DateTime NgayLap)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string trangthai = "";
@@ -113,6 +111,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string UpdateIgnoreDetail(HIKH_DU_TRU_DT data, DateTime NgayLap)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string trangthai = "";
@@ -162,6 +161,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static void InsertDuTruCT(decimal IDPhieu, string valKy, decimal TyLe)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string[] thang = valKy.Split('/');
@@ -250,6 +250,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string UpdateCT(HIKH_DU_TRU_DT_CT item)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
 
@@ -301,6 +302,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string Delete(decimal IdPhieu)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

@@ -15,10 +15,8 @@ namespace HIS_v2.BO.HIDM
         #region CÁC PHƯƠNG THỨC THÊM - SỬA - XÓA - TÌM
 
         /// <summary>
-        /// This one list is shared by every method in the class. Each method clears it first, so
-        /// parameters left over from an earlier call are never sent again. The order of the Add
-        /// calls below matches the procedure's parameter list, so keep any new parameter in the
-        /// same position.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
 
@@ -34,6 +32,7 @@ namespace HIS_v2.BO.HIDM
         // Update Duoc
         public static String UpdateDrug(HIDM_DUOC duoc)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             // Every failure is returned as text rather than thrown. Callers must compare the
             // result with "OK" to tell success from an error message.
             try
@@ -152,6 +151,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static IList<HIDM_DUOC> GetListDuoc(int ID_HANG_HOA)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -173,6 +173,7 @@ namespace HIS_v2.BO.HIDM
         //Xoa duoc
         public static String DeleteDrugs(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -195,6 +196,7 @@ namespace HIS_v2.BO.HIDM
         //Import excel
         public static String ImportToDB(List<HIDM_DUOC> lstImport, int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 // An empty lstImport makes no database call and still returns "OK".

@@ -19,6 +19,10 @@ namespace HIS_v2.BO.HIDM
     /// </summary>
     public class GiayChuyenVienController
     {
+        /// <summary>
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
+        /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
@@ -60,11 +64,10 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string Insert(HIKH_PHIEU_CHUYEN_VIEN data)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 int res = 0;
-                // lstParam is static and shared with Update, so it is cleared before refilling.
-                // Two calls running at once on different threads would mix their parameters.
                 lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_id_luot_kham", OracleDbType.Varchar2, data.ID_LUOT_KHAM, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_id_dan_toc", OracleDbType.Varchar2, data.ID_DAN_TOC, ParameterDirection.Input));
@@ -106,6 +109,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string Update(HIKH_PHIEU_CHUYEN_VIEN data)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 int res = 0;

@@ -17,13 +17,13 @@ namespace HIS_v2.BO.HIDM
     public class GiuongDTController
     {
         /// <summary>
-        /// Shared by every write method below; each one clears it before adding its own parameters,
-        /// so nothing from an earlier call is sent with the next procedure.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
-        private static HIST_USERS user = LoginController.userInfor;
+        private static HIST_USERS user { get { return LoginController.userInfor; } }
         public static IList<HIDM_GIUONG_DT> LoadGiuongDT(string maTen,string hieuluc)
         {
             try
@@ -138,10 +138,10 @@ namespace HIS_v2.BO.HIDM
         #endregion
         public static String UpdateGiuong(HIDM_GIUONG_DT giuong)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 string returnValue = "";
-                // Clearing first drops whatever an earlier call left in the shared list.
                 lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_GIUONG", OracleDbType.Decimal, giuong.ID_GIUONG, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ID_BO_PHAN", OracleDbType.Varchar2, giuong.ID_BO_PHAN, ParameterDirection.Input));
@@ -196,6 +196,7 @@ namespace HIS_v2.BO.HIDM
         }
         public static String DeleteDichVu(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             string returnValue = "";
             try
             {
@@ -216,6 +217,7 @@ namespace HIS_v2.BO.HIDM
         }
         public static String ImportToDBGIUONGDT(List<HIDM_GIUONG_DT> lstGIUONGDT, int deleteAll= 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 // With an empty list the loop never runs and "OK" is returned without touching the
@@ -268,6 +270,7 @@ namespace HIS_v2.BO.HIDM
         }
         public static String ImportToDB(List<HIDM_DICH_VU_KCB> lstdichVu)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             string returnValue = "";
             try
             {

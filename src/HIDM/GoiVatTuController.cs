@@ -15,6 +15,10 @@ namespace HIS_v2.BO.HIDM
     /// </summary>
     public class GoiVatTuController
     {
+        /// <summary>
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
+        /// </summary>
         static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
@@ -25,6 +29,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string InsertGVT(HIDM_GOI_KTC GVT)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 int update = 0;
@@ -97,6 +102,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static bool DeleteGoiVatTu(string MaGVT)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             lstParam.Clear();
             lstParam.Add(new OracleParameter("p_MAGOI", OracleDbType.Varchar2, MaGVT, ParameterDirection.Input));
             int result = DatabaseOracle.ExecuteProcNonQuery("HIDM_GOI_DVKTC.PRC_HIDM_GOI_DVKTC_DELETE", lstParam);
@@ -109,6 +115,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string InsertVatTuCT(HIDM_GOI_KTC_CT GVTCT)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 int update = 0;
@@ -178,6 +185,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static bool DeleteGoiVatTuCT(string MaGVT, string MaVT)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             lstParam.Clear();
             lstParam.Add(new OracleParameter("p_MA_GOI", OracleDbType.Varchar2, MaGVT, ParameterDirection.Input));
             lstParam.Add(new OracleParameter("p_MA_VAT_TU", OracleDbType.Varchar2, MaVT, ParameterDirection.Input));

@@ -17,13 +17,13 @@ namespace HIS_v2.BO.HIDM
     {
         private static string oradb = ConfigurationManager.AppSettings["connectionString"];
         /// <summary>
-        /// Shared by every method in this class; each method clears it before adding its own
-        /// parameters, so concurrent calls can mix each other's parameters.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
-        private static HIST_USERS user = LoginController.userInfor;
+        private static HIST_USERS user { get { return LoginController.userInfor; } }
         #region LoadCombo
         /// <summary>
         /// Loads the list of countries of manufacture through a ref cursor. On any error the error
@@ -70,6 +70,7 @@ namespace HIS_v2.BO.HIDM
         #region Update Database
         public static string UpdateHangSX(HIDM_HANG_SX HangSX)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -104,6 +105,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string DeleteHangSX(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -126,6 +128,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDBHSX(List<HIDM_HANG_SX> lstHangSX, int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -166,6 +169,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDB(List<HIDM_DICH_VU_KCB> lstdichVu)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

@@ -17,13 +17,17 @@ namespace HIS_v2.BO.HIDM
     /// </summary>
     public class HoatChatController
     {
+        /// <summary>
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
+        /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
         /// <summary>
-        /// Read once, when the class is first used. A later login does not change this value.
+        /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
-        private static HIST_USERS user = LoginController.userInfor;
+        private static HIST_USERS user { get { return LoginController.userInfor; } }
 
         /// <summary>
         /// Adds or updates one ingredient record through a single procedure, depending on
@@ -31,10 +35,9 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string UpdateHoatChat(HIDM_HOAT_CHAT hoatChat)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                // lstParam is static and shared by every method in this class, so it must be
-                // emptied before this call's parameters are added.
                 lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_HOAT_CHAT", OracleDbType.Decimal, hoatChat.ID_HOAT_CHAT, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA_HC", OracleDbType.Varchar2, hoatChat.MA_HC, ParameterDirection.Input));
@@ -66,6 +69,7 @@ namespace HIS_v2.BO.HIDM
 
         public static string DeleteHoatChat(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -88,6 +92,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDB(List<HIDM_DICH_VU_KCB> lstdichVu)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -140,14 +145,15 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDBHoatChat(List<HIDM_HOAT_CHAT> lstHoatChat,int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
 
                 lstParam.Clear();
                 for (int i = 0; i < lstHoatChat.Count; i++)
                 {
-                    // The shared list is reused for every row, so it is cleared on each pass.
-                    // Without this, each call would carry the previous rows' parameters as well.
+                    // The list is reused for every row, so it is cleared on each pass. Without
+                    // this, each call would carry the previous rows' parameters as well.
                     lstParam.Clear();
                     lstParam.Add(new OracleParameter("p_MA_HC", OracleDbType.Varchar2, lstHoatChat[i].MA_HC, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_TEN_HC", OracleDbType.Varchar2, lstHoatChat[i].TEN_HC, ParameterDirection.Input));

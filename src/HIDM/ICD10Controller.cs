@@ -21,23 +21,23 @@ namespace HIS_v2.BO.HIDM
     {
         private static string oradb = ConfigurationManager.AppSettings["connectionString"];
         /// <summary>
-        /// One parameter list is reused by every method. Each method clears it before adding its
-        /// own parameters, so values from an earlier call never reach the next procedure.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
         /// <summary>
-        /// This is read once, when the class is first used. A later change to
-        /// LoginController.userInfor is not seen here.
+        /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
-        private static HIST_USERS user = LoginController.userInfor;
+        private static HIST_USERS user { get { return LoginController.userInfor; } }
 
         #region 1. ICD10
         //cật nhật ICD10
         //trả về OK nếu thao tác thành công, MSG nếu gặp lỗi
         public static string UpdateICD10(HIDM_ICD10 icd)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -81,6 +81,7 @@ namespace HIS_v2.BO.HIDM
 
         public static string DeleteICD10(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -102,6 +103,7 @@ namespace HIS_v2.BO.HIDM
         #region 2. icd10 import
         public static string ImportToDB(List<HIDM_ICD10> lstdichVu, int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 // Each row is a separate procedure call. If one row throws, the loop stops: rows

@@ -16,16 +16,17 @@ namespace HIS_v2.BO.HIDM
     public class KhoaPhongController
     {
         /// <summary>
-        /// This list is shared by every method and every caller; each method clears it before
-        /// filling it, so two calls running at once can mix their parameters.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
-        private static HIST_USERS user = LoginController.userInfor;
+        private static HIST_USERS user { get { return LoginController.userInfor; } }
 
         public static string UpdateKhoaPhong(HIDM_KHOA_PHONG khoaPhong)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -66,6 +67,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDB(List<HIDM_KHOA_PHONG> lstKP)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -105,6 +107,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDBKPhong(List<HIDM_KHOA_PHONG> lstKHOAPHONG, int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -145,6 +148,7 @@ namespace HIS_v2.BO.HIDM
         /// <param name="idbophan"> ID_BO_PHAN</param>
         public static IList<HIDM_KHOA_PHONG> GetListKP(decimal idbophan)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -170,6 +174,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string UpdateKhoaPhong_ISCHILD(HIDM_KHOA_PHONG khoaphong)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

@@ -17,8 +17,8 @@ namespace HIS_v2.BO.HIDM
     public class LoaiGiuongController
     {
         /// <summary>
-        /// One parameter list shared by every method and every thread; each call clears and refills
-        /// it, so two calls running at once would mix or wipe each other's parameters.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
@@ -29,10 +29,9 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static IList<HIDM_LOAI_GIUONG> GetList(string btnSearch, string hieuluc)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                // Cleared first because the shared list still holds whatever the previous call
-                // added.
                 lstParam.Clear();
                 lstParam.Add(new OracleParameter { ParameterName = "p_MA_TEN", OracleDbType = OracleDbType.Varchar2, Value = btnSearch, Direction = ParameterDirection.Input });
                 lstParam.Add(new OracleParameter { ParameterName = "p_ENABLED_FLAG", OracleDbType = OracleDbType.Varchar2, Value = hieuluc, Direction = ParameterDirection.Input });
@@ -55,6 +54,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string UpdateLoaiGiuong(HIDM_LOAI_GIUONG loaiGiuong)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -112,6 +112,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string DeleteQL(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
 
@@ -134,6 +135,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDBLOAIGIUONG(List<HIDM_LOAI_GIUONG> lstdichVu, int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 // Redundant with the clear inside the loop, but leaves the list empty when the
@@ -141,7 +143,7 @@ namespace HIS_v2.BO.HIDM
                 lstParam.Clear();
                 for (int i = 0; i < lstdichVu.Count; i++)
                 {
-                    // Each row needs a fresh parameter set on the shared list.
+                    // Each row needs a fresh parameter set.
                     lstParam.Clear();
                     lstParam.Add(new OracleParameter { ParameterName = "p_MA_DICH_VU", OracleDbType = OracleDbType.Varchar2, Value = lstdichVu[i].MA_DICH_VU, Direction = ParameterDirection.Input });
                     lstParam.Add(new OracleParameter { ParameterName = "p_TEN_DICH_VU", OracleDbType = OracleDbType.Varchar2, Value = lstdichVu[i].TEN_DICH_VU, Direction = ParameterDirection.Input });

@@ -17,24 +17,25 @@ namespace HIS_v2.BO.HIDM
     public class NhaCCController
     {
         /// <summary>
-        /// Shared static parameter list, cleared at the start of each call; concurrent calls would
-        /// overwrite each other.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
         /// <summary>
-        /// Context and user are captured once when the class is first used; user holds whatever
-        /// LoginController.userInfor held at that moment, not the current login.
+        /// The context is created once when the class is first used; user is read from
+        /// LoginController.userInfor on each use.
         /// </summary>
         private static HIS_v2.BO.Models.Entities db = new HIS_v2.BO.Models.Entities();
-        private static HIS_v2.BO.Models.HIST_USERS user = HIS_v2.BO.HIST.LoginController.userInfor;
+        private static HIS_v2.BO.Models.HIST_USERS user { get { return HIS_v2.BO.HIST.LoginController.userInfor; } }
 
         /// <summary>
         /// Inserts or updates; ID_NHA_CC of 0 is treated as a new record in the failure text.
         /// </summary>
         public static string UpdateNhaCC(HIS_v2.BO.Models.HIDM_NHA_CC NHaCC)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -73,6 +74,7 @@ namespace HIS_v2.BO.HIDM
         }
         public static string DeleteNhaCC(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
 
@@ -94,6 +96,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDBNhaCC(List<HIS_v2.BO.Models.HIDM_NHA_CC> lstNhaCC, int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

@@ -16,20 +16,17 @@ namespace HIS_v2.BO.HIDM
     public class NhapXuatKhoController
     {
         /// <summary>
-        /// This one parameter list is shared by every method of the class. Each call clears or
-        /// replaces it before filling it, so its contents are valid only until the next call that
-        /// touches it. NhapXuatKho and UpdateCT both clear it, so a caller must read any output
-        /// value (such as p_OUT) before calling either of them.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
 
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
         /// <summary>
-        /// This is read once, when the class is first used. Later changes to
-        /// LoginController.userInfor are not seen here.
+        /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
-        private static HIST_USERS user = LoginController.userInfor;
+        private static HIST_USERS user { get { return LoginController.userInfor; } }
 
         /// <summary>
         /// Saves a voucher header and, for a new voucher, fills in its lines. When the status moves
@@ -40,6 +37,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string Update(HIKH_NHAP_XUAT data, int loaiNhap)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             string mes = "";
             try
             {
@@ -93,9 +91,8 @@ namespace HIS_v2.BO.HIDM
                 // For stored-procedure calls, ExecuteNonQuery normally returns -1. The result
                 // message below treats -1 as success.
                 int a = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_UPDATE", lstParam);
-                // This must run before any later call reuses lstParam, or the output value is
-                // lost. A null or non-integer output makes int.Parse throw, which the catch turns
-                // into the returned message.
+                // A null or non-integer output makes int.Parse throw, which the catch turns into
+                // the returned message.
                 data.ID_BD_KHO = int.Parse(lstParam.Where(x => x.ParameterName == "p_OUT").FirstOrDefault().Value.ToString());
                 // Default lines are copied only when the voucher is new. Re-saving an existing
                 // voucher never duplicates them.
@@ -297,8 +294,6 @@ namespace HIS_v2.BO.HIDM
                                     if (dataTK.SO_LUONG_DK == 0)
                                     {
                                         // A new list is assigned here instead of calling Clear.
-                                        // From this point lstParam refers to this list, which the
-                                        // next call will clear.
                                         lstParam = new List<OracleParameter>();
                                         lstParam.Add(new OracleParameter("p_ID_MAT_HANG", OracleDbType.Decimal, item.ID_HANG_HOA, ParameterDirection.Input));
                                         lstParam.Add(new OracleParameter("p_UNIT_ID", OracleDbType.Decimal, data.UNIT_ID, ParameterDirection.Input));
@@ -397,6 +392,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string UpdateByKham(HIKH_NHAP_XUAT data, List<HIKH_NHAP_XUAT_CT> lstCT)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             string mes = "";
             try
             {
@@ -427,8 +423,6 @@ namespace HIS_v2.BO.HIDM
                 lstParam.Add(new OracleParameter("p_AUTH_DATE", OracleDbType.Date, data.AUTH_DATE, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_OUT", OracleDbType.Decimal, ParameterDirection.Output));
                 int a = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_UPDATE", lstParam);
-                // The id must be read here, because UpdateCT further down clears the shared
-                // parameter list.
                 data.ID_BD_KHO = int.Parse(lstParam.Where(x => x.ParameterName == "p_OUT").FirstOrDefault().Value.ToString());
 
                 // When the returned id is not positive, no lines are saved and no stock moves. The
@@ -485,6 +479,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         private static void NhapXuatKho(HIKH_TON_KHO_CT data)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -521,6 +516,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string DeleteByLK(string soPhieu, decimal? unitID)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 int a = 0;
@@ -585,6 +581,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string Delete(decimal IdPhieu, decimal? unitID)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -605,6 +602,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string UpdateCT(HIKH_NHAP_XUAT_CT data)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -652,7 +650,6 @@ namespace HIS_v2.BO.HIDM
         {
             try
             {
-                // This method uses its own local list, so it does not disturb the shared one.
                 List<OracleParameter> lstParamCT = new List<OracleParameter>();
                 lstParamCT.Clear();
                 lstParamCT.Add(new OracleParameter("p_ID_DB_KHO_CT", OracleDbType.Decimal, data.ID_DB_KHO_CT, ParameterDirection.Input));
@@ -678,6 +675,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static HIKH_NHAP_XUAT_CT GetByID(decimal ID)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 HIKH_NHAP_XUAT_CT data = new HIKH_NHAP_XUAT_CT();
@@ -700,6 +698,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static HIKH_NHAP_XUAT_CT GetByXuat(decimal ID,string SoLo)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 HIKH_NHAP_XUAT_CT data = new HIKH_NHAP_XUAT_CT();
@@ -724,6 +723,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportExcelCT(decimal IDBDKho, List<HIKH_NHAP_XUAT_CT> lstData)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

@@ -11,11 +11,14 @@ using System.Reflection;
 namespace HIS_v2.BO.HIDM
 {
     /// <summary>
-    /// Lists, saves and deletes ICD-10 disease groups. Every method clears and refills one shared
-    /// static parameter list, so two calls running at once can mix their parameters.
+    /// Lists, saves and deletes ICD-10 disease groups. Every method builds its own parameter list.
     /// </summary>
     public class NhomICDController
     {
+        /// <summary>
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
+        /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         /// <summary>
@@ -23,6 +26,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static IList<HIDM_ICD10_NHOM> GetList()
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
 
             try
             {
@@ -49,6 +53,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string UpdateNhomICD(HIDM_ICD10_NHOM NhomICD)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -83,6 +88,7 @@ namespace HIS_v2.BO.HIDM
 
         public static string DeleteQL(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

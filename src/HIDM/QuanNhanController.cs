@@ -20,10 +20,14 @@ namespace HIS_v2.BO.HIDM
     public class QuanNhanController
     {
         static string oradb = ConfigurationManager.AppSettings["connectionString"];
+        /// <summary>
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
+        /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
-        private static HIST_USERS user = LoginController.userInfor;
+        private static HIST_USERS user { get { return LoginController.userInfor; } }
 
         /// <summary>
         /// An ID of 0 is reported as an insert in the failure message; any other value as an
@@ -31,6 +35,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string Update(HIDM_QUAN_NHAN bv)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -68,6 +73,7 @@ namespace HIS_v2.BO.HIDM
         }
         public static string Delete(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -91,6 +97,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportData(List<HIDM_QUAN_NHAN> lstData, int deleteAll=0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -148,8 +155,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 int qty = 0;
-                // A local list shadows the static one, so this method does not touch the shared
-                // parameters.
                 List<OracleParameter> lstParam = new List<OracleParameter>();
                 lstParam.Add(new OracleParameter("p_MA_THE", OracleDbType.Varchar2, ma, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_CUR", OracleDbType.Decimal, null, ParameterDirection.Output));

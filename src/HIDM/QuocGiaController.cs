@@ -19,15 +19,16 @@ namespace HIS_v2.BO.HIDM
     public class QuocGiaController
     {
         /// <summary>
-        /// One parameter list shared by every method of this class, so each call must clear it
-        /// first, and two calls running at once would mix their parameters.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
-        private static HIST_USERS user = LoginController.userInfor;
+        private static HIST_USERS user { get { return LoginController.userInfor; } }
         public static string UpdateQuocGia(HIDM_NUOC_SX quocgia)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -58,6 +59,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static IList<HIDM_NUOC_SX> GetListNuoc(int ID_NUOC_SX)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -76,6 +78,7 @@ namespace HIS_v2.BO.HIDM
         }
         public static string DeleteQuocGia(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -97,6 +100,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDBQG(List<HIDM_NUOC_SX> lstQuocgia,int deleteAll =0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 // Clearing here has no effect on the loop, which clears again for each row.
@@ -134,6 +138,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDB(List<HIDM_DICH_VU_KCB> lstdichVu)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

@@ -18,16 +18,17 @@ namespace HIS_v2.BO.HIDM
     public class QuyenLoiController
     {
         /// <summary>
-        /// Shared by all methods of this class, so every call clears it before use, and concurrent
-        /// calls would mix their parameters.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
-        private static HIST_USERS user = LoginController.userInfor;
+        private static HIST_USERS user { get { return LoginController.userInfor; } }
 
         public static string UpdateQuyenLoi(HIDM_QL_BHYT ql)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -65,6 +66,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDB(List<HIDM_KHOA_PHONG> lstKP)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -100,6 +102,7 @@ namespace HIS_v2.BO.HIDM
         }
         public static string DeleteQL(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 // Builds the ids as a comma-joined string, for example {3,7} gives "3,7", but only
@@ -121,6 +124,7 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         public static string ImportToDBQL(List<HIDM_QL_BHYT> lstQLBH, int deleteAll = 0)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

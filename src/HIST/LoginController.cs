@@ -122,7 +122,13 @@ namespace HIS_v2.BO.HIST
             LoginController.userInfor.ENABLED_FLAG = table.Rows[0]["ENABLED_FLAG"].ToString();
             LoginController.userInfor.TEL_NO = table.Rows[0]["TEL_NO"].ToString();
             LoginController.userInfor.IMG_PATH = table.Rows[0]["IMG_PATH"].ToString();
-            LoginController.userInfor.UPDATED_BY = new decimal?(decimal.Parse(table.Rows[0]["UPDATED_BY"].ToString()));
+            try
+            {
+                LoginController.userInfor.UPDATED_BY = new decimal?(decimal.Parse(table.Rows[0]["UPDATED_BY"].ToString()));
+            }
+            catch
+            {
+            }
             try
             {
                 LoginController.userInfor.UPDATE_DATE = new DateTime?(DateTime.Parse(table.Rows[0]["UPDATE_DATE"].ToString()));

@@ -13,15 +13,14 @@ namespace HIS_v2.BO.HIST
 {
     /// <summary>
     /// Static facade over the HIST_PKG procedures for menu pages and the functions on each page.
-    /// Every method shares the static lstParam list, so two calls running at once can clear or
-    /// overwrite each other's parameters.
+    /// Every method builds its own parameter list, so calls running at once do not mix them.
     /// </summary>
     public class PageFunctionsController
     {
         static string oradb = ConfigurationManager.AppSettings["connectionString"];
         /// <summary>
-        /// Each method clears this list and then refills it. Output values are read back from it
-        /// after the call, so it must not be cleared between execution and the read.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
@@ -34,6 +33,7 @@ namespace HIS_v2.BO.HIST
         /// </summary>
         public static string UpdatePage(HIST_PAGES_MENU page)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -81,6 +81,7 @@ namespace HIS_v2.BO.HIST
         /// </summary>
         public static string UpdateFunction(HIST_PAGE_FUNCTIONS func)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -149,6 +150,7 @@ namespace HIS_v2.BO.HIST
         /// </summary>
         public static IList<HIST_PAGE_FUNCTIONS> GetPageFunctions(decimal pageID)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -171,6 +173,7 @@ namespace HIS_v2.BO.HIST
         /// </summary>
         public static IList<HIST_PAGES_MENU> GetPage()
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -193,6 +196,7 @@ namespace HIS_v2.BO.HIST
         /// </summary>
         public static string DeletePage(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

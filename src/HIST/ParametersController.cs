@@ -13,13 +13,16 @@ using HIS_v2.BO.Models.HIST;
 namespace HIS_v2.BO.HIST
 {
     /// <summary>
-    /// Facade for system parameters and their date-dependent values. UdpateParameters and
-    /// SearchParameters use local parameter lists, while the other methods share the static
-    /// lstParam.
+    /// Facade for system parameters and their date-dependent values. Every method builds its own
+    /// parameter list.
     /// </summary>
     public class ParametersController
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+        /// <summary>
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
+        /// </summary>
         static List<OracleParameter> lstParam = new List<OracleParameter>();
 
         #region CẬP NHẬT THAM SỐ
@@ -32,8 +35,6 @@ namespace HIS_v2.BO.HIST
             try
             {
 
-                // A local list is used here, so this call does not touch the shared static
-                // lstParam.
                 List<OracleParameter> listoracle = new List<OracleParameter>();
                 listoracle.Add(new OracleParameter("p_PARAM_ID", OracleDbType.Decimal, param.PARAM_ID, ParameterDirection.Input));
                 listoracle.Add(new OracleParameter("p_PARAM_CODE", OracleDbType.Varchar2, param.PARAM_CODE, ParameterDirection.Input));
@@ -73,6 +74,7 @@ namespace HIS_v2.BO.HIST
         /// </summary>
         public static string UpdateNgayThang(HIST_PARAMETERS_EFF_DATE ngaythang)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 // This stays 0 when the check fails or returns no rows, because those errors are
@@ -143,6 +145,7 @@ namespace HIS_v2.BO.HIST
         /// </summary>
         public static string DeletePARAM(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

@@ -10,14 +10,13 @@ using log4net;
 namespace HIS_v2.BO.HIST
 {
     /// <summary>
-    /// Static façade over the HIST_PKG role procedures. Every method reuses one shared parameter
-    /// list, so each call must clear it before adding its own parameters.
+    /// Static façade over the HIST_PKG role procedures. Each call builds its own parameter list.
     /// </summary>
     public class RolePagesController
     {
         /// <summary>
-        /// Shared by all callers of this class, so two calls running at once can clear or add to
-        /// each other's parameters. Callers must not overlap.
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
         /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
@@ -29,6 +28,7 @@ namespace HIS_v2.BO.HIST
         /// </summary>
         public static string UpdateRole(HIST_ROLES role)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 // Must come first, because parameters from the previous call stay in the static
@@ -64,6 +64,7 @@ namespace HIS_v2.BO.HIST
         /// </summary>
         public static IList<HIST_ROLES> GetRoles()
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -87,6 +88,7 @@ namespace HIS_v2.BO.HIST
         /// </summary>
         public static string UpdateRolePage(decimal roleID, List<FunctionSetting> lstfunc)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -117,6 +119,7 @@ namespace HIS_v2.BO.HIST
 
         public static string DeleteRole(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();
@@ -137,6 +140,7 @@ namespace HIS_v2.BO.HIST
         /// </summary>
         public static IList<PageSetting> GetPageSetting(decimal roleID)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

@@ -9,11 +9,14 @@ using log4net;
 namespace HIS_v2.BO.HIST
 {
     /// <summary>
-    /// Static façade over the HIST_PKG unit procedures. It has the same shared static parameter
-    /// list as RolePagesController, so calls must not overlap.
+    /// Static façade over the HIST_PKG unit procedures. Each call builds its own parameter list.
     /// </summary>
     public class UnitsController
     {
+        /// <summary>
+        /// Unused: each method declares its own lstParam, which hides this one, so calls running
+        /// at once never share parameters.
+        /// </summary>
         private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
@@ -24,10 +27,9 @@ namespace HIS_v2.BO.HIST
         /// </summary>
         public static string InsertUnit(HIST_UNITS unit)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                // Clears parameters left over from the previous call before adding the 32 for this
-                // one.
                 lstParam.Clear();
                 // The order of these parameters must follow the procedure's signature, because
                 // binding here is positional.
@@ -84,6 +86,7 @@ namespace HIS_v2.BO.HIST
         /// </summary>
         public static string DeleteUnit(decimal[] id)
         {
+            List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
                 lstParam.Clear();

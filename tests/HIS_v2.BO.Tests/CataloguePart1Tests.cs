@@ -90,6 +90,16 @@ namespace HIS_v2.BO.Tests
             decimal[] ids = DichVuKCBController.LoadDichVu("S97", null, 1, 10).Take(2).Select(x => x.ID_DICH_VU).ToArray();
             Assert.Equal("OK", DichVuKCBController.DeleteDichVu(ids));
             Assert.Equal(new[] { "S97C", "S97D" }, DichVuKCBController.LoadDichVu("S97", null, 1, 10).Select(x => x.MA_DICH_VU));
+
+            // A user who signs in after the class was first used is the one recorded.
+            TestDb.Query("DELETE FROM hist_users WHERE user_id = 507; INSERT INTO hist_users (user_id, login_name, password, dept_id, unit_id, enabled_flag, updated_by) VALUES (507, 'clerk507', '"
+                + LoginController.GenPasswordEncript("507", "pw") + "', 0, 1, 'Y', 1)");
+            Assert.Equal("OK", LoginController.Login("clerk507", "pw"));
+            new LoginController().LoadByUserID();
+            Assert.Equal("OK", DichVuKCBController.UpdateDichVu(Service("S97E")));
+            Assert.Equal(507m, TestDb.Scalar("SELECT last_updated_by FROM hidm_dich_vu_kcb WHERE ma_dich_vu = 'S97E'"));
+            LoginController.Login("admin", "admin");
+            new LoginController().LoadByUserID();
         }
 
         [Fact]

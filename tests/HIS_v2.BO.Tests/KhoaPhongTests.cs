@@ -30,6 +30,7 @@ namespace HIS_v2.BO.Tests
         [Fact]
         public void ImportDepartmentsAsArrays()
         {
+            TestDb.Query("DELETE FROM hidm_khoa_phong WHERE ma_bp LIKE 'IA%'");
             List<HIDM_KHOA_PHONG> rows = new List<HIDM_KHOA_PHONG>
             {
                 new HIDM_KHOA_PHONG { MA_BP = "IA1", TEN_BP = "Khoa A", UNIT_ID = 1, ENABLED_FLAG = "Y", UPDATED_BY = 1 },

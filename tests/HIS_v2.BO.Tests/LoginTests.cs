@@ -43,6 +43,14 @@ namespace HIS_v2.BO.Tests
             Assert.Equal("Bệnh viện mẫu", LoginController.userInfor.HIST_UNITS.UNIT_NAME);
             Assert.Equal("BV01", LoginController.userInfor.HIST_UNITS.DOMAIN_CODE);
             Assert.Equal(0, LoginController.LoginUsers(999).Rows.Count);
+
+            TestDb.Query("DELETE FROM hist_users WHERE user_id = 508; INSERT INTO hist_users (user_id, login_name, password, dept_id, unit_id, enabled_flag) VALUES (508, 'doctor508', '"
+                + LoginController.GenPasswordEncript("508", "pw") + "', 0, 1, 'Y')");
+            Assert.Equal("OK", LoginController.Login("doctor508", "pw"));
+            new LoginController().LoadByUserID();
+            Assert.Equal((508m, (decimal?)null), (LoginController.userInfor.USER_ID, LoginController.userInfor.UPDATED_BY));
+            LoginController.Login("admin", "admin");
+            new LoginController().LoadByUserID();
         }
 
         [Fact]
