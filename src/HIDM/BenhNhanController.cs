@@ -105,7 +105,7 @@ namespace HIS_v2.BO.HIDM
                 // ExecuteProcNonQuery returning -1 is the only success signal; any other count
                 // reports failure. An empty ID_BENH_NHAN is read as an insert, so the message says
                 // adding failed, otherwise updating failed.
-                return result == -1 ? "OK" : (string.IsNullOrEmpty(benhNhan.ID_BENH_NHAN) ? "Thêm mới" : "Cập nhật thông tin ") + "bệnh nhân thất bại !";
+                return result == -1 ? "OK" : (string.IsNullOrEmpty(benhNhan.ID_BENH_NHAN) ? "Thêm mới " : "Cập nhật thông tin ") + "bệnh nhân thất bại !";
             }
             catch (Exception ex)
             {

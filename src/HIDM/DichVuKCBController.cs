@@ -179,7 +179,7 @@ namespace HIS_v2.BO.HIDM
                 int resultPC = DatabaseOracle.ExecuteProcNonQuery("HIDM_DICH_VU_PKG.PRC_HIDM_DICH_VU_KCB_UPDATE", lstParam);
                 // Only a result of -1 counts as success. On failure the message says "add" when
                 // ID_DICH_VU is 0 and "update" otherwise.
-                return resultPC == -1 ? "OK" : (dichVu.ID_DICH_VU == 0 ? "Thêm mới" : "Cập nhật thông tin ") + "dịch vụ thất bại !";
+                return resultPC == -1 ? "OK" : (dichVu.ID_DICH_VU == 0 ? "Thêm mới " : "Cập nhật thông tin ") + "dịch vụ thất bại !";
             }
             catch (Exception ex)
             {
@@ -217,7 +217,7 @@ namespace HIS_v2.BO.HIDM
                 int resultPC = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_PKG.PRC_HIDM_VAN_CHUYEN_UPDATE", lstParam);
                 // Only -1 means success. An ID of 0 selects the "add" wording of the failure
                 // message.
-                return resultPC == -1 ? "OK" : (dichVu.ID_HANG_HOA == 0 ? "Thêm mới" : "Cập nhật thông tin ") + "vận chuyển thất bại !";
+                return resultPC == -1 ? "OK" : (dichVu.ID_HANG_HOA == 0 ? "Thêm mới " : "Cập nhật thông tin ") + "vận chuyển thất bại !";
             }
             catch (Exception ex)
             {

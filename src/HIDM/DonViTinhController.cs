@@ -75,7 +75,7 @@ namespace HIS_v2.BO.HIDM
                 // An ID_DVT of 0 selects the "add" wording, and any other value selects the
                 // "update" wording. Only the message differs, and the same procedure runs in both
                 // cases.
-                return result == -1 ? "OK" : (dvt.ID_DVT == 0 ? "Thêm mới" : "Cập nhật thông tin ") + "đơn vị tính thất bại !";
+                return result == -1 ? "OK" : (dvt.ID_DVT == 0 ? "Thêm mới " : "Cập nhật thông tin ") + "đơn vị tính thất bại !";
             }
             catch (Exception ex)
             {

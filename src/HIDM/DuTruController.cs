@@ -155,9 +155,8 @@ namespace HIS_v2.BO.HIDM
         }
 
         /// <summary>
-        /// Rebuilds every line of a slip from the previous month's stock report. Errors are only
-        /// logged and never reported to the caller, so Update can return "OK" even when some or all
-        /// lines failed, possibly after the delete has already run.
+        /// Rebuilds every line of a slip from the previous month's stock report. An error, or a line
+        /// the procedure does not save, is logged and thrown on to the caller, so Update reports it.
         /// </summary>
         public static void InsertDuTruCT(decimal IDPhieu, string valKy, decimal TyLe)
         {
@@ -169,7 +168,7 @@ namespace HIS_v2.BO.HIDM
                 // valKy must be "month/year", as in "3/2024": index 0 is the month and index 1 is
                 // the year. The start date is the first day of the previous month, so "3/2024"
                 // reads the report for 01/02/2024 to 29/02/2024. A value without "/" or with
-                // non-numeric parts throws, and the catch below only logs it.
+                // non-numeric parts throws.
                 DateTime start = new DateTime(int.Parse(thang[1].ToString()), int.Parse(thang[0].ToString()), 1).AddMonths(-1);
                 // Last day of the month: one month after the first day, minus one day. This
                 // handles 28, 29, 30 and 31 day months without a table.
@@ -234,6 +233,8 @@ namespace HIS_v2.BO.HIDM
                     lstParam.Add(new OracleParameter("p_TEN_NUOC_SX", OracleDbType.Varchar2, item.TEN_NUOC_SX, ParameterDirection.Input));
                     
                     resultdt = DBHelper.DatabaseOracle.ExecuteProcNonQuery("HIKH_DU_TRU_PKG.PRC_HIKH_DU_TRU_DT_CT_UPDATE", lstParam);
+                    if (resultdt != -1)
+                        throw new Exception("Cập nhật chi tiết phiếu dự trù thất bại !");
                 }
                
 
@@ -241,6 +242,7 @@ namespace HIS_v2.BO.HIDM
             catch (Exception ex)
             {
                 log.Error(ex.Message);
+                throw;
             }
         }
 

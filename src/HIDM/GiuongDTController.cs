@@ -181,7 +181,7 @@ namespace HIS_v2.BO.HIDM
                 {
                     // An ID_GIUONG of 0 marks a new bed, so the message says the add failed;
                     // otherwise it says the update failed.
-                    returnValue = giuong.ID_GIUONG == 0 ? "Thêm mới" : "Cập nhật thông tin ";
+                    returnValue = giuong.ID_GIUONG == 0 ? "Thêm mới " : "Cập nhật thông tin ";
                     returnValue += "giường điều trị thất bại !";
                 }
                 return returnValue;

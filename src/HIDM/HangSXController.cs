@@ -90,7 +90,7 @@ namespace HIS_v2.BO.HIDM
                 int result = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_HIDM_HANG_SX_UPDATE", lstParam);
                 // For example, ID_HANG_SX = 0 with a result of 1 gives "Thêm mới hãng sản xuất
                 // thất bại !".
-                return result == -1 ? "OK" : (HangSX.ID_HANG_SX == 0 ? "Thêm mới" : "Cập nhật thông tin ") + "hãng sản xuất thất bại !";
+                return result == -1 ? "OK" : (HangSX.ID_HANG_SX == 0 ? "Thêm mới " : "Cập nhật thông tin ") + "hãng sản xuất thất bại !";
             }
             catch (Exception ex)
             {

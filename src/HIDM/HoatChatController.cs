@@ -56,7 +56,7 @@ namespace HIS_v2.BO.HIDM
                 // Any result other than -1 counts as failure. A stored procedure call through
                 // ODP.NET reports -1 rows, so -1 is the success marker. An ID of 0 marks a new
                 // record, which picks the "add" wording over the "update" wording.
-                return reTable == -1 ? "OK" : (hoatChat.ID_HOAT_CHAT == 0 ? "Thêm mới" : "Cập nhật thông tin ") + "hoạt chất thất bại !";
+                return reTable == -1 ? "OK" : (hoatChat.ID_HOAT_CHAT == 0 ? "Thêm mới " : "Cập nhật thông tin ") + "hoạt chất thất bại !";
             }
             catch (Exception ex)
             {

@@ -61,10 +61,9 @@ namespace HIS_v2.BO.HIDM
                 // This update is in HIDM_DANH_MUC_DUOC_PKG, while the import below calls
                 // HIDM_DANH_MUC_PKG.
                 var result = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_HIDM_NHA_CC_UPDATE", lstParam);
-                // Only -1 means success. Example: ID 0 failing gives "Thêm mớinhà cung cấp thất
-                // bại !" with no space, since that literal lacks the trailing space the update
-                // text has.
-                return result == -1 ? "OK" : ((NHaCC.ID_NHA_CC == 0 ? "Thêm mới" : "Cập nhật thông tin ") + "nhà cung cấp thất bại !");
+                // Only -1 means success. Example: ID 0 failing gives "Thêm mới nhà cung cấp thất
+                // bại !".
+                return result == -1 ? "OK" : ((NHaCC.ID_NHA_CC == 0 ? "Thêm mới " : "Cập nhật thông tin ") + "nhà cung cấp thất bại !");
             }
             catch (Exception ex)
             {

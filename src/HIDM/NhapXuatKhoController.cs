@@ -435,9 +435,9 @@ namespace HIS_v2.BO.HIDM
                         // The expiry date is normalised before it is saved. The stock lookup below
                         // also matches on this same normalised value.
                         item.HAN_DUNG = HISUtils.GetDate(item.HAN_DUNG);
-                        // The text result of UpdateCT is ignored. A failed line save still goes on
-                        // to adjust stock.
-                        UpdateCT(item);
+                        // A line that is not saved stops the voucher before its stock moves.
+                        string ct = UpdateCT(item);
+                        if (ct != "OK") return ct;
                         IList<HIKH_TON_KHO_CT> tonkho = new List<HIKH_TON_KHO_CT>();
                         HIKH_TON_KHO_CT dataTK = new HIKH_TON_KHO_CT();
                         List<OracleParameter> lstParamTK = new List<OracleParameter>();
@@ -474,8 +474,7 @@ namespace HIS_v2.BO.HIDM
         }
         /// <summary>
         /// Writes one balance row through the update procedure, which both inserts and updates.
-        /// Errors are only logged, never raised. Callers therefore carry on and report success even
-        /// when a balance write fails.
+        /// A failed write is logged and thrown on, so the caller returns its message.
         /// </summary>
         private static void NhapXuatKho(HIKH_TON_KHO_CT data)
         {
@@ -501,11 +500,13 @@ namespace HIS_v2.BO.HIDM
                 lstParam.Add(new OracleParameter("p_NGAY_NHAP", OracleDbType.Varchar2, data.NGAY_NHAP, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ID_NGUON", OracleDbType.Decimal, data.ID_NGUON, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_YYMM", OracleDbType.Decimal, data.YYMM, ParameterDirection.Input));
-                DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_TON_KHO_CT_UPDATE", lstParam);
+                if (DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_TON_KHO_CT_UPDATE", lstParam) != -1)
+                    throw new Exception("Cập nhật tồn kho thất bại !");
             }
             catch (Exception ex)
             {
                 log.Error(ex.Message);
+                throw;
             }
         }
 

@@ -61,7 +61,7 @@ namespace HIS_v2.BO.HIDM
 
                 int result = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_PART2.PRC_HIDM_QUAN_NHAN_UPDATE", lstParam);
                 // Only -1 from the call counts as success.
-                return (result == -1) ? "OK" : ((bv.ID == 0) ? "Thêm mới" : "Cập nhật thông tin ") + "quân nhân thất bại !";
+                return (result == -1) ? "OK" : ((bv.ID == 0) ? "Thêm mới " : "Cập nhật thông tin ") + "quân nhân thất bại !";
             }
             catch (Exception ex)
             {

@@ -104,7 +104,7 @@ namespace HIS_v2.BO.HIST
         {
             try
             {
-                db = new Models.Entities();
+                using Models.Entities db = new Models.Entities();
                 var lst = db.HIDM_DOI_TUONG.Select(x => new { x.MA_DOI_TUONG, x.DIEN_GIAI }).ToList();
                 return lst;
             }
@@ -142,9 +142,8 @@ namespace HIS_v2.BO.HIST
                 }
                 catch (Exception ex)
                 {
-                    // A query failure is written to the console, not to log, and gives an empty
-                    // table, never null.
-                    Console.Write(ex.Message);
+                    // A query failure is logged and gives an empty table, never null.
+                    log.Error(ex.Message);
                     return new DataTable();
                 }
                 finally
@@ -169,7 +168,7 @@ namespace HIS_v2.BO.HIST
         {
             try
             {
-                db = new Models.Entities();
+                using Models.Entities db = new Models.Entities();
                 List<KhoaPhongDDL> lstKhoaPhong = new List<KhoaPhongDDL>();
                 // The first entry has a null ID and an empty code, so picking it means no
                 // department filter.
@@ -327,7 +326,7 @@ namespace HIS_v2.BO.HIST
         {
             try
             {
-                db = new Models.Entities();
+                using Models.Entities db = new Models.Entities();
                 List<DropDownItem> lstDDITem = new List<DropDownItem>();
                 DropDownItem itemAll = new DropDownItem()
                 {
@@ -364,7 +363,7 @@ namespace HIS_v2.BO.HIST
         {
             try
             {
-                db = new Models.Entities();
+                using Models.Entities db = new Models.Entities();
                 List<DropDownItem> lstLDITem = new List<DropDownItem>();
                 DropDownItem itemAll = new DropDownItem()
                 {
@@ -394,7 +393,7 @@ namespace HIS_v2.BO.HIST
         {
             try
             {
-                db = new Models.Entities();
+                using Models.Entities db = new Models.Entities();
                 List<DropDownItem> lstItem = new List<DropDownItem>();
                 DropDownItem itemAll = new DropDownItem()
                 {

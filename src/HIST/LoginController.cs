@@ -226,8 +226,9 @@ namespace HIS_v2.BO.HIST
             }
             catch (Exception ex)
             {
+                // null, not an empty table, so that Login reports a database error.
                 log.Error(ex.Message);
-                return new DataTable();
+                return null;
             }
             finally
             {

@@ -77,8 +77,8 @@ namespace HIS_v2.BO.HIST
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                // This stays 0 when the check fails or returns no rows, because those errors are
-                // only logged. The save then still runs with p_Update = 0.
+                // When the check fails or returns no rows, its error is returned and nothing is
+                // saved.
                 int i = 0;
                 string db = ConfigurationManager.AppSettings["connectionString"];
                 OracleConnection con = new OracleConnection(db);
@@ -99,13 +99,14 @@ namespace HIS_v2.BO.HIST
                     OracleDataAdapter adapter = new OracleDataAdapter(cmd);
                     adapter.Fill(result);
                     // Reads the first column of the first row. If there are no rows this throws,
-                    // the inner catch logs it, and i keeps its value of 0.
+                    // and the inner catch logs and returns it.
                     i = Convert.ToInt32(result.Rows[0][0].ToString());
                 }
             
                 catch (Exception ex)
                 {
                     log.Error(ex.Message);
+                    return ex.Message;
                 }
                 finally
                 {

@@ -591,7 +591,7 @@ namespace HIS_v2.BO.Reports
 
                 // The template is read into the package and its file stream is closed at once.
                 // From then on, edits only go to the package written out to stream.
-                var templateFileStream = new FileStream(reportSource, FileMode.Open);
+                using var templateFileStream = new FileStream(reportSource, FileMode.Open, FileAccess.Read, FileShare.Read);
                 using (var package = new ExcelPackage(stream, templateFileStream))
                 {
                     templateFileStream.Close();

@@ -3,6 +3,8 @@ using System.Data;
 using Oracle.ManagedDataAccess.Client;
 using System.Configuration;
 using HIS_v2.Common;
+using log4net;
+using System.Reflection;
 
 namespace HIS_v2.BO.TraCuu
 {
@@ -12,6 +14,7 @@ namespace HIS_v2.BO.TraCuu
     /// </summary>
     public class TraCuu
     {
+        private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         /// <summary>
         /// Counts or lists visits through PRC_THONGKE_LUOT_KHAM. Dates, month and input are passed
         /// as strings exactly as received, so their format has to match what the procedure expects.
@@ -56,9 +59,9 @@ namespace HIS_v2.BO.TraCuu
 
                 return dt;
             }
-            catch (Exception )
+            catch (Exception ex)
             {
-
+                log.Error(ex.Message);
                 return dt;
             }
             finally
@@ -105,8 +108,9 @@ namespace HIS_v2.BO.TraCuu
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception )
+            catch (Exception ex)
             {
+                log.Error(ex.Message);
                 return dt;
             }
             finally
@@ -148,8 +152,9 @@ namespace HIS_v2.BO.TraCuu
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception )
+            catch (Exception ex)
             {
+                log.Error(ex.Message);
                 return dt;
             }
             finally
@@ -203,8 +208,9 @@ namespace HIS_v2.BO.TraCuu
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception )
+            catch (Exception ex)
             {
+                log.Error(ex.Message);
                 return dt;
             }
             finally
@@ -252,8 +258,9 @@ namespace HIS_v2.BO.TraCuu
                 da.Fill(dt);
                 return dt;
             }
-            catch (Exception )
+            catch (Exception ex)
             {
+                log.Error(ex.Message);
                 return dt;
             }
             finally

@@ -110,7 +110,8 @@ namespace HIS_v2.BO.XML
 
         /// <summary>
         /// Writes one XML file per row of XML_TONGHOP into the folder held by the XML_PATH
-        /// parameter. Medicine and service rows are matched to that row by MA_LK.
+        /// parameter. Medicine and service rows are matched to that row by MA_LK. A failure is
+        /// logged and thrown on to the caller.
         /// </summary>
         public void XML_Export_4210()
         {
@@ -153,7 +154,7 @@ namespace HIS_v2.BO.XML
                     }
                     // The writer opens the file in UTF-8, and WriteStartDocument(true) marks the
                     // declaration standalone="yes".
-                    XmlTextWriter writer = new XmlTextWriter(_url, Encoding.UTF8);
+                    using XmlTextWriter writer = new XmlTextWriter(_url, Encoding.UTF8);
                     writer.WriteStartDocument(true);
                     writer.Formatting = Formatting.Indented;
                     writer.Indentation = 2;
@@ -175,8 +176,10 @@ namespace HIS_v2.BO.XML
                     writer.Close();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                log.Error(ex.Message);
+                throw;
             }
         }
 

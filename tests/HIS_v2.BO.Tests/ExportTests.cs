@@ -85,6 +85,11 @@ namespace HIS_v2.BO.Tests
             Assert.Equal(4, chiTiet.Element("Bang_CTDV").Elements("CTDV").Count());
             Directory.Delete(folder, true);
 
+            // A folder that cannot be made is an error for the caller.
+            File.WriteAllText(folder, "");
+            Assert.ThrowsAny<IOException>(() => export.XML_Export_4210());
+            File.Delete(folder);
+
             export.DeleteDataTable();
             Assert.Empty(export.Tong_Hop().Rows);
         }

@@ -192,6 +192,12 @@ namespace HIS_v2.BO.Tests
             Assert.Equal(15m, tc.ThongKe192021(null, null, null, null, "01/03/2024", "31/03/2024", null, null, null, 20, 0, "DN").Rows.Cast<DataRow>().Single(r => (string)r["MA"] == "PARA")["SO_LUONG"]);
             Assert.Equal(2, tc.KhamNhieuLan(3, 2024, 1).Rows.Count);
             Assert.Equal(2, tc.GetInfobyIDHangHoa("9902", null, null, null, null, "01/03/2024", "31/03/2024", null, null, null, 20, 0, null).Rows.Count);
+
+            // A failed call gives an empty table, and its error is logged.
+            log4net.Appender.MemoryAppender logged = new log4net.Appender.MemoryAppender();
+            log4net.Config.BasicConfigurator.Configure(log4net.LogManager.GetRepository(typeof(TraCuu.TraCuu).Assembly), logged);
+            Assert.Empty(tc.GetLuotKham(null, null, null, "Y", "not a date", null, null, null, null, 0).Rows);
+            Assert.Contains(logged.GetEvents(), e => e.LoggerName == typeof(TraCuu.TraCuu).FullName);
         }
 
         [Fact]

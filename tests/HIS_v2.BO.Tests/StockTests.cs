@@ -120,6 +120,9 @@ namespace HIS_v2.BO.Tests
             slip.TY_LE = 0.5m;
             Assert.Equal("OK", DuTruController.Update(slip, System.DateTime.Today));
             Assert.Equal(0m, TestDb.Scalar("SELECT so_luong FROM hikh_du_tru_dt_ct WHERE id_du_tru = " + slip.ID_DU_TRU + " AND id_hang = 9901"));
+            slip.VALUE_KY = "2024";
+            Assert.NotEqual("OK", DuTruController.Update(slip, System.DateTime.Today));
+            slip.VALUE_KY = "3/2024";
 
             slip.TRANG_THAI = "D";
             Assert.Equal("OK", DuTruController.UpdateIgnoreDetail(slip, System.DateTime.Today));

@@ -26,9 +26,7 @@ namespace HIS_v2.BO.Models.HIKH
         {
             get
             {
-                // The label reads "BHTY" while the other branch reads "BHYT"; both are shown to
-                // users exactly as written.
-                if (DM_BHYT == "Y") return "Trong danh mục BHTY";
+                if (DM_BHYT == "Y") return "Trong danh mục BHYT";
                 else return "Ngoài danh mục BHYT";
             }
         }
