@@ -15,11 +15,6 @@ namespace HIS_v2.BO.HIDM
     {
         private static string oradb = System.Configuration.ConfigurationManager.AppSettings["connectionString"];
 
-        /// <summary>
-        /// Unused: each method declares its own lstParam, which hides this one, so calls running
-        /// at once never share parameters.
-        /// </summary>
-        static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly log4net.ILog log =
                       log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 

@@ -11,11 +11,6 @@ namespace HIS_v2.BO.HIDM
     /// </summary>
     public class CapNhatHieuLucController
     {
-        /// <summary>
-        /// Unused: each method declares its own lstParam, which hides this one, so calls running
-        /// at once never share parameters.
-        /// </summary>
-        static List<OracleParameter> lstParam = new List<OracleParameter>();
         
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType);
         /// <summary>

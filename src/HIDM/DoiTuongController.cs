@@ -14,11 +14,6 @@ namespace HIS_v2.BO.HIDM
     /// </summary>
     public class DoiTuongController
     {
-        /// <summary>
-        /// Unused: each method declares its own lstParam, which hides this one, so calls running
-        /// at once never share parameters.
-        /// </summary>
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         public static IList<HIDM_DOI_TUONG> GetListDT(string maTen, bool? hieuluc)

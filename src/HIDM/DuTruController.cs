@@ -21,21 +21,12 @@ namespace HIS_v2.BO.HIDM
     {
         #region Khai báo
 
-        /// <summary>
-        /// Unused: each method declares its own lstParam, which hides this one, so calls running
-        /// at once never share parameters.
-        /// </summary>
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
         /// <summary>
         /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
         private static HIST_USERS user { get { return LoginController.userInfor; } }
-        /// <summary>
-        /// Result of the last line saved by InsertDuTruCT.
-        /// </summary>
-        private static int resultdt = 0;
 
 
         /// <summary>
@@ -232,7 +223,7 @@ namespace HIS_v2.BO.HIDM
                     lstParam.Add(new OracleParameter("p_ID_NUOC_SX", OracleDbType.Decimal, item.ID_NUOC_SX, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_TEN_NUOC_SX", OracleDbType.Varchar2, item.TEN_NUOC_SX, ParameterDirection.Input));
                     
-                    resultdt = DBHelper.DatabaseOracle.ExecuteProcNonQuery("HIKH_DU_TRU_PKG.PRC_HIKH_DU_TRU_DT_CT_UPDATE", lstParam);
+                    int resultdt = DBHelper.DatabaseOracle.ExecuteProcNonQuery("HIKH_DU_TRU_PKG.PRC_HIKH_DU_TRU_DT_CT_UPDATE", lstParam);
                     if (resultdt != -1)
                         throw new Exception("Cập nhật chi tiết phiếu dự trù thất bại !");
                 }

@@ -14,11 +14,6 @@ namespace HIS_v2.BO.HIDM
     {
         #region CÁC PHƯƠNG THỨC THÊM - SỬA - XÓA - TÌM
 
-        /// <summary>
-        /// Unused: each method declares its own lstParam, which hides this one, so calls running
-        /// at once never share parameters.
-        /// </summary>
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
 
         /// <summary>
         /// The logger is named after the declaring type, so every entry from this class goes under

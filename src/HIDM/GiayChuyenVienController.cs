@@ -19,11 +19,6 @@ namespace HIS_v2.BO.HIDM
     /// </summary>
     public class GiayChuyenVienController
     {
-        /// <summary>
-        /// Unused: each method declares its own lstParam, which hides this one, so calls running
-        /// at once never share parameters.
-        /// </summary>
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
 
@@ -37,8 +32,6 @@ namespace HIS_v2.BO.HIDM
             Report01_02 res = new Report01_02();
             try
             {
-                // This local list hides the static lstParam, so this method does not share
-                // parameter state with Insert or Update.
                 List<OracleParameter> lstParam = new List<OracleParameter>();
                 lstParam.Add(new OracleParameter("p_id_luot_kham", OracleDbType.Varchar2, luotKham, ParameterDirection.Input));
                 // The procedure returns its rows through this ref cursor, and the helper reads the

@@ -15,11 +15,6 @@ namespace HIS_v2.BO.HIDM
 {
     public class KhoaPhongController
     {
-        /// <summary>
-        /// Unused: each method declares its own lstParam, which hides this one, so calls running
-        /// at once never share parameters.
-        /// </summary>
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static Entities db = new Entities();
         private static HIST_USERS user { get { return LoginController.userInfor; } }

@@ -15,11 +15,6 @@ namespace HIS_v2.BO.HIDM
     /// </summary>
     public class NhomICDController
     {
-        /// <summary>
-        /// Unused: each method declares its own lstParam, which hides this one, so calls running
-        /// at once never share parameters.
-        /// </summary>
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         /// <summary>
         /// Returns null on any error, unlike an empty list, so callers must check for null.

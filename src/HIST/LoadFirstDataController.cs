@@ -43,7 +43,6 @@ namespace HIS_v2.BO.HIST
             public string TEN_BP { get; set; }
         }
 
-        private static Models.Entities db;
         /// <summary>
         /// These stay null until their loader runs. They are set back to null when a loader catches
         /// an exception.

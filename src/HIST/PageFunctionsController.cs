@@ -18,11 +18,6 @@ namespace HIS_v2.BO.HIST
     public class PageFunctionsController
     {
         static string oradb = ConfigurationManager.AppSettings["connectionString"];
-        /// <summary>
-        /// Unused: each method declares its own lstParam, which hides this one, so calls running
-        /// at once never share parameters.
-        /// </summary>
-        static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         static Entities db = new Entities();
 

@@ -19,11 +19,6 @@ namespace HIS_v2.BO.HIST
     public class ParametersController
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        /// <summary>
-        /// Unused: each method declares its own lstParam, which hides this one, so calls running
-        /// at once never share parameters.
-        /// </summary>
-        static List<OracleParameter> lstParam = new List<OracleParameter>();
 
         #region CẬP NHẬT THAM SỐ
         /// <summary>
