@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Oracle.ManagedDataAccess.Client;
 using System.Configuration;
-using HIS_v2.Common;
 using log4net;
 using System.Reflection;
 
@@ -31,8 +30,7 @@ namespace HIS_v2.BO.TraCuu
             try
             {
 
-                OracleCommand cmd = new OracleCommand();
-                cmd = conn.CreateCommand();
+                OracleCommand cmd = conn.CreateCommand();
                 cmd.CommandText = "PCK_THONGKE.PRC_THONGKE_LUOT_KHAM";
                 cmd.CommandType = CommandType.StoredProcedure;
                 // The cursor is added first and the others follow in the procedure's order. Names
@@ -83,8 +81,7 @@ namespace HIS_v2.BO.TraCuu
             try
             {
 
-                OracleCommand cmd = new OracleCommand();
-                cmd = conn.CreateCommand();
+                OracleCommand cmd = conn.CreateCommand();
                 cmd.CommandText = "PCK_THONGKE.PRC_THONG_KE_192021";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add(new OracleParameter("P_CURSOR", OracleDbType.RefCursor)
@@ -122,7 +119,7 @@ namespace HIS_v2.BO.TraCuu
         /// Lists patients with repeat visits in a given month and year for one unit. The rows match
         /// the KhamNhieuLanCL fields.
         /// </summary>
-        public DataTable KhamNhieuLan(int thang, int nam, decimal UlitId)
+        public DataTable KhamNhieuLan(int thang, int nam, decimal unitId)
         {
             string ConnectionString = ConfigurationManager.AppSettings["connectionString"];
             OracleConnection conn = new OracleConnection(ConnectionString);
@@ -132,14 +129,13 @@ namespace HIS_v2.BO.TraCuu
             try
             {
 
-                OracleCommand cmd = new OracleCommand();
-                cmd = conn.CreateCommand();
+                OracleCommand cmd = conn.CreateCommand();
                 cmd.CommandText = "PCK_THONGKE.PRC_KHAM_NHIEU_LAN";
                 cmd.CommandType = CommandType.StoredProcedure;
                 // The decimal unit id is turned into an int through its string form. A value with
                 // a fractional part or outside the int range throws inside the try, so the method
                 // returns an empty table.
-                cmd.Parameters.Add(new OracleParameter("p_unit_id", int.Parse(UlitId.ToString())));
+                cmd.Parameters.Add(new OracleParameter("p_unit_id", int.Parse(unitId.ToString())));
                 cmd.Parameters.Add(new OracleParameter("p_thang", thang));
                 cmd.Parameters.Add(new OracleParameter("p_nam", nam));
                 // Here the cursor comes last, after the inputs. This procedure's parameter order
@@ -169,7 +165,7 @@ namespace HIS_v2.BO.TraCuu
         public DataTable TraCuTongHop(string ma_khoa, string ma_benh, string noi_ngoai, 
                                     string co_bhyt, string tu_ngay, string den_ngay, 
                                     string thang, int? nam, string input, int search_kind, 
-                                    int tuyen, string maBV, decimal UlitId)
+                                    int tuyen, string maBV, decimal unitId)
         {
             string ConnectionString = ConfigurationManager.AppSettings["connectionString"];
             OracleConnection conn = new OracleConnection(ConnectionString);
@@ -178,8 +174,7 @@ namespace HIS_v2.BO.TraCuu
                 conn.Open();
             try
             {
-                OracleCommand cmd = new OracleCommand();
-                cmd = conn.CreateCommand();
+                OracleCommand cmd = conn.CreateCommand();
                 cmd.CommandText = "PCK_THONGKE.PRC_THONGKE_LUOT_KHAM";
                 cmd.CommandType = CommandType.StoredProcedure;
                 // This cursor name is spelled differently from the one in GetLuotKham, and
@@ -189,7 +184,7 @@ namespace HIS_v2.BO.TraCuu
                 {
                     Direction = ParameterDirection.Output
                 });
-                cmd.Parameters.Add(new OracleParameter("p_unit_id", UlitId));
+                cmd.Parameters.Add(new OracleParameter("p_unit_id", unitId));
                 cmd.Parameters.Add(new OracleParameter("p_ma_khoa", ma_khoa));
                 cmd.Parameters.Add(new OracleParameter("p_ma_benh", ma_benh));
                 cmd.Parameters.Add(new OracleParameter("p_NOI_NGOAI", noi_ngoai));
@@ -232,8 +227,7 @@ namespace HIS_v2.BO.TraCuu
             try
             {
 
-                OracleCommand cmd = new OracleCommand();
-                cmd = conn.CreateCommand();
+                OracleCommand cmd = conn.CreateCommand();
                 cmd.CommandText = "HIDM_DANH_MUC_DUOC_PKG.PRC_GETINFOBY_ID_HANGHOA";
                 cmd.CommandType = CommandType.StoredProcedure;
                 // The drug id is bound as a string, and any conversion is left to Oracle.
