@@ -38,8 +38,7 @@ namespace HIS_v2.BO.XML
         {
             // Reads the whole summary table with no filter, so every staged visit is exported in
             // one run.
-            DataTable dtt = DatabaseOracle.ExecuteTable("SELECT T.* FROM XML_TONGHOP T");
-            return dtt;
+            return DatabaseOracle.ExecuteTable("SELECT T.* FROM XML_TONGHOP T");
         }
 
         #endregion Tách bản ghi trong bảng XML_TONGHOP
@@ -53,11 +52,10 @@ namespace HIS_v2.BO.XML
         public DataTable Bang_ctdv()
         {
             // Reads the whole service detail table. Rows are matched to visits later by MA_LK.
-            DataTable dtt = DatabaseOracle.ExecuteTable("SELECT * FROM XML_BANG_CTDV");
-            return dtt;
+            return DatabaseOracle.ExecuteTable("SELECT * FROM XML_BANG_CTDV");
         }
 
-        #endregion Tách bản ghi trong bảng XML_BANG_CTTHUOC
+        #endregion Tách bản ghi trong bảng XML_BANG_CTDV
 
         #region Tách bản ghi trong bảng XML_BANG_CTTHUOC
 
@@ -69,8 +67,7 @@ namespace HIS_v2.BO.XML
         public DataTable Bang_ctthuoc()
         {
             // Reads the whole medicine detail table. Rows are matched to visits later by MA_LK.
-            DataTable dtt = DatabaseOracle.ExecuteTable("SELECT * FROM XML_BANG_CTTHUOC");
-            return dtt;
+            return DatabaseOracle.ExecuteTable("SELECT * FROM XML_BANG_CTTHUOC");
         }
 
         #endregion Tách bản ghi trong bảng XML_BANG_CTTHUOC
@@ -117,44 +114,41 @@ namespace HIS_v2.BO.XML
         {
             try
             {
-                DataTable dtc = Tong_Hop();
-                DataTable dtm = Bang_ctdv();
-                DataTable dtl = Bang_ctthuoc();
+                DataTable dtTongHop = Tong_Hop();
+                DataTable dtDichVu = Bang_ctdv();
+                DataTable dtThuoc = Bang_ctthuoc();
 
-                string folderXML = ConfigurationManager.AppSettings["FolderXML"];
-                // The AppSettings value read above is always replaced by the XML_PATH row from
-                // HIST_PARAMETERS, so the database setting decides the folder.
-                folderXML = db.HIST_PARAMETERS.FirstOrDefault(x => x.PARAM_CODE == "XML_PATH").PARAM_VALUE;
-                string _default = folderXML;
+                // The folder is the XML_PATH row of HIST_PARAMETERS.
+                string folderXML = db.HIST_PARAMETERS.FirstOrDefault(x => x.PARAM_CODE == "XML_PATH").PARAM_VALUE;
                 string domainCode = ConfigurationManager.AppSettings["DomainCode"];
                 // Creates the output folder on first use so the file writes below have somewhere
                 // to go.
-                if (!Directory.Exists(_default))
+                if (!Directory.Exists(folderXML))
                 {
-                    Directory.CreateDirectory(_default);
+                    Directory.CreateDirectory(folderXML);
                 }
-                for (int i = 0; i < dtc.Rows.Count; i++)
+                for (int i = 0; i < dtTongHop.Rows.Count; i++)
                 {
                     // The name stamp is minutes to the right of "yyyyMMddHHmm" plus the second
                     // with no zero padding. At 12:05:07 the stamp is "...1205" followed by "7",
                     // and at 12:05:17 it is "...1205" followed by "17".
-                    string mmyydd = DateTime.Now.ToString("yyyyMMddHHmm") + int.Parse(DateTime.Now.Second.ToString());
+                    string timeStamp = DateTime.Now.ToString("yyyyMMddHHmm") + DateTime.Now.Second;
 
                     // The file name is DomainCode_stamp_MA_THE_FileCheckOut.xml. Two visits with
                     // the same card number in the same second would get the same name.
-                    string _url = Path.Combine(_default, domainCode + "_" + mmyydd + "_" + dtc.Rows[i]["MA_THE"] + "_" + "FileCheckOut.xml");
-                    FileInfo fi = new FileInfo(_url);
+                    string filePath = Path.Combine(folderXML, domainCode + "_" + timeStamp + "_" + dtTongHop.Rows[i]["MA_THE"] + "_" + "FileCheckOut.xml");
+                    FileInfo fi = new FileInfo(filePath);
                     // This checks for an existing file only once. If one exists, the row index is
                     // added to the second, so at second 7 with i = 3 the suffix becomes "10". The
                     // new name is not checked again.
                     if (fi.Exists)
                     {
-                        string mmyydd1 = DateTime.Now.ToString("yyyyMMddHHmm") + (int.Parse(DateTime.Now.Second.ToString()) + i);
-                        _url = Path.Combine(_default, domainCode + "_" + mmyydd1 + "_" + dtc.Rows[i]["MA_THE"] + "_" + "FileCheckOut.xml");
+                        string retryStamp = DateTime.Now.ToString("yyyyMMddHHmm") + (DateTime.Now.Second + i);
+                        filePath = Path.Combine(folderXML, domainCode + "_" + retryStamp + "_" + dtTongHop.Rows[i]["MA_THE"] + "_" + "FileCheckOut.xml");
                     }
                     // The writer opens the file in UTF-8, and WriteStartDocument(true) marks the
                     // declaration standalone="yes".
-                    using XmlTextWriter writer = new XmlTextWriter(_url, Encoding.UTF8);
+                    using XmlTextWriter writer = new XmlTextWriter(filePath, Encoding.UTF8);
                     writer.WriteStartDocument(true);
                     writer.Formatting = Formatting.Indented;
                     writer.Indentation = 2;
@@ -165,9 +159,9 @@ namespace HIS_v2.BO.XML
 
                     // The sections are written in a fixed order: summary, then medicines, then
                     // services. All three are filtered by the MA_LK of the current summary row.
-                    TongHop_4210(dtc.Rows[i]["MA_LK"].ToString(), writer, dtc);
-                    Bang_CTTHUOC_4210(dtc.Rows[i]["MA_LK"].ToString(), writer, dtl);
-                    Bang_CTDV_4210(dtc.Rows[i]["MA_LK"].ToString(), writer, dtm);
+                    TongHop_4210(dtTongHop.Rows[i]["MA_LK"].ToString(), writer, dtTongHop);
+                    Bang_CTTHUOC_4210(dtTongHop.Rows[i]["MA_LK"].ToString(), writer, dtThuoc);
+                    Bang_CTDV_4210(dtTongHop.Rows[i]["MA_LK"].ToString(), writer, dtDichVu);
                     writer.WriteEndElement();
                     writer.WriteEndElement();
                     writer.WriteEndDocument();
@@ -188,11 +182,11 @@ namespace HIS_v2.BO.XML
         /// </summary>
         /// <param name="id_phieu_kham"></param>
         /// <param name="writer"></param>
-        private void TongHop_4210(string id_phieu_kham, XmlTextWriter writer, DataTable dtc)
+        private void TongHop_4210(string id_phieu_kham, XmlTextWriter writer, DataTable dtTongHop)
         {
             // Rows are picked with a DataTable filter expression, and the MA_LK value is put
             // inside single quotes.
-            DataRow[] dtr = dtc.Select("MA_LK='" + id_phieu_kham + "'");
+            DataRow[] dtr = dtTongHop.Select("MA_LK='" + id_phieu_kham + "'");
             // If no summary row matches, no TONGHOP element is written for the visit.
             if (dtr.Count() > 0)
             {
@@ -374,11 +368,11 @@ namespace HIS_v2.BO.XML
         /// </summary>
         /// <param name="id_phieu_kham"></param>
         /// <param name="writer"></param>
-        private void Bang_CTTHUOC_4210(string id_phieu_kham, XmlTextWriter writer, DataTable dtc)
+        private void Bang_CTTHUOC_4210(string id_phieu_kham, XmlTextWriter writer, DataTable dtThuoc)
         {
             // The medicine rows for one visit are selected from the staging table by MA_LK, in the
             // same way as the summary section.
-            DataRow[] dtr = dtc.Select("MA_LK= '" + id_phieu_kham + "'");
+            DataRow[] dtr = dtThuoc.Select("MA_LK= '" + id_phieu_kham + "'");
             if (dtr.Count() > 0)
             {
                 DataTable dt = dtr.CopyToDataTable();
@@ -513,10 +507,10 @@ namespace HIS_v2.BO.XML
         /// </summary>
         /// <param name="id_phieu_kham"></param>
         /// <param name="writer"></param>
-        private void Bang_CTDV_4210(string id_phieu_kham, XmlTextWriter writer, DataTable dtc)
+        private void Bang_CTDV_4210(string id_phieu_kham, XmlTextWriter writer, DataTable dtDichVu)
         {
             // The service rows for one visit are selected from XML_BANG_CTDV data by MA_LK.
-            DataRow[] dtr = dtc.Select("MA_LK= '" + id_phieu_kham + "'");
+            DataRow[] dtr = dtDichVu.Select("MA_LK= '" + id_phieu_kham + "'");
             if (dtr.Count() > 0)
             {
                 DataTable dt = dtr.CopyToDataTable();
