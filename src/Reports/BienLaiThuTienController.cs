@@ -4,11 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Reflection;
 using log4net;
 using Oracle.ManagedDataAccess.Client;
-using System.Security.Cryptography;
 using DalmevexMES.Common.DBHelper;
 
 namespace HIS_v2.BO.Reports
@@ -18,18 +16,16 @@ namespace HIS_v2.BO.Reports
     /// </summary>
     public class BienLaiThuTienController
     {
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         /// <summary>
         /// Returns a model whose report01_02 holds the first row of the cost statement for the
         /// visit. If there are no rows or an error occurs, the model comes back with that field
         /// left unset.
         /// </summary>
-        public static Models.Reports.Report01_02Model GetReport(string luotKham)
+        public static Report01_02Model GetReport(string luotKham)
         {
             
-            Models.Reports.Report01_02Model m = new Models.Reports.Report01_02Model();
+            Report01_02Model m = new Report01_02Model();
 
             try
             {
@@ -41,18 +37,12 @@ namespace HIS_v2.BO.Reports
                 lstParam1.Add(new OracleParameter("p_id_luot_kham", OracleDbType.Decimal, luotKham, ParameterDirection.Input));
                 lstParam1.Add(new OracleParameter("FV_RP_CURSOR", OracleDbType.RefCursor, ParameterDirection.Output));
 
-               
-                List<OracleParameter> lstParam2 = new List<OracleParameter>();
-                lstParam2.Add(new OracleParameter("p_id_luot_kham", OracleDbType.Decimal, luotKham, ParameterDirection.Input));
-                lstParam2.Add(new OracleParameter("FV_RP_CURSOR", OracleDbType.RefCursor, ParameterDirection.Output));
-
-
                 DataTable dt = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_01_02", lstParam1);
 
-                var test = DatabaseOracle.CreateListFromTable<HIS_v2.BO.Models.Reports.Report01_02>(dt);
+                var headers = DatabaseOracle.CreateListFromTable<Report01_02>(dt);
                 
-                if(test != null && test.Count > 0)
-                    m.report01_02 = test.FirstOrDefault();
+                if(headers != null && headers.Count > 0)
+                    m.report01_02 = headers.FirstOrDefault();
             }
             catch(Exception ex)
             {

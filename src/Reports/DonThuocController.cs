@@ -4,11 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Reflection;
 using log4net;
 using Oracle.ManagedDataAccess.Client;
-using System.Security.Cryptography;
 using DalmevexMES.Common.DBHelper;
 
 namespace HIS_v2.BO.Reports
@@ -19,16 +17,14 @@ namespace HIS_v2.BO.Reports
     /// </summary>
     public class DonThuocController
     {
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         /// <summary>
         /// Runs two procedures in a row. The first fills report01_02 and the second fills donThuoc.
         /// </summary>
-        public static Models.Reports.Report01_02Model GetReport(string luotKham)
+        public static Report01_02Model GetReport(string luotKham)
         {
             
-            Models.Reports.Report01_02Model m = new Models.Reports.Report01_02Model();
+            Report01_02Model m = new Report01_02Model();
 
             try
             {
@@ -47,10 +43,10 @@ namespace HIS_v2.BO.Reports
 
                 DataTable dt = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_01_02", lstParam1);
 
-                var test = DatabaseOracle.CreateListFromTable<HIS_v2.BO.Models.Reports.Report01_02>(dt);
+                var headers = DatabaseOracle.CreateListFromTable<Report01_02>(dt);
                 
-                if(test != null && test.Count > 0)
-                    m.report01_02 = test.FirstOrDefault();
+                if(headers != null && headers.Count > 0)
+                    m.report01_02 = headers.FirstOrDefault();
                 
 
                 // If the first call throws, this one never runs and the model has no drug lines
@@ -58,12 +54,12 @@ namespace HIS_v2.BO.Reports
                 // returned.
                 DataTable dt2 = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_Don_Thuoc", lstParam2);
 
-                var test2 = DatabaseOracle.CreateListFromTable<HIS_v2.BO.Models.Reports.DonThuoc>(dt2);
+                var drugLines = DatabaseOracle.CreateListFromTable<DonThuoc>(dt2);
 
                 // donThuoc is set only when rows exist. With zero rows it keeps whatever the
                 // model's constructor gives it.
-                if (test2 != null && test2.Count > 0)
-                    m.donThuoc = test2.ToList();
+                if (drugLines != null && drugLines.Count > 0)
+                    m.donThuoc = drugLines;
             }
             catch(Exception ex)
             {
@@ -80,10 +76,10 @@ namespace HIS_v2.BO.Reports
         /// Like GetReport, but the drug lines come from PRC_RP_PHIEU_LINH_THUOC for the print date
         /// ngayIn.
         /// </summary>
-        public static Models.Reports.Report01_02Model GetReportPLT(string luotKham, DateTime ngayIn)
+        public static Report01_02Model GetReportPLT(string luotKham, DateTime ngayIn)
         {
 
-            Models.Reports.Report01_02Model m = new Models.Reports.Report01_02Model();
+            Report01_02Model m = new Report01_02Model();
 
             try
             {
@@ -103,10 +99,10 @@ namespace HIS_v2.BO.Reports
 
                 DataTable dt = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_01_02", lstParam1);
 
-                var test = DatabaseOracle.CreateListFromTable<HIS_v2.BO.Models.Reports.Report01_02>(dt);
+                var headers = DatabaseOracle.CreateListFromTable<Report01_02>(dt);
 
-                if (test != null && test.Count > 0)
-                    m.report01_02 = test.FirstOrDefault();
+                if (headers != null && headers.Count > 0)
+                    m.report01_02 = headers.FirstOrDefault();
 
 
                 // The drug-issue result is mapped to the same DonThuoc row type as the
@@ -114,10 +110,10 @@ namespace HIS_v2.BO.Reports
                 // type.
                 DataTable dt2 = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_PHIEU_LINH_THUOC", lstParam2);
 
-                var test2 = DatabaseOracle.CreateListFromTable<HIS_v2.BO.Models.Reports.DonThuoc>(dt2);
+                var drugLines = DatabaseOracle.CreateListFromTable<DonThuoc>(dt2);
 
-                if (test2 != null && test2.Count > 0)
-                    m.donThuoc = test2.ToList();
+                if (drugLines != null && drugLines.Count > 0)
+                    m.donThuoc = drugLines;
             }
             catch (Exception ex)
             {

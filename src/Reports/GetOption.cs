@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Reflection;
 
 
@@ -29,8 +28,7 @@ namespace HIS_v2.BO.Reports
                 {
                     lst.Add(new DropDownItem() { VALUE = i, TEXT = i.ToString() });
                 }
-                List<DropDownItem> lst2 = lst.OrderByDescending(x => x.VALUE).ToList();
-                return lst2;
+                return lst.OrderByDescending(x => x.VALUE).ToList();
             }
             catch (Exception ex)
             {
@@ -469,7 +467,7 @@ namespace HIS_v2.BO.Reports
                     // Parsing the formatted text back gives a decimal whose sign can be tested. If
                     // the parse fails the value stays 0, and the text still holds whatever "#"
                     // produced.
-                    numberFormatToDecimal = Convert.ToDecimal(numberForMat.ToString());
+                    numberFormatToDecimal = Convert.ToDecimal(numberForMat);
                 }
                 catch { }
                 // A negative amount is formatted with a leading '-'. It is made positive and
@@ -583,7 +581,6 @@ namespace HIS_v2.BO.Reports
             int ngayKyColummn, int chucvuKyRow, int chucvuColummn, int thutruongColummn, int ketoanColummn, int phutrachduocColummn
             )
         {
-            Entities entities = new Entities();
             if (stream == null)
                 throw new ArgumentNullException("stream");
             try
@@ -876,7 +873,7 @@ namespace HIS_v2.BO.Reports
         /// </summary>
         public static List<Grid_TongHop> SetDataTongHop(string thang, int? nam, decimal UNIT_ID, string tuNgay, string denNgay, int noiTru, string doituong)
         {
-            Report19_20_21_TongHop myInfo = HIS_v2.BO.Reports.Report19Controller.GetReport_TongHop(thang, nam, UNIT_ID, tuNgay, denNgay, noiTru, doituong);
+            Report19_20_21_TongHop myInfo = Report19Controller.GetReport_TongHop(thang, nam, UNIT_ID, tuNgay, denNgay, noiTru, doituong);
             List<Grid_TongHop> datatongkqhd = new List<Grid_TongHop>();
             datatongkqhd.Add(new Grid_TongHop { CAPTION = "Tổng số bệnh nhân", VALUE = myInfo.TONG_BENH_NHAN.HasValue ? string.Format("{0:n0}", myInfo.TONG_BENH_NHAN) : "0" });
             datatongkqhd.Add(new Grid_TongHop { CAPTION = "Tổng số ngày ĐTrị", VALUE = myInfo.TONG_SO_NGAY_DIEU_TRI.HasValue ? string.Format("{0:n0}", myInfo.TONG_SO_NGAY_DIEU_TRI) : "0" });
@@ -910,7 +907,7 @@ namespace HIS_v2.BO.Reports
         /// </summary>
         public static List<Grid_TongHop> SetDataTongHopTraCuu(string thang, int? nam, decimal UNIT_ID, string tuNgay, string denNgay, int noiTru, string bhyt, string ma_khoa, string mabv, int tuyen)
         {
-            Report19_20_21_TongHop myInfo = HIS_v2.BO.Reports.Report19Controller.GetReport_TongHopTC(thang, nam, UNIT_ID, tuNgay, denNgay, noiTru, bhyt, ma_khoa, mabv, tuyen);
+            Report19_20_21_TongHop myInfo = Report19Controller.GetReport_TongHopTC(thang, nam, UNIT_ID, tuNgay, denNgay, noiTru, bhyt, ma_khoa, mabv, tuyen);
             List <Grid_TongHop> datatongkqhd = new List<Grid_TongHop>();
             datatongkqhd.Add(new Grid_TongHop { CAPTION = "Tổng số bệnh nhân", VALUE = myInfo.TONG_BENH_NHAN.HasValue ? string.Format("{0:n0}", myInfo.TONG_BENH_NHAN) : "0" });
             datatongkqhd.Add(new Grid_TongHop { CAPTION = "Tổng số ngày ĐTrị", VALUE = myInfo.TONG_SO_NGAY_DIEU_TRI.HasValue ? string.Format("{0:n0}", myInfo.TONG_SO_NGAY_DIEU_TRI) : "0" });

@@ -33,7 +33,7 @@ namespace HIS_v2.BO.Reports
 
                 // Only the first header row is kept. If the procedure returns no rows, report01_02
                 // stays at its default value.
-                System.Data.DataTable t = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_01_02", lstParam);
+                DataTable t = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_01_02", lstParam);
                 List<Report01_02> lst = DatabaseOracle.CreateListFromTable<Report01_02>(t);
                 if (lst != null && lst.Count > 0)
                 {
@@ -41,13 +41,13 @@ namespace HIS_v2.BO.Reports
                 }
                 // This call has its own parameter list because the output cursor parameter is
                 // filled per call, so the two calls do not share one.
-                System.Data.DataTable t1 = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_PhieuKham_DVKT", lstParam_01);
+                DataTable t1 = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_PhieuKham_DVKT", lstParam_01);
                 List<PhieuKham_DVKT> lstPhieuKham_DVKT = DatabaseOracle.CreateListFromTable<PhieuKham_DVKT>(t1);
                 if (lstPhieuKham_DVKT != null && lstPhieuKham_DVKT.Count > 0)
                 {
                     // If no slips are returned, phieuKham_DVKT keeps its default, so callers need
                     // to handle it being unset.
-                    data.phieuKham_DVKT = lstPhieuKham_DVKT.ToList();
+                    data.phieuKham_DVKT = lstPhieuKham_DVKT;
                 }
             }
             catch (Exception ex)
@@ -58,8 +58,6 @@ namespace HIS_v2.BO.Reports
             }
             return data;
         }
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
     }
 }

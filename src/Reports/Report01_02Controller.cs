@@ -21,16 +21,11 @@ namespace HIS_v2.BO.Reports
         public static Report01_02Model GetReport(string luotKham, int type)
         {
             Report01_02Model data = new Report01_02Model();
-            Report01_02Model data_t = new Report01_02Model();
             try
             {
                 List<OracleParameter> lstParam = new List<OracleParameter>();
                 lstParam.Add(new OracleParameter("p_id_luot_kham", OracleDbType.Varchar2, luotKham, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("FV_RP_CURSOR", OracleDbType.RefCursor, ParameterDirection.Output));
-
-                List<OracleParameter> lstParam_01 = new List<OracleParameter>();
-                lstParam_01.Add(new OracleParameter("p_id_luot_kham", OracleDbType.Varchar2, luotKham, ParameterDirection.Input));
-                lstParam_01.Add(new OracleParameter("FV_RP_CURSOR", OracleDbType.RefCursor, ParameterDirection.Output));
 
                 List<OracleParameter> lstParam_02 = new List<OracleParameter>();
                 lstParam_02.Add(new OracleParameter("p_id_luot_kham", OracleDbType.Varchar2, luotKham, ParameterDirection.Input));
@@ -39,7 +34,7 @@ namespace HIS_v2.BO.Reports
 
                 // The header always comes from the 01_02 procedure, whatever the type. Only the
                 // detail procedure changes with type.
-                System.Data.DataTable t = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_01_02", lstParam);
+                DataTable t = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_01_02", lstParam);
                 List<Report01_02> lst = DatabaseOracle.CreateListFromTable<Report01_02>(t);
                 if (lst != null && lst.Count > 0)
                 {
@@ -48,19 +43,19 @@ namespace HIS_v2.BO.Reports
 
                 // Any type other than 2 or 3, including 0, 1 or a negative number, falls back to
                 // the _01 detail procedure.
-                String prtName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_01";
-                if (type == 2) prtName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_02";
-                if (type == 3) prtName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_03";
+                String procName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_01";
+                if (type == 2) procName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_02";
+                if (type == 3) procName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_03";
 
                 // The detail call uses its own parameter list, separate from the header call, so
                 // each output cursor is bound to exactly one execution.
-                System.Data.DataTable t1 = DatabaseOracle.ExecuteProcTable(prtName, lstParam_02);
+                DataTable t1 = DatabaseOracle.ExecuteProcTable(procName, lstParam_02);
                 List<Report01_02_Table> lstDetail = DatabaseOracle.CreateListFromTable<Report01_02_Table>(t1);
                 if (lstDetail != null && lstDetail.Count > 0)
                 {
                     // If no detail rows come back, report01_02_Tables keeps its default rather
                     // than being set to an empty list.
-                    data.report01_02_Tables = lstDetail.ToList();
+                    data.report01_02_Tables = lstDetail;
                 }
 
             }
@@ -87,16 +82,12 @@ namespace HIS_v2.BO.Reports
                 lstParam.Add(new OracleParameter("p_id_luot_kham", OracleDbType.Varchar2, luotKham, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("FV_RP_CURSOR", OracleDbType.RefCursor, ParameterDirection.Output));
 
-                List<OracleParameter> lstParam_01 = new List<OracleParameter>();
-                lstParam_01.Add(new OracleParameter("p_id_luot_kham", OracleDbType.Varchar2, luotKham, ParameterDirection.Input));
-                lstParam_01.Add(new OracleParameter("FV_RP_CURSOR", OracleDbType.RefCursor, ParameterDirection.Output));
-
                 List<OracleParameter> lstParam_02 = new List<OracleParameter>();
                 lstParam_02.Add(new OracleParameter("p_id_luot_kham", OracleDbType.Varchar2, luotKham, ParameterDirection.Input));
                 lstParam_02.Add(new OracleParameter("FV_RP_CURSOR", OracleDbType.RefCursor, ParameterDirection.Output));
 
 
-                System.Data.DataTable t = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_01_02", lstParam);
+                DataTable t = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_01_02", lstParam);
                 List<Report01_02> lst = DatabaseOracle.CreateListFromTable<Report01_02>(t);
                 if (lst != null && lst.Count > 0)
                 {
@@ -105,15 +96,15 @@ namespace HIS_v2.BO.Reports
 
                 // Any type that is not 2 or 3 uses _001. Type 3 deliberately shares the _03
                 // procedure with the other variants.
-                String prtName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_001";
-                if (type == 2) prtName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_002";
-                if (type == 3) prtName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_03";
+                String procName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_001";
+                if (type == 2) procName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_002";
+                if (type == 3) procName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_03";
 
-                System.Data.DataTable t1 = DatabaseOracle.ExecuteProcTable(prtName, lstParam_02);
+                DataTable t1 = DatabaseOracle.ExecuteProcTable(procName, lstParam_02);
                 List<Report01_02_Table> lstDetail = DatabaseOracle.CreateListFromTable<Report01_02_Table>(t1);
                 if (lstDetail != null && lstDetail.Count > 0)
                 {
-                    data.report01_02_Tables = lstDetail.ToList();
+                    data.report01_02_Tables = lstDetail;
                 }
 
 
@@ -139,16 +130,12 @@ namespace HIS_v2.BO.Reports
                 lstParam.Add(new OracleParameter("p_id_luot_kham", OracleDbType.Varchar2, luotKham, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("FV_RP_CURSOR", OracleDbType.RefCursor, ParameterDirection.Output));
 
-                List<OracleParameter> lstParam_01 = new List<OracleParameter>();
-                lstParam_01.Add(new OracleParameter("p_id_luot_kham", OracleDbType.Varchar2, luotKham, ParameterDirection.Input));
-                lstParam_01.Add(new OracleParameter("FV_RP_CURSOR", OracleDbType.RefCursor, ParameterDirection.Output));
-
                 List<OracleParameter> lstParam_02 = new List<OracleParameter>();
                 lstParam_02.Add(new OracleParameter("p_id_luot_kham", OracleDbType.Varchar2, luotKham, ParameterDirection.Input));
                 lstParam_02.Add(new OracleParameter("FV_RP_CURSOR", OracleDbType.RefCursor, ParameterDirection.Output));
 
 
-                System.Data.DataTable t = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_01_02", lstParam);
+                DataTable t = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_01_02", lstParam);
                 List<Report01_02> lst = DatabaseOracle.CreateListFromTable<Report01_02>(t);
                 if (lst != null && lst.Count > 0)
                 {
@@ -157,15 +144,15 @@ namespace HIS_v2.BO.Reports
 
                 // Any type other than 2 or 3 uses _0_001. Changing the type-3 name here would also
                 // make this variant differ from the other two.
-                String prtName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_0_001";
-                if (type == 2) prtName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_0_002";
-                if (type == 3) prtName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_03";
+                String procName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_0_001";
+                if (type == 2) procName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_0_002";
+                if (type == 3) procName = "HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_03";
 
-                System.Data.DataTable t1 = DatabaseOracle.ExecuteProcTable(prtName, lstParam_02);
+                DataTable t1 = DatabaseOracle.ExecuteProcTable(procName, lstParam_02);
                 List<Report01_02_Table> lstDetail = DatabaseOracle.CreateListFromTable<Report01_02_Table>(t1);
                 if (lstDetail != null && lstDetail.Count > 0)
                 {
-                    data.report01_02_Tables = lstDetail.ToList();
+                    data.report01_02_Tables = lstDetail;
                 }
 
             }
@@ -181,8 +168,6 @@ namespace HIS_v2.BO.Reports
 
         }
 
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
     }
 }

@@ -35,8 +35,6 @@ namespace HIS_v2.BO.Reports
             return new List<Report02>();
         }
 
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
     }
 }

@@ -33,7 +33,7 @@ namespace HIS_v2.BO.Reports
 
                 // The header and detail calls each get their own parameter list, so each output
                 // cursor belongs to a single execution.
-                System.Data.DataTable t = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_03_H", lstParam);
+                DataTable t = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_03_H", lstParam);
                 List<Report01_02> lst = DatabaseOracle.CreateListFromTable<Report01_02>(t);
                 if (lst != null && lst.Count > 0)
                 {
@@ -43,11 +43,11 @@ namespace HIS_v2.BO.Reports
 
                 // Detail rows use the _03_T procedure. GetReport_03 differs only in calling _03_TT
                 // here.
-                System.Data.DataTable t1 = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_03_T", lstParam_01);
+                DataTable t1 = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_03_T", lstParam_01);
                 List<Report01_02_Table> lstDetail = DatabaseOracle.CreateListFromTable<Report01_02_Table>(t1);
                 if (lstDetail != null && lstDetail.Count > 0)
                 {
-                    data.report01_02_Tables = lstDetail.ToList();
+                    data.report01_02_Tables = lstDetail;
                 }
 
             }
@@ -80,7 +80,7 @@ namespace HIS_v2.BO.Reports
                 lstParam_01.Add(new OracleParameter("FV_RP_CURSOR", OracleDbType.RefCursor, ParameterDirection.Output));
 
 
-                System.Data.DataTable t = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_03_H", lstParam);
+                DataTable t = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_03_H", lstParam);
                 List<Report01_02> lst = DatabaseOracle.CreateListFromTable<Report01_02>(t);
                 if (lst != null && lst.Count > 0)
                 {
@@ -89,11 +89,11 @@ namespace HIS_v2.BO.Reports
 
                 // If this call fails, the exception skips the detail assignment, leaving
                 // report01_02_Tables at its default while the header remains set.
-                System.Data.DataTable t1 = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_03_TT", lstParam_01);
+                DataTable t1 = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_PKG.PRC_RP_BANG_KE_CHI_PHI_03_TT", lstParam_01);
                 List<Report01_02_Table> lstDetail = DatabaseOracle.CreateListFromTable<Report01_02_Table>(t1);
                 if (lstDetail != null && lstDetail.Count > 0)
                 {
-                    data.report01_02_Tables = lstDetail.ToList();
+                    data.report01_02_Tables = lstDetail;
                 }
 
             }
@@ -106,8 +106,6 @@ namespace HIS_v2.BO.Reports
 
         }
 
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
     }
 }

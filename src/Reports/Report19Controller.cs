@@ -18,9 +18,7 @@ namespace HIS_v2.BO.Reports
     /// </summary>
     public class Report19Controller
     {
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         /// <summary>
         /// Parameters are added in the procedure's declared order. Callers receive an empty list,
         /// never null, when the call throws.
@@ -30,8 +28,6 @@ namespace HIS_v2.BO.Reports
 
             try
             {
-                // This local list shadows the static field, so each call builds its own parameters
-                // and concurrent requests do not share one list.
                 var lstParam= new List<OracleParameter>();
                 lstParam.Add(new OracleParameter("p_Thang", OracleDbType.Varchar2, thang,
            ParameterDirection.Input));
@@ -56,8 +52,7 @@ ParameterDirection.Input));
                           ParameterDirection.Output));
                 DataTable dt = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_NEW_PKG.PRC_RP_BAO_CAO_19", lstParam);
 
-                var lst = DatabaseOracle.CreateListFromTable<Report19>(dt);
-                return lst;
+                return DatabaseOracle.CreateListFromTable<Report19>(dt);
             }
             catch (Exception ex)
             {
@@ -210,8 +205,7 @@ ParameterDirection.Input));
                           ParameterDirection.Output));
                 DataTable dt = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_NEW_PKG.PRC_RP_BAO_CAO_19_Excel", lstParam);
 
-                var lst = DatabaseOracle.CreateListFromTable<Report19>(dt);
-                return lst;
+                return DatabaseOracle.CreateListFromTable<Report19>(dt);
               
             }
             catch (Exception ex)

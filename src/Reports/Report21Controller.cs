@@ -17,9 +17,7 @@ namespace HIS_v2.BO.Reports
     /// </summary>
     public class Report21Controller
     {
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         /// <summary>
         /// Parameters must match the procedure's declared order. An exception returns an empty
         /// list, never null.
@@ -29,8 +27,6 @@ namespace HIS_v2.BO.Reports
 
             try
             {
-                // This local list shadows the unused static lstParam, so calls do not share
-                // parameters.
                 var lstParam = new List<OracleParameter>();
                 lstParam.Add(new OracleParameter("p_Thang", OracleDbType.Varchar2, thang,
            ParameterDirection.Input));
@@ -52,8 +48,7 @@ ParameterDirection.Input));
                           ParameterDirection.Output));
                 DataTable dt = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_NEW_PKG.PRC_RP_BAO_CAO_21", lstParam);
 
-                var lst = DatabaseOracle.CreateListFromTable<Report21>(dt);
-                return lst;
+                return DatabaseOracle.CreateListFromTable<Report21>(dt);
             }
             catch (Exception ex)
             {
@@ -89,8 +84,7 @@ ParameterDirection.Input));
                           ParameterDirection.Output));
                 DataTable dt = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_NEW_PKG.PRC_RP_BAO_CAO_21_Excel", lstParam);
 
-                var lst = DatabaseOracle.CreateListFromTable<Report21>(dt);
-                return lst;
+                return DatabaseOracle.CreateListFromTable<Report21>(dt);
             }
             catch (Exception ex)
             {

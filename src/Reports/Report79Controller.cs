@@ -11,9 +11,7 @@ namespace HIS_v2.BO.Reports
 {
     public class Report79Controller
     {
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
 
         /// <summary>
         /// Runs the monthly/range procedure for report 79 and maps its cursor rows to Report79. Any
@@ -27,9 +25,6 @@ namespace HIS_v2.BO.Reports
             {
                 #region Truyen tham số
 
-                // This local list shadows the static field of the same name, so each call builds
-                // its own parameters. Sharing the static list across concurrent requests would mix
-                // their values.
                 var lstParam = new List<OracleParameter>();
                 lstParam.Add(new OracleParameter("p_Thang", OracleDbType.Varchar2, thang, System.Data.ParameterDirection.Input));
                 // A null year becomes an empty string here. For example nam = 2024 is sent as
@@ -47,8 +42,7 @@ namespace HIS_v2.BO.Reports
                 var dt = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_NEW_PKG.PRC_RP_BAO_CAO_79", lstParam);
                 // Columns are mapped onto Report79 properties, so renaming a column in the
                 // procedure affects this mapping.
-                var lstReturn = DatabaseOracle.CreateListFromTable<Report79>(dt);
-                return lstReturn;
+                return DatabaseOracle.CreateListFromTable<Report79>(dt);
             }
             catch (Exception ex)
             {
@@ -80,8 +74,7 @@ namespace HIS_v2.BO.Reports
                 #endregion
 
                 var dt = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_NEW_PKG.PRC_RP_BAO_CAO_79_Excel", lstParam);
-                var lstReturn = DatabaseOracle.CreateListFromTable<Report79_80_Excel>(dt);
-                return lstReturn;
+                return DatabaseOracle.CreateListFromTable<Report79_80_Excel>(dt);
             }
             catch (Exception ex)
             {

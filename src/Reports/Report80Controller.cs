@@ -11,9 +11,7 @@ namespace HIS_v2.BO.Reports
 {
     public class Report80Controller
     {
-        private static List<OracleParameter> lstParam = new List<OracleParameter>();
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
 
         /// <summary>
         /// Runs the report 80 procedure and maps its cursor rows to Report80. On any exception it
@@ -26,8 +24,6 @@ namespace HIS_v2.BO.Reports
             {
                 #region Truyen tham số
 
-                // A fresh list per call, shadowing the static field, keeps concurrent calls from
-                // sharing parameters.
                 var lstParam = new List<OracleParameter>();
                 lstParam.Add(new OracleParameter("p_Thang", OracleDbType.Varchar2, thang, System.Data.ParameterDirection.Input));
                 // A null year is sent as an empty string; 2024 is sent as "2024".
@@ -42,8 +38,7 @@ namespace HIS_v2.BO.Reports
                 #endregion
 
                 var dt = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_NEW_PKG.PRC_RP_BAO_CAO_80", lstParam);
-                var lstReturn = DatabaseOracle.CreateListFromTable<Report80>(dt);
-                return lstReturn;
+                return DatabaseOracle.CreateListFromTable<Report80>(dt);
             }
             catch (Exception ex)
             {
@@ -74,8 +69,7 @@ namespace HIS_v2.BO.Reports
                 #endregion
 
                 var dt = DatabaseOracle.ExecuteProcTable("HIKB_REPORT_NEW_PKG.PRC_RP_BAO_CAO_80_Excel", lstParam);
-                var lstReturn = DatabaseOracle.CreateListFromTable<Report79_80_Excel>(dt);
-                return lstReturn;
+                return DatabaseOracle.CreateListFromTable<Report79_80_Excel>(dt);
             }
             catch (Exception ex)
             {
