@@ -15,7 +15,6 @@ namespace HIS_v2.BO.HIST
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static DataTable permissionsByUID;
         private static DataTable functionsByUserId;
-        private Entities db;
 
         /// <summary>
         /// Merges the CONTROL_STRING of every permission row for this page into one string by
@@ -27,42 +26,39 @@ namespace HIS_v2.BO.HIST
             try
             {
                 List<string> controls = new List<string>();
-                DataTable _list = new DataTable();
-                _list.Columns.Add("USER_ID", typeof(string));
-                _list.Columns.Add("ROLE_ID", typeof(string));
-                _list.Columns.Add("CONTROL_STRING", typeof(string));
-                _list.Columns.Add("FILE_NAME", typeof(string));
+                DataTable pageRows = new DataTable();
+                pageRows.Columns.Add("USER_ID", typeof(string));
+                pageRows.Columns.Add("ROLE_ID", typeof(string));
+                pageRows.Columns.Add("CONTROL_STRING", typeof(string));
+                pageRows.Columns.Add("FILE_NAME", typeof(string));
 
-                // The new table is replaced at once by LoginController's static table, which is
-                // shared by all callers.
-                permissionsByUID = new DataTable();
-
+                // LoginController's static table, which is shared by all callers.
                 permissionsByUID = LoginController.permissionsByUserId;
 
-                foreach (DataRow rows in permissionsByUID.Rows)
+                foreach (DataRow permission in permissionsByUID.Rows)
                 {
-                    string FILE_NAME = rows["FILE_NAME"].ToString().ToUpper();
+                    string FILE_NAME = permission["FILE_NAME"].ToString().ToUpper();
                     // The page name match here ignores case, but the functions match further down
                     // is exact, so the two filters can disagree.
                     string _controller = controller.ToUpper();
                     if (FILE_NAME == _controller)
                     {
-                        DataRow r = _list.NewRow();
-                        r["USER_ID"] = rows["USER_ID"];
-                        r["ROLE_ID"] = rows["ROLE_ID"];
-                        r["CONTROL_STRING"] = rows["CONTROL_STRING"];
-                        r["FILE_NAME"] = rows["FILE_NAME"];
+                        DataRow r = pageRows.NewRow();
+                        r["USER_ID"] = permission["USER_ID"];
+                        r["ROLE_ID"] = permission["ROLE_ID"];
+                        r["CONTROL_STRING"] = permission["CONTROL_STRING"];
+                        r["FILE_NAME"] = permission["FILE_NAME"];
 
-                        _list.Rows.Add(r);
+                        pageRows.Rows.Add(r);
                     }
                 }
 
-                if (_list.Rows.Count > 0)
+                if (pageRows.Rows.Count > 0)
                 {
                     int maxLength = 0;
-                    for (int i = 0; i <= _list.Rows.Count - 1; i++)
+                    for (int i = 0; i <= pageRows.Rows.Count - 1; i++)
                     {
-                        int length = _list.Rows[i]["CONTROL_STRING"].ToString().Length;
+                        int length = pageRows.Rows[i]["CONTROL_STRING"].ToString().Length;
                         if (i == 0)
                             maxLength = length;
                         else
@@ -73,25 +69,22 @@ namespace HIS_v2.BO.HIST
                     }
             
                     string TOTAL = "";
-                    int j = 0;
                     // OR across roles by position: "0100" and "0010" give "0110". A shorter string
                     // adds nothing past its own end, and a position no row covers stays "0".
                     for (int i = 0; i <= maxLength - 1; i++)
                     {
                         string value = "0";
-                        for (int p = 0; p <= _list.Rows.Count - 1; p++)
+                        for (int p = 0; p <= pageRows.Rows.Count - 1; p++)
                         {
-                            string str = _list.Rows[p]["CONTROL_STRING"].ToString();
-                            // j always equals i, so this checks that position i exists in this
-                            // row's string.
-                            if ((j + 1) <= str.Length)
+                            string str = pageRows.Rows[p]["CONTROL_STRING"].ToString();
+                            // Checks that position i exists in this row's string.
+                            if ((i + 1) <= str.Length)
                             {
-                                value = str.Substring(j, 1);
+                                value = str.Substring(i, 1);
                                 if (value == "1")
                                     break;
                             }
                         }
-                        j++;
                         TOTAL += value;
                     }
                     List<HIST_PAGE_FUNCTIONS> functions = new List<HIST_PAGE_FUNCTIONS>();
@@ -114,18 +107,17 @@ namespace HIS_v2.BO.HIST
                     // must follow the bit layout; no sort is done here.
                     for (int i = 0; i <= functions.Count - 1; i++)
                     {
-                        int a = 0;
+                        int bit = 0;
                         try
                         {
                             // If functions outnumber the bits, Substring throws and the extra
                             // controls are treated as denied.
-                            a = int.Parse(TOTAL.Substring(i, 1));
+                            bit = int.Parse(TOTAL.Substring(i, 1));
                         }
                         catch { }
-                        if (a == 1)
+                        if (bit == 1)
                         {
-                            string str = functions[i].CONTROL_NAME;
-                            controls.Add(str);
+                            controls.Add(functions[i].CONTROL_NAME);
                         }
                     }
                     return controls;
@@ -155,8 +147,7 @@ namespace HIS_v2.BO.HIST
                     };
 
                 //Gọi proc trả list
-                IList<HIST_PAGES_MENU> data = DatabaseOracle.ExecuteProcToList<HIST_PAGES_MENU>("HIST_PKG.PRC_HIST_GET_PAGE_ACCESS", parameters);
-                return data;
+                return DatabaseOracle.ExecuteProcToList<HIST_PAGES_MENU>("HIST_PKG.PRC_HIST_GET_PAGE_ACCESS", parameters);
 
             }
             catch (Exception ex)

@@ -7,7 +7,6 @@ using Oracle.ManagedDataAccess.Client;
 using System.Reflection;
 using HIS_v2.BO.Models;
 using HIS_v2.BO.Models.HIKH;
-using HIS_v2.Common;
 
 namespace HIS_v2.BO.HIST
 {
@@ -19,8 +18,6 @@ namespace HIS_v2.BO.HIST
     {
         private static string oradb = ConfigurationManager.AppSettings["connectionString"];
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-
-        static Entities db = new Entities();
 
         /// <summary>
         /// Insurer benefit rate used as a multiplier in BHTT; for example 0.8 means the insurer
@@ -328,7 +325,6 @@ namespace HIS_v2.BO.HIST
                 OracleCommand oraCmd = new OracleCommand();
                 try
                 {
-                    string result = "";
                     oraCmd.Connection = mConnect;
                     mConnect.Open();
                     oraCmd.Transaction = mConnect.BeginTransaction();
@@ -400,7 +396,6 @@ namespace HIS_v2.BO.HIST
                 OracleCommand oraCmd = new OracleCommand();
                 try
                 {
-                    string result = "";
                     oraCmd.Connection = mConnect;
                     mConnect.Open();
                     oraCmd.Transaction = mConnect.BeginTransaction();
@@ -452,7 +447,6 @@ namespace HIS_v2.BO.HIST
                 OracleCommand oraCmd = new OracleCommand();
                 try
                 {
-                    string result = "";
                     oraCmd.Connection = mConnect;
                     mConnect.Open();
                     oraCmd.Transaction = mConnect.BeginTransaction();
@@ -488,7 +482,6 @@ namespace HIS_v2.BO.HIST
                 OracleCommand oraCmd = new OracleCommand();
                 try
                 {
-                    string result = "";
                     oraCmd.Connection = mConnect;
                     mConnect.Open();
                     oraCmd.Transaction = mConnect.BeginTransaction();
@@ -518,7 +511,6 @@ namespace HIS_v2.BO.HIST
                 OracleCommand oraCmd = new OracleCommand();
                 try
                 {
-                    string result = "";
                     oraCmd.Connection = mConnect;
                     mConnect.Open();
                     oraCmd.Transaction = mConnect.BeginTransaction();
@@ -551,7 +543,6 @@ namespace HIS_v2.BO.HIST
                 OracleCommand oraCmd = new OracleCommand();
                 try
                 {
-                    string result = "";
                     oraCmd.Connection = mConnect;
                     mConnect.Open();
                     oraCmd.Transaction = mConnect.BeginTransaction();

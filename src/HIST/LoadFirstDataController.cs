@@ -1,10 +1,8 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Oracle.ManagedDataAccess.Client;
 using HIS_v2.BO.Models;
-using System.Data.Common;
 using HIS_v2.Common.Utils;
 using DalmevexMES.Common.DBHelper;
 using System.Data;
@@ -21,7 +19,6 @@ namespace HIS_v2.BO.HIST
     public class LoadFirstDataController
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private List<OracleParameter> lstParams = new List<OracleParameter>();
         /// <summary>
         /// Captured once, when the controller is constructed. A later change to
         /// LoginController.userInfor is not seen by this instance, and GetKhoa filters departments
@@ -52,7 +49,6 @@ namespace HIS_v2.BO.HIST
         /// These are shared by all instances. The last LoadData call to finish wins.
         /// </summary>
         public static DataTable DTBenhVien, DTBenhVienUse, DTDMHC, DTDMHCUSE, DataMaBenh;
-        static string oradb = ConfigurationManager.AppSettings["connectionString"];
 
         public void LoadDataBV()
         {
@@ -213,16 +209,12 @@ namespace HIS_v2.BO.HIST
         /// </summary>
         public IList<HIST_USERS_EX> GetBacSy(string key)
         {
-            // This local list hides the lstParams field, so this call never touches the instance's
-            // shared parameter list.
             List<OracleParameter> lstParams = new List<OracleParameter>();
             try
             {
-                lstParams.Clear();
                 lstParams.Add(new OracleParameter("p_OUT_USER", OracleDbType.RefCursor, ParameterDirection.Output));
                 lstParams.Add(new OracleParameter("p_KEY", OracleDbType.Varchar2, key, ParameterDirection.Input));
-                IList<HIST_USERS_EX> listUser = DatabaseOracle.ExecuteProcToList<HIST_USERS_EX>("HIST_PKG.PRC_HIST_USERS_GET_EX", lstParams);
-                return listUser;
+                return DatabaseOracle.ExecuteProcToList<HIST_USERS_EX>("HIST_PKG.PRC_HIST_USERS_GET_EX", lstParams);
             }
             catch (Exception ex)
             {
@@ -234,14 +226,10 @@ namespace HIS_v2.BO.HIST
         {
             try
             {
-                // The field gets a new list on each call, so parameters from earlier calls are not
-                // resent.
-                lstParams = new List<OracleParameter>();
-                lstParams.Clear();
+                List<OracleParameter> lstParams = new List<OracleParameter>();
                 lstParams.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
                 // Returns every department row, with no unit or enabled filter, unlike GetKhoa.
-                IList<HIDM_KHOA_PHONG> kp = DatabaseOracle.ExecuteProcToList<HIDM_KHOA_PHONG>("HIDM_KHOA_PHONG_GET_ALL", lstParams);
-                return kp;
+                return DatabaseOracle.ExecuteProcToList<HIDM_KHOA_PHONG>("HIDM_KHOA_PHONG_GET_ALL", lstParams);
             }
             catch (Exception ex)
             {
@@ -253,7 +241,7 @@ namespace HIS_v2.BO.HIST
         public static List<DropDownItem> lstHoatchat, lstHangSX, lstDuongDung, lstLoaiDuoc, lstNCC;
         public void LoadDataHC()
         {
-            lstHoatchat = loadHC();
+            lstHoatchat = LoadHC();
         }
         public void LoadDataNCC()
         {
@@ -272,7 +260,7 @@ namespace HIS_v2.BO.HIST
             lstHangSX = LoadHangSX();
         }
 
-        private List<DropDownItem> loadHC()
+        private List<DropDownItem> LoadHC()
         {
             try
             {
@@ -326,28 +314,26 @@ namespace HIS_v2.BO.HIST
             try
             {
                 using Models.Entities db = new Models.Entities();
-                List<DropDownItem> lstDDITem = new List<DropDownItem>();
+                List<DropDownItem> lstItem = new List<DropDownItem>();
                 DropDownItem itemAll = new DropDownItem()
                 {
                     VALUE = null,
                     TEXT = "--Tất cả--"
 
                 };
-                lstDDITem.Add(itemAll);
+                lstItem.Add(itemAll);
                 // Every row of the view is taken. There is no enabled filter here, unlike
                 // LoadLoaiDuoc.
                 var lst = db.HIDM_DUONG_DUNG_VW.Select(x => new { x.ID_HIDM_DUONG_DUNG, x.TEN }).ToList();
-                DropDownItem item = new DropDownItem();
                 foreach (var li in lst)
                 {
-                    // A new object is made on each pass so every list entry is distinct. Reusing
-                    // item would leave all entries pointing at the last row.
-                    item = new DropDownItem();
+                    // A new object is made on each pass so every list entry is distinct.
+                    DropDownItem item = new DropDownItem();
                     item.VALUE = li.ID_HIDM_DUONG_DUNG;
                     item.TEXT = li.TEN;
-                    lstDDITem.Add(item);
+                    lstItem.Add(item);
                 }
-                return lstDDITem;
+                return lstItem;
             }
             catch (Exception ex)
             {
@@ -363,24 +349,23 @@ namespace HIS_v2.BO.HIST
             try
             {
                 using Models.Entities db = new Models.Entities();
-                List<DropDownItem> lstLDITem = new List<DropDownItem>();
+                List<DropDownItem> lstItem = new List<DropDownItem>();
                 DropDownItem itemAll = new DropDownItem()
                 {
                     VALUE = null,
                     TEXT = "--Tất cả--"
                 };
-                lstLDITem.Add(itemAll);
+                lstItem.Add(itemAll);
                 // Only drug types with ENABLED_FLAG "Y" are listed.
                 var lst = db.HIDM_DM_LOAI_DUOC_VW.Where(x => x.ENABLED_FLAG == "Y").Select(x => new { x.ID_HIDM_DM_LOAI_DUOC, x.TEN }).ToList();
-                DropDownItem item = new DropDownItem();
                 foreach (var li in lst)
                 {
-                    item = new DropDownItem();
+                    DropDownItem item = new DropDownItem();
                     item.VALUE = li.ID_HIDM_DM_LOAI_DUOC;
                     item.TEXT = li.TEN;
-                    lstLDITem.Add(item);
+                    lstItem.Add(item);
                 }
-                return lstLDITem;
+                return lstItem;
             }
             catch (Exception ex)
             {
@@ -392,7 +377,6 @@ namespace HIS_v2.BO.HIST
         {
             try
             {
-                using Models.Entities db = new Models.Entities();
                 List<DropDownItem> lstItem = new List<DropDownItem>();
                 DropDownItem itemAll = new DropDownItem()
                 {

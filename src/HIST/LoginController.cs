@@ -29,8 +29,7 @@ namespace HIS_v2.BO.HIST
         {
             isRoleSupper = false;
             string UserID = "", PwdEncrypt = "";
-            DataTable tb = new DataTable();
-            tb = LoginUserID(loginName);
+            DataTable tb = LoginUserID(loginName);
             userInfor = new HIST_USERS();
             try
             {
@@ -39,7 +38,6 @@ namespace HIS_v2.BO.HIST
                 LoginController.userId = decimal.Parse(row["USER_ID"].ToString());
                 UserID = row["USER_ID"].ToString();
                 PwdEncrypt = row["PASSWORD"].ToString();
-                decimal _userId = decimal.Parse(UserID);
 
                 if (row["ENABLED_FLAG"].ToString() == "N")
                 {
@@ -84,15 +82,9 @@ namespace HIS_v2.BO.HIST
         public void LoadByUserID()
         {
             decimal uid = userId;
-            DataTable workingInfo = new DataTable();
-            DataTable userInfo = new DataTable();
-            workingInfo = LoginUsers((int)uid);
-            userInfo = LoginUnit((int)uid);
-            DataTable table = workingInfo;
-            DataTable table2 = userInfo;
-            LoginController.permissionsByUserId = new DataTable();
+            DataTable table = LoginUsers((int)uid);
+            DataTable table2 = LoginUnit((int)uid);
             LoginController.permissionsByUserId = LoginController.LoginPERMISSION((int)uid);
-            LoginController.functionsByUserId = new DataTable();
             LoginController.functionsByUserId = LoginController.LoginFUNCTIONS((int)uid);
             LoginController.userInfor.USER_ID = decimal.Parse(table.Rows[0]["USER_ID"].ToString());
             LoginController.userInfor.PASSWORD = table.Rows[0]["PASSWORD"].ToString();
@@ -103,7 +95,7 @@ namespace HIS_v2.BO.HIST
             LoginController.userInfor.USER_GROUP = table.Rows[0]["USER_GROUP"].ToString();
             try
             {
-                LoginController.userInfor.LAST_SIGNED_IN = new DateTime?(DateTime.Parse(table.Rows[0]["LAST_SIGNED_IN"].ToString()));
+                LoginController.userInfor.LAST_SIGNED_IN = DateTime.Parse(table.Rows[0]["LAST_SIGNED_IN"].ToString());
             }
             catch
             {
@@ -114,7 +106,7 @@ namespace HIS_v2.BO.HIST
             LoginController.userInfor.USER_CLASS = table.Rows[0]["USER_CLASS"].ToString();
             try
             {
-                LoginController.userInfor.FAIL_LOGIN_COUNT = new decimal?((decimal)int.Parse(table.Rows[0]["FAIL_LOGIN_COUNT"].ToString()));
+                LoginController.userInfor.FAIL_LOGIN_COUNT = int.Parse(table.Rows[0]["FAIL_LOGIN_COUNT"].ToString());
             }
             catch
             {
@@ -124,14 +116,14 @@ namespace HIS_v2.BO.HIST
             LoginController.userInfor.IMG_PATH = table.Rows[0]["IMG_PATH"].ToString();
             try
             {
-                LoginController.userInfor.UPDATED_BY = new decimal?(decimal.Parse(table.Rows[0]["UPDATED_BY"].ToString()));
+                LoginController.userInfor.UPDATED_BY = decimal.Parse(table.Rows[0]["UPDATED_BY"].ToString());
             }
             catch
             {
             }
             try
             {
-                LoginController.userInfor.UPDATE_DATE = new DateTime?(DateTime.Parse(table.Rows[0]["UPDATE_DATE"].ToString()));
+                LoginController.userInfor.UPDATE_DATE = DateTime.Parse(table.Rows[0]["UPDATE_DATE"].ToString());
             }
             catch
             {
@@ -152,7 +144,7 @@ namespace HIS_v2.BO.HIST
 
             LoginController.userInfor.HIST_UNITS.MA_KHOA = table2.Rows[0]["MA_KHOA"].ToString();
             LoginController.userInfor.HIST_UNITS.OFFICE_TEL = table2.Rows[0]["OFFICE_TEL"].ToString();
-            LoginController.userInfor.HIST_UNITS.UNIT_LEVEL = new decimal?(decimal.Parse(table2.Rows[0]["UNIT_LEVEL"].ToString()));
+            LoginController.userInfor.HIST_UNITS.UNIT_LEVEL = decimal.Parse(table2.Rows[0]["UNIT_LEVEL"].ToString());
             LoginController.userInfor.HIDM_KHOA_PHONG = new HIDM_KHOA_PHONG();
             LoginController.userInfor.HIDM_KHOA_PHONG.TEN_BP = "";
         }
@@ -200,7 +192,7 @@ namespace HIS_v2.BO.HIST
             }
         }
 
-        public static DataTable LoginUserID(string UserId)
+        public static DataTable LoginUserID(string loginName)
         {
             OracleDataAdapter adap = new OracleDataAdapter();
             DataTable dtSet = new DataTable();
@@ -216,7 +208,7 @@ namespace HIS_v2.BO.HIST
                 adap.SelectCommand.CommandType = System.Data.CommandType.StoredProcedure;
                 adap.SelectCommand.CommandText = "HIST_PKG.PRC_LOGIN_HIS_USERID";
 
-                adap.SelectCommand.Parameters.Add("p_LOGIN_NAME", OracleDbType.Varchar2, UserId, System.Data.ParameterDirection.Input);
+                adap.SelectCommand.Parameters.Add("p_LOGIN_NAME", OracleDbType.Varchar2, loginName, System.Data.ParameterDirection.Input);
 
                 adap.SelectCommand.Parameters.Add("p_OUT_USERID", OracleDbType.RefCursor, null, System.Data.ParameterDirection.Output);
 
@@ -479,7 +471,7 @@ namespace HIS_v2.BO.HIST
                 {
                     HIST_PAGES_MENU currPage = (from e in db.HIST_PAGES_MENU where e.FILE_NAME == controller select e).FirstOrDefault();
 
-                    int lenNo = 0, count = 0;
+                    int lenNo = 0;
                     // Tìm max len row
                     for (int i = 0; i <= dt.Rows.Count - 1; i++)
                     {
@@ -501,15 +493,14 @@ namespace HIS_v2.BO.HIST
                             //lấy cột nhánh
                             String str = dt.Rows[j]["CONTROL_STRING"].ToString();
                             // Thêm kiểm tra, string độ dài bằng 0 thì skip
-                            if (count + 1 > str.Length) continue;
+                            if (i + 1 > str.Length) continue;
                             // Cắt chuổi chạy cho đủ số lượng controller
-                            sub = str.Substring(count, 1);
+                            sub = str.Substring(i, 1);
                             if (sub == "1")
                             {
                                 break;
                             }
                         }
-                        count++;
                         stringSmr += sub;
                     }
                     var lstPageFunc = (db.HIST_PAGE_FUNCTIONS.Where(e => e.PAGE_ID == currPage.PAGE_ID)).OrderBy(e => e.ORDER_ID).ToList();
@@ -518,9 +509,8 @@ namespace HIS_v2.BO.HIST
                         string add = stringSmr.Substring(i, 1);
                         if (add == "1")
                         {
-                            var CONTROL_NAME = lstPageFunc[i].CONTROL_NAME;
                             // Thêm mã chức năng
-                            lstPermiss.Add(CONTROL_NAME);
+                            lstPermiss.Add(lstPageFunc[i].CONTROL_NAME);
                         }
                     }
                     return lstPermiss;
@@ -544,8 +534,7 @@ namespace HIS_v2.BO.HIST
                 Params.Add(new OracleParameter("p_OUT_PAGE", OracleDbType.RefCursor, null, ParameterDirection.Output));
                 Params.Add(new OracleParameter("p_USER_ID", OracleDbType.Int32, user.USER_ID, ParameterDirection.Input));
 
-                IList<HIST_PAGES_MENU> hternalPage = DatabaseOracle.ExecuteProcToList<HIST_PAGES_MENU>("HIST_PKG.PRC_HIST_GET_PAGE_ACCESS", Params);
-                return hternalPage;
+                return DatabaseOracle.ExecuteProcToList<HIST_PAGES_MENU>("HIST_PKG.PRC_HIST_GET_PAGE_ACCESS", Params);
             }
             catch (Exception ex)
             {

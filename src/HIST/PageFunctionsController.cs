@@ -19,7 +19,6 @@ namespace HIS_v2.BO.HIST
     {
         static string oradb = ConfigurationManager.AppSettings["connectionString"];
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        static Entities db = new Entities();
 
         #region CẬP NHẬT NHÓM CHỨC NĂNG
         /// <summary>
@@ -31,7 +30,6 @@ namespace HIS_v2.BO.HIST
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_PAGE_ID", OracleDbType.Decimal, page.PAGE_ID, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_PAGE_DESC", OracleDbType.Varchar2, page.PAGE_DESC, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_FILE_NAME", OracleDbType.Varchar2, page.FILE_NAME, ParameterDirection.Input));
@@ -56,8 +54,7 @@ namespace HIS_v2.BO.HIST
                 // Success is taken to be a -1 return from ExecuteProcNonQuery. Because PAGE_ID was
                 // already overwritten above, the insert-or-update wording depends on the returned
                 // id, not on the id passed in.
-                string result = kq == -1 ? "OK" : (page.PAGE_ID == 0 ? "Thêm mới chức năng thất bại !" : "Cập nhật thông tin chức năng thất bại !");
-                return result;
+                return kq == -1 ? "OK" : (page.PAGE_ID == 0 ? "Thêm mới chức năng thất bại !" : "Cập nhật thông tin chức năng thất bại !");
             }
             catch (Exception ex)
             {
@@ -79,7 +76,6 @@ namespace HIS_v2.BO.HIST
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_PAGE_ID", OracleDbType.Decimal, func.PAGE_ID, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ORDER_ID", OracleDbType.Decimal, func.ORDER_ID, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_CONTROL_NAME", OracleDbType.Varchar2, func.CONTROL_NAME, ParameterDirection.Input));
@@ -88,8 +84,7 @@ namespace HIS_v2.BO.HIST
               
                 int kq = DatabaseOracle.ExecuteProcNonQuery("HIST_PKG.PRC_FUNCTIONS_UPDATE", lstParam);
                
-                string result = kq == -1 ? "OK" : "Cập nhật thông tin chức năng thất bại !";
-                return result;
+                return kq == -1 ? "OK" : "Cập nhật thông tin chức năng thất bại !";
             }
             catch (Exception ex)
             {
@@ -148,11 +143,9 @@ namespace HIS_v2.BO.HIST
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_PAGE_ID", OracleDbType.Decimal, pageID, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_OUT_DATA", OracleDbType.RefCursor, ParameterDirection.Output));
-                IList<HIST_PAGE_FUNCTIONS> lst = DatabaseOracle.ExecuteProcToList<HIST_PAGE_FUNCTIONS>("HIST_PKG.PRC_GET_FUNCTIONS_PAGE", lstParam);
-                return lst;
+                return DatabaseOracle.ExecuteProcToList<HIST_PAGE_FUNCTIONS>("HIST_PKG.PRC_GET_FUNCTIONS_PAGE", lstParam);
             }
             catch (Exception ex)
             {
@@ -171,10 +164,8 @@ namespace HIS_v2.BO.HIST
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_OUT_DATA", OracleDbType.RefCursor, ParameterDirection.Output));
-                IList<HIST_PAGES_MENU> lst = DatabaseOracle.ExecuteProcToList<HIST_PAGES_MENU>("HIST_PKG.PRC_PAGES_GET", lstParam);
-                return lst;
+                return DatabaseOracle.ExecuteProcToList<HIST_PAGES_MENU>("HIST_PKG.PRC_PAGES_GET", lstParam);
             }
             catch (Exception ex)
             {
@@ -194,7 +185,6 @@ namespace HIS_v2.BO.HIST
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_PAGE_ID", id, ParameterDirection.Input));
                 int kq = DatabaseOracle.ExecuteProcNonQuery("HIST_PKG.PRC_PAGES_DELETE", lstParam);
                 return kq == -1 ? "OK" : "Xóa chức năng thất bại !";

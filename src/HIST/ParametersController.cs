@@ -50,8 +50,7 @@ namespace HIS_v2.BO.HIST
 
                 int kq = DatabaseOracle.ExecuteProcNonQuery("HIST_PKG.PRC_PARAMETER_UPDATE", listoracle);
 
-                string result = kq == -1 ? "OK" : (param.PARAM_ID == 0 ? "Thêm mới tham số thất bại !" : "Cập nhật thông tin tham số thất bại !");
-                return result;
+                return kq == -1 ? "OK" : (param.PARAM_ID == 0 ? "Thêm mới tham số thất bại !" : "Cập nhật thông tin tham số thất bại !");
             }
             catch (Exception ex)
             {
@@ -74,9 +73,9 @@ namespace HIS_v2.BO.HIST
             {
                 // When the check fails or returns no rows, its error is returned and nothing is
                 // saved.
-                int i = 0;
-                string db = ConfigurationManager.AppSettings["connectionString"];
-                OracleConnection con = new OracleConnection(db);
+                int updateFlag = 0;
+                string connectionString = ConfigurationManager.AppSettings["connectionString"];
+                OracleConnection con = new OracleConnection(connectionString);
                 DataTable result = new DataTable();
                 // The check uses its own connection, closed in the finally block below, before the
                 // save runs through the helper.
@@ -84,8 +83,7 @@ namespace HIS_v2.BO.HIST
 
                 try
                 {
-                    OracleCommand cmd = new OracleCommand();
-                    cmd = con.CreateCommand();
+                    OracleCommand cmd = con.CreateCommand();
                     cmd.CommandText = "CheckNgaythang";
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.Add(new OracleParameter("p_PARAM_ID",ngaythang.PARAM_ID));
@@ -95,7 +93,7 @@ namespace HIS_v2.BO.HIST
                     adapter.Fill(result);
                     // Reads the first column of the first row. If there are no rows this throws,
                     // and the inner catch logs and returns it.
-                    i = Convert.ToInt32(result.Rows[0][0].ToString());
+                    updateFlag = Convert.ToInt32(result.Rows[0][0].ToString());
                 }
             
                 catch (Exception ex)
@@ -109,7 +107,6 @@ namespace HIS_v2.BO.HIST
                 }
                 
                  
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_PARAM_ID", OracleDbType.Decimal, ngaythang.PARAM_ID, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_EFFECT_DATE", OracleDbType.Varchar2, ngaythang.EFFECT_DATE, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_PARAM_VALUE", OracleDbType.Varchar2, ngaythang.PARAM_VALUE, ParameterDirection.Input));
@@ -117,14 +114,13 @@ namespace HIS_v2.BO.HIST
                 lstParam.Add(new OracleParameter("p_ENABLED_FLAG", OracleDbType.Char, ngaythang.ENABLED_FLAG, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_UPDATED_BY", OracleDbType.Decimal, ngaythang.UPDATED_BY, ParameterDirection.Input));
                 // The value from CheckNgaythang tells the procedure which branch to take.
-                lstParam.Add(new OracleParameter("p_Update", OracleDbType.Decimal, i, ParameterDirection.Input));
+                lstParam.Add(new OracleParameter("p_Update", OracleDbType.Decimal, updateFlag, ParameterDirection.Input));
                 int kq = DatabaseOracle.ExecuteProcNonQuery("HIST_PKG.HIST_DATE_INSERT_UP", lstParam);
 
                 // Operator precedence matters here. The " tham số thất bại !" suffix binds only to
                 // the failure branch of the outer conditional, so success still returns plain
                 // "OK". The flag from CheckNgaythang tells an add from an update.
-                string result1 = kq == -1 ? "OK" : (i == 0 ? "Thêm mới" : "Cập nhật thông tin") + " tham số thất bại !";
-                return result1;
+                return kq == -1 ? "OK" : (updateFlag == 0 ? "Thêm mới" : "Cập nhật thông tin") + " tham số thất bại !";
             }
             catch (Exception ex)
             {
@@ -144,7 +140,6 @@ namespace HIS_v2.BO.HIST
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_PARAM_ID", id, ParameterDirection.Input));
                 int kq = DatabaseOracle.ExecuteProcNonQuery("HIST_PKG.PRC_PARAMETER_DELETE", lstParam);
                 return kq == -1 ? "OK" : "Xóa tham số hệ thống thất bại !";
@@ -172,16 +167,14 @@ namespace HIS_v2.BO.HIST
                 listpara.Add(new OracleParameter("p_OUT_DATA", OracleDbType.RefCursor, ParameterDirection.Output));
                 listpara.Add(new OracleParameter("p_OUT_DATA_DATE", OracleDbType.RefCursor, ParameterDirection.Output));
                 
-                System.Data.DataSet rs = DatabaseOracle.ExecuteProcDataSet("HIST_PKG.PRC_PARAMETER_GET", listpara);
+                DataSet rs = DatabaseOracle.ExecuteProcDataSet("HIST_PKG.PRC_PARAMETER_GET", listpara);
                 if (rs.Tables.Count > 0)
                 {
-                    List<HIST_PARAMETERS> listpara1 = DatabaseOracle.ConvertDataTableToList<HIST_PARAMETERS>(rs.Tables[0]);
-                    lst.lstParamters = listpara1;
+                    lst.lstParamters = DatabaseOracle.ConvertDataTableToList<HIST_PARAMETERS>(rs.Tables[0]);
                 }
                 if (rs.Tables.Count > 1)
                 {
-                    List<HIST_PARAMETERS_EFF_DATE> listpara2 = DatabaseOracle.ConvertDataTableToList<HIST_PARAMETERS_EFF_DATE>(rs.Tables[1]);
-                    lst.lstParamDate = listpara2;
+                    lst.lstParamDate = DatabaseOracle.ConvertDataTableToList<HIST_PARAMETERS_EFF_DATE>(rs.Tables[1]);
                 }
                 return lst;
             }

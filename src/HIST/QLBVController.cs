@@ -2,7 +2,6 @@ using System;
 using Oracle.ManagedDataAccess.Client;
 using System.Configuration;
 using System.Data;
-using System.Xml.Serialization;
 using log4net;
 using System.Reflection;
 using DalmevexMES.Common.DBHelper;
@@ -27,16 +26,15 @@ namespace HIS_v2.BO.HIST
             OracleCommand myCommand = new OracleCommand();
             try
             {
-                string susess = "";
                 myCommand.Connection = con;
                 con.Open();
                 myCommand.Transaction = con.BeginTransaction();
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "qlbh_util_pkg.pr_update_qlbh_truoc_in_01";
-                myCommand.Parameters.Add("p_id_luot_kham", OracleDbType.Varchar2, (string)id_luot_kham, ParameterDirection.Input);
+                myCommand.Parameters.Add("p_id_luot_kham", OracleDbType.Varchar2, id_luot_kham, ParameterDirection.Input);
                 // The calculation date is today's date on the app server, formatted as yyyyMMdd.
                 // For example, 5 March 2024 becomes "20240305".
-                myCommand.Parameters.Add("p_ngay_tinh", OracleDbType.Varchar2, (string)DateTime.Now.ToString("yyyyMMdd"), ParameterDirection.Input);
+                myCommand.Parameters.Add("p_ngay_tinh", OracleDbType.Varchar2, DateTime.Now.ToString("yyyyMMdd"), ParameterDirection.Input);
                 myCommand.ExecuteNonQuery();
                 
                 myCommand.Transaction.Commit();
@@ -66,14 +64,13 @@ namespace HIS_v2.BO.HIST
             OracleCommand myCommand = new OracleCommand();
             try
             {
-                string susess = "";
                 myCommand.Connection = con;
                 con.Open();
                 myCommand.Transaction = con.BeginTransaction();
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "qlbh_util_pkg.pr_update_qlbh_truoc_in_02";
-                myCommand.Parameters.Add("p_id_luot_kham", OracleDbType.Varchar2, (string)id_luot_kham, ParameterDirection.Input);
-                myCommand.Parameters.Add("p_ngay_tinh", OracleDbType.Varchar2, (string)DateTime.Now.ToString("yyyyMMdd"), ParameterDirection.Input);
+                myCommand.Parameters.Add("p_id_luot_kham", OracleDbType.Varchar2, id_luot_kham, ParameterDirection.Input);
+                myCommand.Parameters.Add("p_ngay_tinh", OracleDbType.Varchar2, DateTime.Now.ToString("yyyyMMdd"), ParameterDirection.Input);
                 myCommand.ExecuteNonQuery();
 
                 myCommand.Transaction.Commit();

@@ -15,7 +15,6 @@ namespace HIS_v2.BO.HIST
     public class RolePagesController
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         
         /// <summary>
         /// Saves a role through one procedure. A ROLE_ID of 0 is treated as a new role, which only
@@ -26,9 +25,6 @@ namespace HIS_v2.BO.HIST
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                // Must come first, because parameters from the previous call stay in the static
-                // list.
-                lstParam.Clear();
                 // Parameters are passed by position here as well as by name, so the order must
                 // match the procedure's signature.
                 lstParam.Add(new OracleParameter("p_ROLE_ID", OracleDbType.Decimal, role.ROLE_ID, System.Data.ParameterDirection.Input));
@@ -62,13 +58,11 @@ namespace HIS_v2.BO.HIST
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // This is the only parameter. The procedure fills the ref cursor, and the helper
                 // maps its columns onto HIST_ROLES properties.
                 lstParam.Add(new OracleParameter("p_OUT_DATA", OracleDbType.RefCursor, System.Data.ParameterDirection.Output));
 
-                IList<HIST_ROLES> result = DatabaseOracle.ExecuteProcToList<HIST_ROLES>("HIST_PKG.PRC_ROLES_GET", lstParam);
-                return result;
+                return DatabaseOracle.ExecuteProcToList<HIST_ROLES>("HIST_PKG.PRC_ROLES_GET", lstParam);
             }
             catch (Exception ex)
             {
@@ -86,7 +80,6 @@ namespace HIS_v2.BO.HIST
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // An empty lstfunc gives empty arrays and an empty string. A null lstfunc throws,
                 // and its message comes back as the result.
                 decimal[] ids = lstfunc.Select(x => x.PAGE_ID).ToArray();
@@ -117,7 +110,6 @@ namespace HIS_v2.BO.HIST
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ROLE_ID", id, System.Data.ParameterDirection.Input));
 
                 int result = DatabaseOracle.ExecuteProcNonQuery("HIST_PKG.PRC_ROLES_DELETE", lstParam);
@@ -138,12 +130,10 @@ namespace HIS_v2.BO.HIST
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ROLE_ID", OracleDbType.Decimal, roleID, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_OUT_DATA", OracleDbType.RefCursor, System.Data.ParameterDirection.Output));
 
-                IList<PageSetting> result = DatabaseOracle.ExecuteProcToList<PageSetting>("HIST_PKG.PRC_GET_PAGE_FUNCTION", lstParam);
-                return result;
+                return DatabaseOracle.ExecuteProcToList<PageSetting>("HIST_PKG.PRC_GET_PAGE_FUNCTION", lstParam);
             }
             catch (Exception ex)
             {

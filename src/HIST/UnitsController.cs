@@ -14,7 +14,6 @@ namespace HIS_v2.BO.HIST
     public class UnitsController
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
 
         /// <summary>
         /// Despite its name, this calls the update procedure. A UNIT_ID of 0 only selects the "add
@@ -25,7 +24,6 @@ namespace HIS_v2.BO.HIST
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // The order of these parameters must follow the procedure's signature, because
                 // binding here is positional.
                 lstParam.Add(new OracleParameter("p_UNIT_ID", OracleDbType.Decimal, unit.UNIT_ID, System.Data.ParameterDirection.Input));
@@ -84,7 +82,6 @@ namespace HIS_v2.BO.HIST
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_UNIT_ID", id, System.Data.ParameterDirection.Input));
 
                 int result = DatabaseOracle.ExecuteProcNonQuery("HIST_PKG.PRC_UNITS_DELETE", lstParam);
