@@ -19,10 +19,8 @@ namespace HIS_v2.BO.HIDM
         private static readonly ILog log = LogManager.GetLogger
                                             (MethodBase.GetCurrentMethod().DeclaringType);
         /// <summary>
-        /// db is created once per process, when the class is first used; user is read from
-        /// LoginController.userInfor on each use.
+        /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
-        private static Entities db = new Entities();
         private static HIST_USERS user { get { return LoginController.userInfor; } }
         public static IList<HIDM_BENH_NHAN> LoadBenhNhan(String idTen, String gioiTinh, string diaChi, decimal index, decimal pageSize)
         {
@@ -38,8 +36,7 @@ namespace HIS_v2.BO.HIDM
                 // p_TOTAL_PAGE is bound as an output but never read back, so callers get one page
                 // of rows and no page count.
                 paramCollection.Add(new OracleParameter("p_TOTAL_PAGE", OracleDbType.Decimal, ParameterDirection.Output));
-                IList<HIDM_BENH_NHAN> data = DatabaseOracle.ExecuteProcToList<HIDM_BENH_NHAN>("HIDM_DANH_MUC_PART2.PRC_HIDM_BENH_NHAN_PAGING", paramCollection);
-                return data;
+                return DatabaseOracle.ExecuteProcToList<HIDM_BENH_NHAN>("HIDM_DANH_MUC_PART2.PRC_HIDM_BENH_NHAN_PAGING", paramCollection);
             }
             catch (Exception ex)
             {
@@ -55,7 +52,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // For an insert, ID_BENH_NHAN is expected null or empty, and the procedure decides
                 // between adding a row and updating one.
                 lstParam.Add(new OracleParameter("p_ID_BENH_NHAN", OracleDbType.Varchar2, benhNhan.ID_BENH_NHAN, ParameterDirection.Input));
@@ -116,7 +112,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // All ids go in one associative-array parameter, so a single procedure call
                 // deletes the whole batch. An empty or null array depends on how the helper and
                 // procedure handle it.
@@ -143,7 +138,6 @@ namespace HIS_v2.BO.HIDM
                 // Each column becomes its own array taken from the same list in the same order, so
                 // index i in every array describes row i. Any filter or reorder must be applied to
                 // all fourteen arrays alike or rows will be mixed.
-                lstParam.Clear();
                 string[] _MA_DICH_VU = lstdichVu.Select(x => x.MA_DICH_VU).ToArray();
                 string[] _TEN_DICH_VU = lstdichVu.Select(x => x.TEN_DICH_VU).ToArray();
                 // .Value throws InvalidOperationException when any row has a null ID_DV_TINH; the

@@ -18,7 +18,6 @@ namespace HIS_v2.BO.HIDM
         private static readonly log4net.ILog log =
                       log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
-        static Entities db = new Entities();
         /// <summary>
         /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
@@ -32,7 +31,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_BENH_VIEN", OracleDbType.Decimal, bv.ID_BENH_VIEN, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ma_tinh", OracleDbType.Varchar2, bv.MA_TINH, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ma_benh_vien", OracleDbType.Varchar2, bv.MA_BENH_VIEN, ParameterDirection.Input));
@@ -90,7 +88,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // All ids go to the procedure in one call as a single associative array, not as
                 // one call per id.
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_id_benh_vien", id, ParameterDirection.Input));
@@ -125,7 +122,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // Each row is a separate procedure call. An exception stops the loop, and rows
                 // sent before it are not undone here.
                 for (int i = 0; i < lstBENHVIEN.Count; i++)
@@ -174,8 +170,7 @@ namespace HIS_v2.BO.HIDM
             if (cnn.State != ConnectionState.Open) cnn.Open();
             try
             {
-                OracleCommand cmd = new OracleCommand();
-                cmd = cnn.CreateCommand();
+                OracleCommand cmd = cnn.CreateCommand();
                 cmd.CommandText = "GetIdHANG_BV";
                 cmd.CommandType = CommandType.StoredProcedure;
                 // Bound by position, so p_name and then p_cursor must follow the order of the

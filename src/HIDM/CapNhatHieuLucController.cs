@@ -14,11 +14,6 @@ namespace HIS_v2.BO.HIDM
         
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType);
         /// <summary>
-        /// A context built once when the class loads and kept for the life of the process. No
-        /// method shown here reads it.
-        /// </summary>
-        static Models.Entities db = new Models.Entities();
-        /// <summary>
         /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
         static Models.HIST_USERS user { get { return HIST.LoginController.userInfor; } }
@@ -37,7 +32,6 @@ namespace HIS_v2.BO.HIDM
                 // to the database. A null array fails here with NullReferenceException before any
                 // parameter is bound.
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 // Parameter names and their order must match the procedure's signature: the ID
                 // collection first, then the flag.
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
@@ -65,7 +59,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -87,7 +80,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -106,7 +98,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -125,7 +116,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -148,7 +138,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateStringAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -167,7 +156,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -190,7 +178,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateStringAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 // This binds OracleDbType.Decimal. If the procedure is changed to take text, it
                 // has to become Varchar2 as in the sibling methods.
@@ -214,7 +201,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -233,7 +219,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -256,7 +241,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -275,7 +259,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -294,7 +277,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -313,7 +295,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -332,7 +313,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -351,7 +331,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -370,7 +349,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -392,7 +370,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -411,7 +388,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -430,7 +406,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -449,7 +424,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 
@@ -471,7 +445,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string ids = (id.Length > 0) ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HL", OracleDbType.Varchar2, hl, System.Data.ParameterDirection.Input));
 

@@ -23,12 +23,10 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // The procedure returns its rows through this ref cursor, and the helper maps them
                 // onto HIDM_ICD10_CHUONG.
                 lstParam.Add(new OracleParameter("p_OUT_DATA", OracleDbType.RefCursor, System.Data.ParameterDirection.Output));
-                IList<HIDM_ICD10_CHUONG> lst = DatabaseOracle.ExecuteProcToList<HIDM_ICD10_CHUONG>("HIDM_DANH_MUC_PKG.PRC_HIDM_ICD10_CHUONG_GET", lstParam);
-                return lst;
+                return DatabaseOracle.ExecuteProcToList<HIDM_ICD10_CHUONG>("HIDM_DANH_MUC_PKG.PRC_HIDM_ICD10_CHUONG_GET", lstParam);
             }
             catch (Exception ex)
             {
@@ -47,7 +45,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_DM", OracleDbType.Decimal, ChuongICD.ID_DM, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA", OracleDbType.Varchar2, ChuongICD.MA, System.Data.ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_TEN", OracleDbType.Varchar2, ChuongICD.TEN, System.Data.ParameterDirection.Input));
@@ -81,7 +78,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_DM", id, System.Data.ParameterDirection.Input));
                 int iResult = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_PKG.PRC_HIDM_ICD10_CHUONG_DELETE", lstParam);
 

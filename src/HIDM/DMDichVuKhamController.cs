@@ -17,7 +17,6 @@ namespace HIS_v2.BO.HIDM
     public class DMDichVuKhamController
     {
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         /// <summary>
         /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
@@ -28,12 +27,10 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // The procedure returns its rows through this ref cursor, which ExecuteProcToList
                 // maps onto HIDM_DICH_VU_KHAM by type.
                 lstParam.Add(new OracleParameter("p_OUT_DATA", OracleDbType.RefCursor, (object)null, ParameterDirection.Output));
-                IList<HIDM_DICH_VU_KHAM> list = DatabaseOracle.ExecuteProcToList<HIDM_DICH_VU_KHAM>("HIDM_DANH_MUC_PART2.PRC_HIDM_DICH_VU_KHAM_GET", lstParam);
-                return list;
+                return DatabaseOracle.ExecuteProcToList<HIDM_DICH_VU_KHAM>("HIDM_DANH_MUC_PART2.PRC_HIDM_DICH_VU_KHAM_GET", lstParam);
             }
             catch (Exception err)
             {
@@ -53,7 +50,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // Parameters are added in the order the procedure declares them, so adding or
                 // reordering one here must match the procedure signature.
                 lstParam.Add(new OracleParameter("p_ID_DICH_VU", OracleDbType.Decimal, dichVu.ID_DICH_VU, ParameterDirection.Input));
@@ -107,7 +103,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // The IDs are sent as an associative array, so the procedure receives the whole
                 // set at once rather than one row per call.
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_DICH_VU", id, ParameterDirection.Input));

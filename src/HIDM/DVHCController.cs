@@ -20,7 +20,6 @@ namespace HIS_v2.BO.HIDM
 
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
-        private static Entities db = new Entities();
         /// <summary>
         /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
@@ -34,7 +33,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_MA_DVHC", OracleDbType.Varchar2, data.MA_DVHC, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_TEN_DVHC", OracleDbType.Varchar2, data.TEN_DVHC, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_TEN_TAT", OracleDbType.Varchar2, data.TEN_TAT, ParameterDirection.Input));
@@ -85,7 +83,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_DVHC", OracleDbType.Decimal, data.ID_DVHC, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA_DVHC", OracleDbType.Varchar2, data.MA_DVHC, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_TEN_DVHC", OracleDbType.Varchar2, data.TEN_DVHC, ParameterDirection.Input));
@@ -132,7 +129,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // The ids go in one call as an associative array, so the procedure receives the
                 // whole set together.
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_DVHC", id, ParameterDirection.Input));
@@ -156,7 +152,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
 
                 for (int i=0;i<lstDVHC.Count;i++)
                 {
@@ -200,7 +195,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
 
                 for (int i = 0; i < lstDungChung.Count; i++)
                 {
@@ -234,7 +228,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
 
                 for (int i = 0; i < lstDungChung.Count; i++)
                 {

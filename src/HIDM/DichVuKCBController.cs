@@ -19,7 +19,6 @@ namespace HIS_v2.BO.HIDM
     public class DichVuKCBController
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        static Entities db = new Entities();
         /// <summary>
         /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
@@ -43,8 +42,7 @@ namespace HIS_v2.BO.HIDM
                 // them onto HIDM_DICH_VU_KCB.
                 lstParam.Add(new OracleParameter("p_OUT_DATA", OracleDbType.RefCursor, ParameterDirection.Output));
                 lstParam.Add(new OracleParameter("p_TOTAL_PAGE", OracleDbType.Decimal,  ParameterDirection.Output));
-                IList<HIDM_DICH_VU_KCB> lst = DatabaseOracle.ExecuteProcToList<HIDM_DICH_VU_KCB>("HIDM_DICH_VU_PKG.PRC_HIDM_DICH_VU_KCB_PAGING", lstParam);
-                return lst;
+                return DatabaseOracle.ExecuteProcToList<HIDM_DICH_VU_KCB>("HIDM_DICH_VU_PKG.PRC_HIDM_DICH_VU_KCB_PAGING", lstParam);
             }
             catch (Exception ex)
             {
@@ -66,8 +64,7 @@ namespace HIS_v2.BO.HIDM
                 lstParam.Add(new OracleParameter("p_MA_TEN", OracleDbType.Varchar2, maTen, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ENABLED_FLAG", OracleDbType.Varchar2, enabledflag, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_OUT_DATA", OracleDbType.RefCursor, ParameterDirection.Output));
-                IList<HIDM_VAN_CHUYEN> lst = DatabaseOracle.ExecuteProcToList<HIDM_VAN_CHUYEN>("HIDM_DANH_MUC_PKG.PRC_HIDM_VAN_CHUYEN_GET", lstParam);
-                return lst;
+                return DatabaseOracle.ExecuteProcToList<HIDM_VAN_CHUYEN>("HIDM_DANH_MUC_PKG.PRC_HIDM_VAN_CHUYEN_GET", lstParam);
             }
             catch (Exception ex)
             {
@@ -127,7 +124,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 // The parameter order below must match what the procedure expects.
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_DICH_VU", OracleDbType.Decimal, dichVu.ID_DICH_VU, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA_DICH_VU", OracleDbType.Varchar2, dichVu.MA_DICH_VU, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_TEN_DICH_VU", OracleDbType.Varchar2, dichVu.TEN_DICH_VU, ParameterDirection.Input));
@@ -193,7 +189,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_HANG_HOA", OracleDbType.Decimal, dichVu.ID_HANG_HOA, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA_HANG", OracleDbType.Varchar2, dichVu.MA_HANG, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_TEN_HANG", OracleDbType.Varchar2, dichVu.TEN_HANG, ParameterDirection.Input));
@@ -278,7 +273,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 for (int i = 0; i < lstdichVu.Count; i++)
                 {
                     // Cleared on every pass so each call carries only this row's nineteen

@@ -21,15 +21,13 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_MA_TEN", OracleDbType.Varchar2, maTen, ParameterDirection.Input));
                 // A null hieuluc is passed through as null, so the procedure receives no enabled
                 // filter.
                 lstParam.Add(new OracleParameter("p_ENABLED_FLAG", OracleDbType.Decimal, hieuluc, ParameterDirection.Input));
                 // Rows are read back through this ref cursor.
                 lstParam.Add(new OracleParameter("p_OUT_DATA", OracleDbType.RefCursor, ParameterDirection.Output));
-                IList<HIDM_DOI_TUONG> list = DatabaseOracle.ExecuteProcToList<HIDM_DOI_TUONG>("HIDM_DANH_MUC_PART2.HIDM_DOI_TUONG_GET", lstParam);
-                return list;
+                return DatabaseOracle.ExecuteProcToList<HIDM_DOI_TUONG>("HIDM_DANH_MUC_PART2.HIDM_DOI_TUONG_GET", lstParam);
             }
             catch (Exception err)
             {
@@ -47,7 +45,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_MA_DOI_TUONG_CU", OracleDbType.Varchar2, DM_Ma, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA_DOI_TUONG", OracleDbType.Varchar2, TT_Ma, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_DIEN_GIAI", OracleDbType.Varchar2, diendai, ParameterDirection.Input));
@@ -72,7 +69,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 for (int i = 0; i < lstDT.Count; i++)
                 {
                     lstParam.Clear();

@@ -18,7 +18,6 @@ namespace HIS_v2.BO.HIDM
     public class DonViTinhController
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         /// <summary>
         /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
@@ -28,14 +27,12 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_MA_TEN", OracleDbType.Varchar2, searchKey, ParameterDirection.Input));//Kiểu dữ liệu và hướng dữ liệu
                 lstParam.Add(new OracleParameter("p_ENABLED_FLAG", OracleDbType.Varchar2, hieuluc, ParameterDirection.Input));
                 // The procedure returns its rows through this cursor, and ExecuteProcToList maps
                 // them to HIDM_DVT.
                 lstParam.Add(new OracleParameter("p_OUT_DATA", OracleDbType.RefCursor, ParameterDirection.Output));
-                IList<HIDM_DVT> lst = DBHelper.DatabaseOracle.ExecuteProcToList<HIDM_DVT>("HIDM_DANH_MUC_PART2.HIDM_DVT_GET", lstParam);
-                return lst;
+                return DBHelper.DatabaseOracle.ExecuteProcToList<HIDM_DVT>("HIDM_DANH_MUC_PART2.HIDM_DVT_GET", lstParam);
             }
             catch (Exception ex)
             {
@@ -52,7 +49,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_DVT", OracleDbType.Decimal, dvt.ID_DVT, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA_DVT", OracleDbType.Varchar2, dvt.MA_DVT, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MO_TA", OracleDbType.Varchar2, dvt.MO_TA, ParameterDirection.Input));
@@ -85,7 +81,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // All IDs go in one array to a single procedure call, so the delete is one round
                 // trip however many IDs there are.
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_DVT", id, ParameterDirection.Input));
@@ -104,42 +99,41 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // Each array is one column built in list order. Index i in every array refers to
                 // the same row, so all arrays must stay the same length and order.
-                var c1 = lstdichVu.Select(x => x.MA_DICH_VU).ToArray();
-                var c2 = lstdichVu.Select(x => x.TEN_DICH_VU).ToArray();
+                var maDichVu = lstdichVu.Select(x => x.MA_DICH_VU).ToArray();
+                var tenDichVu = lstdichVu.Select(x => x.TEN_DICH_VU).ToArray();
                 // .Value throws if any row has no value here, which also applies to DON_GIA_BH,
                 // UNIT_ID and LAST_UPDATED_BY. The catch then returns that exception's message,
                 // and nothing is sent to the database.
-                var c3 = lstdichVu.Select(x => x.ID_DV_TINH.Value).ToArray();
-                var c4 = lstdichVu.Select(x => x.DON_GIA_BH.Value).ToArray();
-                var c5 = lstdichVu.Select(x => x.NGAY_AD_GIA_BH).ToArray();
-                var c6 = lstdichVu.Select(x => x.MA_NHOM).ToArray();
-                var c7 = lstdichVu.Select(x => x.MA_LOAI).ToArray();
-                var c8 = lstdichVu.Select(x => x.MA_TT).ToArray();
-                var c9 = lstdichVu.Select(x => x.MA_QD).ToArray();
-                var c10 = lstdichVu.Select(x => x.LANG_CODE).ToArray();
-                var c11 = lstdichVu.Select(x => x.DOMAIN_CODE).ToArray();
-                var c12 = lstdichVu.Select(x => x.UNIT_ID.Value).ToArray();
-                var c13 = lstdichVu.Select(x => x.LAST_UPDATED_BY.Value).ToArray();
-                var c18 = lstdichVu.Select(x => x.ENABLED_FLAG).ToArray();
+                var idDvTinh = lstdichVu.Select(x => x.ID_DV_TINH.Value).ToArray();
+                var donGiaBh = lstdichVu.Select(x => x.DON_GIA_BH.Value).ToArray();
+                var ngayAdGiaBh = lstdichVu.Select(x => x.NGAY_AD_GIA_BH).ToArray();
+                var maNhom = lstdichVu.Select(x => x.MA_NHOM).ToArray();
+                var maLoai = lstdichVu.Select(x => x.MA_LOAI).ToArray();
+                var maTt = lstdichVu.Select(x => x.MA_TT).ToArray();
+                var maQd = lstdichVu.Select(x => x.MA_QD).ToArray();
+                var langCode = lstdichVu.Select(x => x.LANG_CODE).ToArray();
+                var domainCode = lstdichVu.Select(x => x.DOMAIN_CODE).ToArray();
+                var unitId = lstdichVu.Select(x => x.UNIT_ID.Value).ToArray();
+                var lastUpdatedBy = lstdichVu.Select(x => x.LAST_UPDATED_BY.Value).ToArray();
+                var enabledFlag = lstdichVu.Select(x => x.ENABLED_FLAG).ToArray();
                 
-                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_MA_DICH_VU", c1, ParameterDirection.Input));
-                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_TEN_DICH_VU", c2, ParameterDirection.Input));
-                lstParam.Add(DBHelper.DatabaseOracle.CreateDecimalAssociativeArray("p_ID_DV_TINH", c3, ParameterDirection.Input));
-                lstParam.Add(DBHelper.DatabaseOracle.CreateDecimalAssociativeArray("p_DON_GIA_BH", c4, ParameterDirection.Input));
-                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_NGAY_AD_GIA_BH", c5, ParameterDirection.Input));
-                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_MA_NHOM", c6, ParameterDirection.Input));
-                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_MA_LOAI", c7, ParameterDirection.Input));
-                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_MA_TT", c8, ParameterDirection.Input));
-                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_MA_QD", c9, ParameterDirection.Input));
-                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_LANG_CODE", c10, ParameterDirection.Input));
-                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_DOMAIN_CODE", c11, ParameterDirection.Input));
-                lstParam.Add(DBHelper.DatabaseOracle.CreateDecimalAssociativeArray("p_UNIT_ID", c12, ParameterDirection.Input));
-                lstParam.Add(DBHelper.DatabaseOracle.CreateDecimalAssociativeArray("p_LAST_UPDATED_BY", c13, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_MA_DICH_VU", maDichVu, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_TEN_DICH_VU", tenDichVu, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateDecimalAssociativeArray("p_ID_DV_TINH", idDvTinh, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateDecimalAssociativeArray("p_DON_GIA_BH", donGiaBh, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_NGAY_AD_GIA_BH", ngayAdGiaBh, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_MA_NHOM", maNhom, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_MA_LOAI", maLoai, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_MA_TT", maTt, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_MA_QD", maQd, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_LANG_CODE", langCode, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_DOMAIN_CODE", domainCode, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateDecimalAssociativeArray("p_UNIT_ID", unitId, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateDecimalAssociativeArray("p_LAST_UPDATED_BY", lastUpdatedBy, ParameterDirection.Input));
                
-                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_ENABLED_FLAG", c18, ParameterDirection.Input));
+                lstParam.Add(DBHelper.DatabaseOracle.CreateStringAssociativeArray("p_ENABLED_FLAG", enabledFlag, ParameterDirection.Input));
 
                 int result = DBHelper.DatabaseOracle.ExecuteProcNonQuery("HIDM_DICH_VU_PKG.PRC_HIDM_DICH_VU_KCB_IMPORT", lstParam);
                 return result == -1 ? "OK" : "Nhập thông tin từ excel thất bại !";
@@ -155,7 +149,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 for (int i = 0; i < lstDVT.Count; i++)
                 {
                     lstParam.Clear();

@@ -22,7 +22,6 @@ namespace HIS_v2.BO.HIDM
         #region Khai báo
 
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         /// <summary>
         /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
@@ -42,14 +41,13 @@ namespace HIS_v2.BO.HIDM
                 string trangthai = "";
                 if (data.ID_DU_TRU > 0)
                 {
-                    HIKH_DU_TRU_DT lst = new HIKH_DU_TRU_DT();
-                    lstParam.Clear();
+                    HIKH_DU_TRU_DT saved;
                     lstParam.Add(new OracleParameter("p_id_du_tru", OracleDbType.Decimal, data.ID_DU_TRU, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
                     // If no slip matches the ID, FirstOrDefault gives null, and reading TRANG_THAI
                     // throws into the catch.
-                    lst = DBHelper.DatabaseOracle.ExecuteProcToList<HIKH_DU_TRU_DT>("HIKH_DU_TRU_PKG.PRC_HIKH_DT_GET_BY_ID", lstParam).FirstOrDefault();
-                    trangthai = lst.TRANG_THAI;
+                    saved = DBHelper.DatabaseOracle.ExecuteProcToList<HIKH_DU_TRU_DT>("HIKH_DU_TRU_PKG.PRC_HIKH_DT_GET_BY_ID", lstParam).FirstOrDefault();
+                    trangthai = saved.TRANG_THAI;
                 }
 
 
@@ -108,12 +106,11 @@ namespace HIS_v2.BO.HIDM
                 string trangthai = "";
                 if (data.ID_DU_TRU > 0)
                 {
-                    HIKH_DU_TRU_DT lst = new HIKH_DU_TRU_DT();
-                    lstParam.Clear();
+                    HIKH_DU_TRU_DT saved;
                     lstParam.Add(new OracleParameter("p_id_du_tru", OracleDbType.Decimal, data.ID_DU_TRU, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
-                    lst = DBHelper.DatabaseOracle.ExecuteProcToList<HIKH_DU_TRU_DT>("HIKH_DU_TRU_PKG.PRC_HIKH_DT_GET_BY_ID", lstParam).FirstOrDefault();
-                    trangthai = lst.TRANG_THAI;
+                    saved = DBHelper.DatabaseOracle.ExecuteProcToList<HIKH_DU_TRU_DT>("HIKH_DU_TRU_PKG.PRC_HIKH_DT_GET_BY_ID", lstParam).FirstOrDefault();
+                    trangthai = saved.TRANG_THAI;
                 }
 
 
@@ -155,19 +152,18 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string[] thang = valKy.Split('/');
-                IList<HIKH_DU_TRU_DT_CT> lst = new List<HIKH_DU_TRU_DT_CT>();
+                IList<HIKH_DU_TRU_DT_CT> lst;
                 // valKy must be "month/year", as in "3/2024": index 0 is the month and index 1 is
                 // the year. The start date is the first day of the previous month, so "3/2024"
                 // reads the report for 01/02/2024 to 29/02/2024. A value without "/" or with
                 // non-numeric parts throws.
-                DateTime start = new DateTime(int.Parse(thang[1].ToString()), int.Parse(thang[0].ToString()), 1).AddMonths(-1);
+                DateTime start = new DateTime(int.Parse(thang[1]), int.Parse(thang[0]), 1).AddMonths(-1);
                 // Last day of the month: one month after the first day, minus one day. This
                 // handles 28, 29, 30 and 31 day months without a table.
                 DateTime end = start.AddMonths(1).AddDays(-1);
                 // All existing lines of the slip are deleted before rebuilding. Calling this twice
                 // for the same slip therefore does not duplicate lines, but any manual edits made
                 // through UpdateCT are lost.
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_DU_TRU", OracleDbType.Decimal, IDPhieu, ParameterDirection.Input));
                 DBHelper.DatabaseOracle.ExecuteProcNonQuery("HIKH_DU_TRU_PKG.PRC_HIKH_DT_CT_DELETE_BY_DT", lstParam);
                 
@@ -248,7 +244,6 @@ namespace HIS_v2.BO.HIDM
             {
 
 
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_id_du_tru_ct", OracleDbType.Decimal, item.ID_DU_TRU_CT, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_id_du_tru", OracleDbType.Decimal, item.ID_DU_TRU, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_id_kho_cd", OracleDbType.Decimal, 1, ParameterDirection.Input));
@@ -298,7 +293,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_id_du_tru", OracleDbType.Decimal, IdPhieu, ParameterDirection.Input));
                 int result = DBHelper.DatabaseOracle.ExecuteProcNonQuery("HIKH_DU_TRU_PKG.PRC_HIKH_DT_DELETE", lstParam);
                 return result == -1 ? "OK" : "Xóa phiếu thất bại !";

@@ -21,7 +21,6 @@ namespace HIS_v2.BO.HIDM
         /// </summary>
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
-        private static Entities db = new Entities();
 
         // Sua
         // Update Duoc
@@ -34,13 +33,12 @@ namespace HIS_v2.BO.HIDM
             {
                 // This holds the value returned by ExecuteProcNonQuery. For a stored-procedure
                 // call that value is -1 rather than a row count, so -1 is read as success.
-                int idx_Drug = 0;
+                int result = 0;
 
                 //Kiểm tra tồn tại trong danh mục duoc hay chưa
                 if (duoc.ID_HANG_HOA == 0)
                 {
                     // Insert
-                    lstParam.Clear();
                     lstParam.Add(new OracleParameter("p_MA_HANG", OracleDbType.Varchar2, duoc.MA_HANG, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_TEN_HANG", OracleDbType.Varchar2, duoc.TEN_HANG, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("P_DOMAIN_CODE", OracleDbType.Varchar2, duoc.DOMAIN_CODE, ParameterDirection.Input));
@@ -82,8 +80,8 @@ namespace HIS_v2.BO.HIDM
                     // The procedure's own error text goes into p_err_code, but only the return
                     // value is checked here. A non -1 result gives the fixed Vietnamese failure
                     // message.
-                    idx_Drug = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_INSERT_DM_HANG", lstParam);
-                    return (idx_Drug == -1) ? "OK" : "Thêm mới thất bại !";
+                    result = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_INSERT_DM_HANG", lstParam);
+                    return (result == -1) ? "OK" : "Thêm mới thất bại !";
                 }
                 else
                 {
@@ -129,8 +127,8 @@ namespace HIS_v2.BO.HIDM
 
                     // This follows the same rule as the insert: -1 gives "OK", and anything else
                     // gives the update failure message.
-                    idx_Drug = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_UPDATE_DM_DUOC", lstParam);
-                    return (idx_Drug == -1) ? "OK" : "cập nhật thông tin thất bại !";
+                    result = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_UPDATE_DM_DUOC", lstParam);
+                    return (result == -1) ? "OK" : "cập nhật thông tin thất bại !";
                 }
             }
             catch (Exception ex)
@@ -149,13 +147,11 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_HANG_HOA", OracleDbType.Decimal, ID_HANG_HOA, ParameterDirection.Input));
                 // CURPARAM is the ref cursor the procedure opens. ExecuteProcToList maps its
                 // columns onto HIDM_DUOC properties.
                 lstParam.Add(new OracleParameter("CURPARAM", OracleDbType.RefCursor, ParameterDirection.Output));
-                IList<HIDM_DUOC> lstDuocCustoms = DatabaseOracle.ExecuteProcToList<HIDM_DUOC>("HIDM_DANH_MUC_DUOC_PKG.PRC_HIDM_DUOC_By_IDHH", lstParam);
-                return lstDuocCustoms;
+                return DatabaseOracle.ExecuteProcToList<HIDM_DUOC>("HIDM_DANH_MUC_DUOC_PKG.PRC_HIDM_DUOC_By_IDHH", lstParam);
             }
             catch (Exception ex)
             {
@@ -171,14 +167,13 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // The whole id array is bound as one associative array, so every id is deleted in
                 // a single procedure call rather than one call per id.
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_HANG_HOA", id, ParameterDirection.Input));
-                int idx_Drug = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_DELETE_DM_HANG", lstParam);
+                int result = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_DELETE_DM_HANG", lstParam);
                 // Success is again signalled by -1. On any other result the fixed failure message
                 // is returned, whatever the database did.
-                return (idx_Drug == -1) ? "OK" : "Xóa thuốc thất bại !";
+                return (result == -1) ? "OK" : "Xóa thuốc thất bại !";
 
             }
             catch (Exception ex)
@@ -265,8 +260,7 @@ namespace HIS_v2.BO.HIDM
             if (conn.State != ConnectionState.Open) conn.Open();
             try
             {
-                OracleCommand cmd = new OracleCommand();
-                cmd = conn.CreateCommand();
+                OracleCommand cmd = conn.CreateCommand();
                 cmd.CommandText = "GetIdNuocSanXuat";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add(new OracleParameter("p_Names", Name));
@@ -306,8 +300,7 @@ namespace HIS_v2.BO.HIDM
             if (conn.State != ConnectionState.Open) conn.Open();
             try
             {
-                OracleCommand cmd = new OracleCommand();
-                cmd = conn.CreateCommand();
+                OracleCommand cmd = conn.CreateCommand();
                 cmd.CommandText = "GetHangSanXuatbyName";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add(new OracleParameter("p_name", Name));
@@ -342,8 +335,7 @@ namespace HIS_v2.BO.HIDM
             if (conn.State != ConnectionState.Open) conn.Open();
             try
             {
-                OracleCommand cmd = new OracleCommand();
-                cmd = conn.CreateCommand();
+                OracleCommand cmd = conn.CreateCommand();
                 cmd.CommandText = "GetIdDonViTinhByName";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add(new OracleParameter("p_name", Name));
@@ -378,8 +370,7 @@ namespace HIS_v2.BO.HIDM
             if (conn.State != ConnectionState.Open) conn.Open();
             try
             {
-                OracleCommand cmd = new OracleCommand();
-                cmd = conn.CreateCommand();
+                OracleCommand cmd = conn.CreateCommand();
                 cmd.CommandText = "GetIdDuongDung";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add(new OracleParameter("p_name", Code));
@@ -414,8 +405,7 @@ namespace HIS_v2.BO.HIDM
             if (conn.State != ConnectionState.Open) conn.Open();
             try
             {
-                OracleCommand cmd = new OracleCommand();
-                cmd = conn.CreateCommand();
+                OracleCommand cmd = conn.CreateCommand();
                 cmd.CommandText = "GetIdHoatChat";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add(new OracleParameter("p_name", Code));
@@ -451,8 +441,7 @@ namespace HIS_v2.BO.HIDM
             if (conn.State != ConnectionState.Open) conn.Open();
             try
             {
-                OracleCommand cmd = new OracleCommand();
-                cmd = conn.CreateCommand();
+                OracleCommand cmd = conn.CreateCommand();
                 cmd.CommandText = "GetIdNhaCC";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add(new OracleParameter("p_name", Code));

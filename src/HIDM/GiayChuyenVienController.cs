@@ -20,7 +20,6 @@ namespace HIS_v2.BO.HIDM
     public class GiayChuyenVienController
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
 
         /// <summary>
         /// Returns the first row of the cost statement for one visit. When the procedure returns no
@@ -61,7 +60,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 int res = 0;
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_id_luot_kham", OracleDbType.Varchar2, data.ID_LUOT_KHAM, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_id_dan_toc", OracleDbType.Varchar2, data.ID_DAN_TOC, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_dan_toc", OracleDbType.Varchar2, data.DAN_TOC, ParameterDirection.Input));
@@ -106,7 +104,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 int res = 0;
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_id_luot_kham", OracleDbType.Varchar2, data.ID_LUOT_KHAM, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_id_dan_toc", OracleDbType.Varchar2, data.ID_DAN_TOC, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_dan_toc", OracleDbType.Varchar2, data.DAN_TOC, ParameterDirection.Input));

@@ -17,7 +17,6 @@ namespace HIS_v2.BO.HIDM
     public class GiuongDTController
     {
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         private static HIST_USERS user { get { return LoginController.userInfor; } }
         public static IList<HIDM_GIUONG_DT> LoadGiuongDT(string maTen,string hieuluc)
         {
@@ -30,8 +29,7 @@ namespace HIS_v2.BO.HIDM
 
                 // The parameter names and the ref cursor output must match the procedure's
                 // signature, because the helper maps the cursor rows onto HIDM_GIUONG_DT.
-                IList<HIDM_GIUONG_DT> lst = DBHelper.DatabaseOracle.ExecuteProcToList<HIDM_GIUONG_DT>("HIDM_DICH_VU_PKG.PRC_HIDM_GIUONG_DT_GET", parameters);
-                return lst;
+                return DBHelper.DatabaseOracle.ExecuteProcToList<HIDM_GIUONG_DT>("HIDM_DICH_VU_PKG.PRC_HIDM_GIUONG_DT_GET", parameters);
             }
             catch (Exception ex)
             {
@@ -59,8 +57,7 @@ namespace HIS_v2.BO.HIDM
             }
             try
             {
-                OracleCommand cmd = new OracleCommand();
-                cmd = conn.CreateCommand();
+                OracleCommand cmd = conn.CreateCommand();
                 cmd.CommandText = "GetIKhoaPhong";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add(new OracleParameter("p_Names", Name));
@@ -105,8 +102,7 @@ namespace HIS_v2.BO.HIDM
             }
             try
             {
-                OracleCommand cmd = new OracleCommand();
-                cmd = conn.CreateCommand();
+                OracleCommand cmd = conn.CreateCommand();
                 cmd.CommandText = "GetIdLoaiGiuong";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add(new OracleParameter("p_Names", Name));
@@ -137,7 +133,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 string returnValue = "";
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_GIUONG", OracleDbType.Decimal, giuong.ID_GIUONG, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ID_BO_PHAN", OracleDbType.Varchar2, giuong.ID_BO_PHAN, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_UNIT_ID", OracleDbType.Decimal, giuong.UNIT_ID, ParameterDirection.Input));
@@ -195,7 +190,6 @@ namespace HIS_v2.BO.HIDM
             string returnValue = "";
             try
             {
-                lstParam.Clear();
                 // All ids go in a single call as one associative array, so a single procedure run
                 // deletes the whole batch.
                 lstParam.Add(DBHelper.DatabaseOracle.CreateDecimalAssociativeArray("p_ID_GIUONG", id, ParameterDirection.Input));
@@ -217,7 +211,6 @@ namespace HIS_v2.BO.HIDM
             {
                 // With an empty list the loop never runs and "OK" is returned without touching the
                 // database.
-                lstParam.Clear();
                 for (int i = 0; i < lstGIUONGDT.Count; i++)
                 {
                     // Cleared on every row, so each call carries only the current row's 17
@@ -269,7 +262,6 @@ namespace HIS_v2.BO.HIDM
             string returnValue = "";
             try
             {
-                lstParam.Clear();
                 // Every array is built from the same list in the same order, so index i in each
                 // array describes the same service. The procedure relies on that alignment across
                 // all fourteen arrays.

@@ -16,7 +16,6 @@ namespace HIS_v2.BO.HIDM
     public class GoiVatTuController
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
 
         /// <summary>
         /// Adds the package, or updates it if its code already exists. The existence check sets
@@ -39,9 +38,7 @@ namespace HIS_v2.BO.HIDM
                  try
                  {
                    
-                     OracleCommand cmd = new OracleCommand();
-
-                     cmd = con.CreateCommand();
+                     OracleCommand cmd = con.CreateCommand();
                      cmd.CommandText = "CheckGoiVatTu";
                      cmd.CommandType = CommandType.StoredProcedure;
                      cmd.Parameters.Add(new OracleParameter("p_name", GVT.MA_GOI));
@@ -63,7 +60,6 @@ namespace HIS_v2.BO.HIDM
                      con.Close();
                  }
                 //đẩy dữ liệu
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_MAGOI", OracleDbType.Varchar2, GVT.MA_GOI, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_TENGOI", OracleDbType.Varchar2, GVT.TEN_GOI, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_GHI_CHU", OracleDbType.Varchar2, GVT.GHI_CHU, ParameterDirection.Input));
@@ -98,10 +94,9 @@ namespace HIS_v2.BO.HIDM
         public static bool DeleteGoiVatTu(string MaGVT)
         {
             List<OracleParameter> lstParam = new List<OracleParameter>();
-            lstParam.Clear();
             lstParam.Add(new OracleParameter("p_MAGOI", OracleDbType.Varchar2, MaGVT, ParameterDirection.Input));
             int result = DatabaseOracle.ExecuteProcNonQuery("HIDM_GOI_DVKTC.PRC_HIDM_GOI_DVKTC_DELETE", lstParam);
-            return result == -1 ? true : false;
+            return result == -1;
         }
 
         /// <summary>
@@ -123,9 +118,7 @@ namespace HIS_v2.BO.HIDM
                 try
                 {
 
-                    OracleCommand cmd = new OracleCommand();
-
-                    cmd = con.CreateCommand();
+                    OracleCommand cmd = con.CreateCommand();
                     cmd.CommandText = "CheckGoiVatTuCT";
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.Add(new OracleParameter("p_idvt", GVTCT.ID_VAT_TU));
@@ -148,7 +141,6 @@ namespace HIS_v2.BO.HIDM
                 }
 
                 //đẩy dữ liệu
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_VAT_TU", OracleDbType.Decimal, GVTCT.ID_VAT_TU, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA_VAT_TU", OracleDbType.Varchar2, GVTCT.MA_VAT_TU, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_TEN_VAT_TU", OracleDbType.Varchar2, GVTCT.TEN_VAT_TU, ParameterDirection.Input));
@@ -181,11 +173,10 @@ namespace HIS_v2.BO.HIDM
         public static bool DeleteGoiVatTuCT(string MaGVT, string MaVT)
         {
             List<OracleParameter> lstParam = new List<OracleParameter>();
-            lstParam.Clear();
             lstParam.Add(new OracleParameter("p_MA_GOI", OracleDbType.Varchar2, MaGVT, ParameterDirection.Input));
             lstParam.Add(new OracleParameter("p_MA_VAT_TU", OracleDbType.Varchar2, MaVT, ParameterDirection.Input));
             int result = DatabaseOracle.ExecuteProcNonQuery("HIDM_GOI_DVKTC.PRC_HIDM_GOI_DVKTC_CT_DELETE", lstParam);
-            return result == -1 ? true : false;
+            return result == -1;
         }
 
     }

@@ -17,7 +17,6 @@ namespace HIS_v2.BO.HIDM
     {
         private static string oradb = ConfigurationManager.AppSettings["connectionString"];
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         private static HIST_USERS user { get { return LoginController.userInfor; } }
         #region LoadCombo
         /// <summary>
@@ -68,7 +67,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_HANG_SX", OracleDbType.Decimal, HangSX.ID_HANG_SX, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA_HC", OracleDbType.Varchar2, HangSX.MA_HANG_SX, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_TEN_HC", OracleDbType.Varchar2, HangSX.TEN_HANG_SX, ParameterDirection.Input));
@@ -103,7 +101,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // The parameter name must match the name the stored procedure declares.
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_HOAT_CHAT", id, ParameterDirection.Input));
 
@@ -126,7 +123,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // An empty list makes no database call and still returns "OK".
                 for (int i = 0; i < lstHangSX.Count; i++)
                 {
@@ -167,7 +163,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
 
                 string[] arrMaDV = lstdichVu.Select(x => x.MA_DICH_VU).ToArray(),
                     arrTenDV = lstdichVu.Select(x => x.TEN_DICH_VU).ToArray();

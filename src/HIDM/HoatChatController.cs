@@ -18,7 +18,6 @@ namespace HIS_v2.BO.HIDM
     public class HoatChatController
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         /// <summary>
         /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
@@ -33,7 +32,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_HOAT_CHAT", OracleDbType.Decimal, hoatChat.ID_HOAT_CHAT, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA_HC", OracleDbType.Varchar2, hoatChat.MA_HC, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_TEN_HC", OracleDbType.Varchar2, hoatChat.TEN_HC, ParameterDirection.Input));
@@ -67,7 +65,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // All ids go in one associative array, so a single procedure call deletes the
                 // whole selection.
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_HOAT_CHAT", id, ParameterDirection.Input));
@@ -90,7 +87,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // Every array is projected from the same list in the same order, so index i in
                 // each array describes the same service row. Keep this order if a column is added.
                 var ma_dich_vu = lstdichVu.Select(x => x.MA_DICH_VU).ToArray();
@@ -144,7 +140,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
 
-                lstParam.Clear();
                 for (int i = 0; i < lstHoatChat.Count; i++)
                 {
                     // The list is reused for every row, so it is cleared on each pass. Without

@@ -21,7 +21,6 @@ namespace HIS_v2.BO.HIDM
     {
         private static string oradb = ConfigurationManager.AppSettings["connectionString"];
         private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         /// <summary>
         /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
@@ -35,7 +34,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_DM", OracleDbType.Decimal, icd.ID_DM, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA_ICD", OracleDbType.Varchar2, icd.MA_ICD, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_TEN_ICD", OracleDbType.Varchar2, icd.TEN_ICD, ParameterDirection.Input));
@@ -79,7 +77,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // All IDs go to the procedure in one call as a single associative-array parameter,
                 // so the whole batch is deleted in one round trip.
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_DM", id, ParameterDirection.Input));

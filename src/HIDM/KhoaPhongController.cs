@@ -16,7 +16,6 @@ namespace HIS_v2.BO.HIDM
     public class KhoaPhongController
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         private static HIST_USERS user { get { return LoginController.userInfor; } }
 
         public static string UpdateKhoaPhong(HIDM_KHOA_PHONG khoaPhong)
@@ -24,7 +23,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_BO_PHAN", OracleDbType.Decimal, khoaPhong.ID_BO_PHAN, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA_BP", OracleDbType.Varchar2, khoaPhong.MA_BP, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_TEN_BP", OracleDbType.Varchar2, khoaPhong.TEN_BP, ParameterDirection.Input));
@@ -65,7 +63,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // The arrays are all built from lstKP in the same order, which keeps them aligned
                 // row by row; for three departments every array has length 3.
                 string[] p_MA_BP = lstKP.Select(x => x.MA_BP).ToArray();
@@ -105,7 +102,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 for ( int i=0;i<lstKHOAPHONG.Count;i++)
                 {
                     // The list is cleared on every row because each call to PRC_HIDM_KP_IMPORT
@@ -146,13 +142,11 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_BO_PHAN", OracleDbType.Decimal, idbophan, ParameterDirection.Input));
                 // The output cursor must be added last so ExecuteProcToList can read the rows from
                 // it after the inputs are bound.
                 lstParam.Add(new OracleParameter("FV_PV_CURSOR", OracleDbType.RefCursor, ParameterDirection.Output));
-                IList<HIDM_KHOA_PHONG> objectlist = DBHelper.DatabaseOracle.ExecuteProcToList<HIDM_KHOA_PHONG>("HIDM_DANH_MUC_PKG.PRC_GET_HIDM_KHOA_PHONG", lstParam);
-                return objectlist;
+                return DBHelper.DatabaseOracle.ExecuteProcToList<HIDM_KHOA_PHONG>("HIDM_DANH_MUC_PKG.PRC_GET_HIDM_KHOA_PHONG", lstParam);
             }
             catch (Exception ex)
             {
@@ -172,7 +166,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_BO_PHAN", OracleDbType.Decimal, khoaphong.ID_BO_PHAN, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_LANG_CODE", OracleDbType.Varchar2, khoaphong.LANG_CODE, ParameterDirection.Input));
                 // UPDATED_BY is bound here as Varchar2, while the other methods bind it as

@@ -27,14 +27,12 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter { ParameterName = "p_MA_TEN", OracleDbType = OracleDbType.Varchar2, Value = btnSearch, Direction = ParameterDirection.Input });
                 lstParam.Add(new OracleParameter { ParameterName = "p_ENABLED_FLAG", OracleDbType = OracleDbType.Varchar2, Value = hieuluc, Direction = ParameterDirection.Input });
                 // The procedure hands rows back through this ref cursor; ExecuteProcToList maps
                 // its columns onto HIDM_LOAI_GIUONG.
                 lstParam.Add(new OracleParameter { ParameterName = "p_OUT_DATA", OracleDbType = OracleDbType.RefCursor, Direction = ParameterDirection.Output });
-                var objs = DatabaseOracle.ExecuteProcToList<HIDM_LOAI_GIUONG>("HIDM_DANH_MUC_PKG.PRC_HIDM_LOAI_GIUONG_GET", lstParam);
-                return objs;
+                return DatabaseOracle.ExecuteProcToList<HIDM_LOAI_GIUONG>("HIDM_DANH_MUC_PKG.PRC_HIDM_LOAI_GIUONG_GET", lstParam);
             }
             catch (Exception ex)
             {
@@ -52,7 +50,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // Parameters are added in the order the procedure declares them; if binding is by
                 // position, reordering or dropping one shifts every value after it.
                 lstParam.Add(new OracleParameter { ParameterName = "p_ID_LOAI_GIUONG", OracleDbType = OracleDbType.Decimal, Value = loaiGiuong.ID_LOAI_GIUONG, Direction = ParameterDirection.Input });
@@ -111,7 +108,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
 
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_LOAI_GIUONG", id, ParameterDirection.Input));
                 var result = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_PKG.PRC_HIDM_LOAI_GIUONG_DELETE", lstParam);
                 // Same -1 success rule as the update.
@@ -133,9 +129,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                // Redundant with the clear inside the loop, but leaves the list empty when the
-                // input list is empty.
-                lstParam.Clear();
                 for (int i = 0; i < lstdichVu.Count; i++)
                 {
                     // Each row needs a fresh parameter set.

@@ -19,10 +19,8 @@ namespace HIS_v2.BO.HIDM
         private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
         /// <summary>
-        /// The context is created once when the class is first used; user is read from
-        /// LoginController.userInfor on each use.
+        /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
-        private static HIS_v2.BO.Models.Entities db = new HIS_v2.BO.Models.Entities();
         private static HIS_v2.BO.Models.HIST_USERS user { get { return HIS_v2.BO.HIST.LoginController.userInfor; } }
 
         /// <summary>
@@ -33,7 +31,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter { ParameterName = "p_Id_Nha_Cc", OracleDbType = OracleDbType.Decimal, Value = NHaCC.ID_NHA_CC, Direction = ParameterDirection.Input });
                 lstParam.Add(new OracleParameter { ParameterName = "p_MA_NHA_CC", OracleDbType = OracleDbType.Varchar2, Value = NHaCC.MA_NHA_CC, Direction = ParameterDirection.Input });
                 lstParam.Add(new OracleParameter { ParameterName = "p_TEN_NHA_CC", OracleDbType = OracleDbType.Varchar2, Value = NHaCC.TEN_NHA_CC, Direction = ParameterDirection.Input });
@@ -72,7 +69,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
 
-                lstParam.Clear();
                 // IDs are sent in one associative-array call.
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_NHA_CC", id, ParameterDirection.Input));
                 var result = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_HIDM_NHA_CC_DELETE", lstParam);
@@ -93,7 +89,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 for (int i = 0; i < lstNhaCC.Count; i++)
                 {
                     lstParam.Clear();

@@ -17,7 +17,6 @@ namespace HIS_v2.BO.HIDM
     {
 
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         /// <summary>
         /// The signed-in user, read from LoginController.userInfor on each use.
         /// </summary>
@@ -46,8 +45,7 @@ namespace HIS_v2.BO.HIDM
                 // directly as "A" counts as an approval.
                 if (data.ID_BD_KHO > 0)
                 {
-                    HIKH_NHAP_XUAT ctNX = new HIKH_NHAP_XUAT();
-                    lstParam.Clear();
+                    HIKH_NHAP_XUAT ctNX;
                     lstParam.Add(new OracleParameter("p_ID_BD_KHO", OracleDbType.Decimal, data.ID_BD_KHO, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
                     ctNX = DatabaseOracle.ExecuteProcToList<HIKH_NHAP_XUAT>("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_GEBYID", lstParam).FirstOrDefault();
@@ -85,7 +83,7 @@ namespace HIS_v2.BO.HIDM
                 lstParam.Add(new OracleParameter("p_OUT", OracleDbType.Decimal, ParameterDirection.Output));
                 // For stored-procedure calls, ExecuteNonQuery normally returns -1. The result
                 // message below treats -1 as success.
-                int a = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_UPDATE", lstParam);
+                int result = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_UPDATE", lstParam);
                 // A null or non-integer output makes int.Parse throw, which the catch turns into
                 // the returned message.
                 data.ID_BD_KHO = int.Parse(lstParam.Where(x => x.ParameterName == "p_OUT").FirstOrDefault().Value.ToString());
@@ -93,7 +91,7 @@ namespace HIS_v2.BO.HIDM
                 // voucher never duplicates them.
                 if (ID == 0 && loaiNhap == 0)
                 {
-                    IList<HIKH_NHAP_XUAT_CT> ctNX = new List<HIKH_NHAP_XUAT_CT>();
+                    IList<HIKH_NHAP_XUAT_CT> ctNX;
                     List<OracleParameter> lstParamCT = new List<OracleParameter>();
                     lstParamCT.Add(new OracleParameter("p_LOAI", OracleDbType.Decimal, data.LOAI_THUOC, ParameterDirection.Input));
                     lstParamCT.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
@@ -142,11 +140,11 @@ namespace HIS_v2.BO.HIDM
                     // a two-digit month. The result has the form MM/yyyy. A value shorter than six
                     // characters throws ArgumentOutOfRangeException, and the catch returns its
                     // message. By then the header is already saved.
-                    string kypki = data.NGAY_CHUNG_TU.Substring(4, 2) + "/" + data.NGAY_CHUNG_TU.Substring(0, 4);
-                    IList<HIKH_NHAP_XUAT_CT> ctNX = new List<HIKH_NHAP_XUAT_CT>();
+                    string kyValue = data.NGAY_CHUNG_TU.Substring(4, 2) + "/" + data.NGAY_CHUNG_TU.Substring(0, 4);
+                    IList<HIKH_NHAP_XUAT_CT> ctNX;
                     List<OracleParameter> lstParamCT = new List<OracleParameter>();
                     lstParamCT.Add(new OracleParameter("p_LOAI", OracleDbType.Decimal, data.LOAI_THUOC, ParameterDirection.Input));
-                    lstParamCT.Add(new OracleParameter("p_VALUE_KY", OracleDbType.Varchar2, kypki, ParameterDirection.Input));
+                    lstParamCT.Add(new OracleParameter("p_VALUE_KY", OracleDbType.Varchar2, kyValue, ParameterDirection.Input));
                     lstParamCT.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
                     // The period key and LOAI_THUOC pick which items are copied. An empty result
                     // adds no lines.
@@ -192,7 +190,7 @@ namespace HIS_v2.BO.HIDM
                     // voucher again does not post its stock a second time.
                     if (data.ID_BD_KHO > 0 && data.TRANG_THAI == "A" && trangthai != "A")
                     {
-                        IList<HIKH_NHAP_XUAT_CT> ctNX = new List<HIKH_NHAP_XUAT_CT>();
+                        IList<HIKH_NHAP_XUAT_CT> ctNX;
                         List<OracleParameter> lstParamCT = new List<OracleParameter>();
                         lstParamCT.Add(new OracleParameter("p_ID_BD_KHO", OracleDbType.Decimal, data.ID_BD_KHO, ParameterDirection.Input));
                         lstParamCT.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
@@ -204,7 +202,7 @@ namespace HIS_v2.BO.HIDM
                             // Lines with zero or negative quantity never touch the balance.
                             if (item.SO_LUONG_TT > 0)
                             {
-                                IList<HIKH_TON_KHO_CT> tonkho = new List<HIKH_TON_KHO_CT>();
+                                IList<HIKH_TON_KHO_CT> tonkho;
                                 HIKH_TON_KHO_CT dataTK = new HIKH_TON_KHO_CT();
                                 lstParamCT = new List<OracleParameter>();
                                 lstParamCT.Add(new OracleParameter("p_ID_MAT_HANG", OracleDbType.Decimal, item.ID_HANG_HOA, ParameterDirection.Input));
@@ -257,7 +255,7 @@ namespace HIS_v2.BO.HIDM
                     }
                     else if (data.ID_BD_KHO > 0 && data.TRANG_THAI != "A" && trangthai == "A")
                     {
-                        IList<HIKH_NHAP_XUAT_CT> ctNX = new List<HIKH_NHAP_XUAT_CT>();
+                        IList<HIKH_NHAP_XUAT_CT> ctNX;
                         List<OracleParameter> lstParamCT = new List<OracleParameter>();
                         lstParamCT.Add(new OracleParameter("p_ID_BD_KHO", OracleDbType.Decimal, data.ID_BD_KHO, ParameterDirection.Input));
                         lstParamCT.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
@@ -266,7 +264,7 @@ namespace HIS_v2.BO.HIDM
                         {
                             if (item.SO_LUONG_TT > 0)
                             {
-                                IList<HIKH_TON_KHO_CT> tonkho = new List<HIKH_TON_KHO_CT>();
+                                IList<HIKH_TON_KHO_CT> tonkho;
                                 HIKH_TON_KHO_CT dataTK = new HIKH_TON_KHO_CT();
                                 lstParamCT = new List<OracleParameter>();
                                 lstParamCT.Add(new OracleParameter("p_ID_MAT_HANG", OracleDbType.Decimal, item.ID_HANG_HOA, ParameterDirection.Input));
@@ -293,7 +291,7 @@ namespace HIS_v2.BO.HIDM
                                         lstParam.Add(new OracleParameter("p_ID_MAT_HANG", OracleDbType.Decimal, item.ID_HANG_HOA, ParameterDirection.Input));
                                         lstParam.Add(new OracleParameter("p_UNIT_ID", OracleDbType.Decimal, data.UNIT_ID, ParameterDirection.Input));
                                         lstParam.Add(new OracleParameter("p_SO_LO", OracleDbType.Varchar2, item.SO_LO, ParameterDirection.Input));
-                                        int aa = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_TON_KHO_CT_DELETE", lstParam);
+                                        DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_TON_KHO_CT_DELETE", lstParam);
                                     }
                                 }
                             }
@@ -304,7 +302,7 @@ namespace HIS_v2.BO.HIDM
                 {
                     if (data.ID_BD_KHO > 0 && data.TRANG_THAI == "A" && trangthai != "A")
                     {
-                        IList<HIKH_NHAP_XUAT_CT> ctNX = new List<HIKH_NHAP_XUAT_CT>();
+                        IList<HIKH_NHAP_XUAT_CT> ctNX;
                         List<OracleParameter> lstParamCT = new List<OracleParameter>();
                         lstParamCT.Add(new OracleParameter("p_ID_BD_KHO", OracleDbType.Decimal, data.ID_BD_KHO, ParameterDirection.Input));
                         lstParamCT.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
@@ -313,7 +311,7 @@ namespace HIS_v2.BO.HIDM
                         {
                             if (item.SO_LUONG_TT > 0)
                             {
-                                IList<HIKH_TON_KHO_CT> tonkho = new List<HIKH_TON_KHO_CT>();
+                                IList<HIKH_TON_KHO_CT> tonkho;
                                 HIKH_TON_KHO_CT dataTK = new HIKH_TON_KHO_CT();
                                 lstParamCT = new List<OracleParameter>();
                                 lstParamCT.Add(new OracleParameter("p_ID_MAT_HANG", OracleDbType.Decimal, item.ID_HANG_HOA, ParameterDirection.Input));
@@ -336,7 +334,7 @@ namespace HIS_v2.BO.HIDM
                     }
                     else if (data.ID_BD_KHO > 0 && data.TRANG_THAI != "A" && trangthai == "A")
                     {
-                        IList<HIKH_NHAP_XUAT_CT> ctNX = new List<HIKH_NHAP_XUAT_CT>();
+                        IList<HIKH_NHAP_XUAT_CT> ctNX;
                         List<OracleParameter> lstParamCT = new List<OracleParameter>();
                         lstParamCT.Add(new OracleParameter("p_ID_BD_KHO", OracleDbType.Decimal, data.ID_BD_KHO, ParameterDirection.Input));
                         lstParamCT.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
@@ -345,7 +343,7 @@ namespace HIS_v2.BO.HIDM
                         {
                             if (item.SO_LUONG_TT > 0)
                             {
-                                IList<HIKH_TON_KHO_CT> tonkho = new List<HIKH_TON_KHO_CT>();
+                                IList<HIKH_TON_KHO_CT> tonkho;
                                 HIKH_TON_KHO_CT dataTK = new HIKH_TON_KHO_CT();
                                 lstParamCT = new List<OracleParameter>();
                                 lstParamCT.Add(new OracleParameter("p_ID_MAT_HANG", OracleDbType.Decimal, item.ID_HANG_HOA, ParameterDirection.Input));
@@ -370,7 +368,7 @@ namespace HIS_v2.BO.HIDM
 
                 // This uses the id returned by the procedure, not the incoming one. A failed
                 // insert that returns a non-zero id is reported as a failed update.
-                mes = a == -1 ? "OK" : (data.ID_BD_KHO == 0 ? "Thêm mới " : "Cập nhật ") + "chứng từ thất bại !";
+                mes = result == -1 ? "OK" : (data.ID_BD_KHO == 0 ? "Thêm mới " : "Cập nhật ") + "chứng từ thất bại !";
             }
             catch (Exception ex)
             {
@@ -391,7 +389,6 @@ namespace HIS_v2.BO.HIDM
             string mes = "";
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_BD_KHO", OracleDbType.Decimal, data.ID_BD_KHO, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_UNIT_ID", OracleDbType.Decimal, data.UNIT_ID, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ID_KY", OracleDbType.Decimal, data.ID_KY, ParameterDirection.Input));
@@ -417,7 +414,7 @@ namespace HIS_v2.BO.HIDM
                 lstParam.Add(new OracleParameter("p_AUTH_BY", OracleDbType.Decimal, data.AUTH_BY, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_AUTH_DATE", OracleDbType.Date, data.AUTH_DATE, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_OUT", OracleDbType.Decimal, ParameterDirection.Output));
-                int a = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_UPDATE", lstParam);
+                int result = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_UPDATE", lstParam);
                 data.ID_BD_KHO = int.Parse(lstParam.Where(x => x.ParameterName == "p_OUT").FirstOrDefault().Value.ToString());
 
                 // When the returned id is not positive, no lines are saved and no stock moves. The
@@ -433,7 +430,7 @@ namespace HIS_v2.BO.HIDM
                         // A line that is not saved stops the voucher before its stock moves.
                         string ct = UpdateCT(item);
                         if (ct != "OK") return ct;
-                        IList<HIKH_TON_KHO_CT> tonkho = new List<HIKH_TON_KHO_CT>();
+                        IList<HIKH_TON_KHO_CT> tonkho;
                         HIKH_TON_KHO_CT dataTK = new HIKH_TON_KHO_CT();
                         List<OracleParameter> lstParamTK = new List<OracleParameter>();
                         lstParamTK.Add(new OracleParameter("p_ID_MAT_HANG", OracleDbType.Decimal, item.ID_HANG_HOA, ParameterDirection.Input));
@@ -458,7 +455,7 @@ namespace HIS_v2.BO.HIDM
                     }
                 }
 
-                mes = a == -1 ? "OK" : (data.ID_BD_KHO == 0 ? "Thêm mới " : "Cập nhật ") + "chứng từ thất bại !";
+                mes = result == -1 ? "OK" : (data.ID_BD_KHO == 0 ? "Thêm mới " : "Cập nhật ") + "chứng từ thất bại !";
             }
             catch (Exception ex)
             {
@@ -476,7 +473,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_TON_KHO", OracleDbType.Decimal, data.ID_TON_KHO, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ID_KHO", OracleDbType.Decimal, data.ID_KHO, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_UNIT_ID", OracleDbType.Decimal, data.UNIT_ID, ParameterDirection.Input));
@@ -515,17 +511,16 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                int a = 0;
-                lstParam.Clear();
+                int result = 0;
                 lstParam.Add(new OracleParameter("p_SO_PHIEU", OracleDbType.Varchar2, soPhieu, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
                 IList<HIKH_NHAP_XUAT> nhapxuat = DatabaseOracle.ExecuteProcToList<HIKH_NHAP_XUAT>("HIKH_NHAP_HANG_PKG.PRC_HIKH_NX_GETBYSOPHIEU", lstParam);
-                // When no voucher matches, a stays 0 and the caller gets the failure message,
+                // When no voucher matches, result stays 0 and the caller gets the failure message,
                 // although nothing went wrong.
                 if (nhapxuat != null && nhapxuat.Count > 0)
                 {
                     HIKH_NHAP_XUAT data = nhapxuat.FirstOrDefault();
-                    IList<HIKH_NHAP_XUAT_CT> ctNX = new List<HIKH_NHAP_XUAT_CT>();
+                    IList<HIKH_NHAP_XUAT_CT> ctNX;
                     List<OracleParameter> lstParamCT = new List<OracleParameter>();
                     lstParamCT.Add(new OracleParameter("p_ID_BD_KHO", OracleDbType.Decimal, data.ID_BD_KHO, ParameterDirection.Input));
                     lstParamCT.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
@@ -533,7 +528,7 @@ namespace HIS_v2.BO.HIDM
 
                     foreach (HIKH_NHAP_XUAT_CT item in ctNX)
                     {
-                        IList<HIKH_TON_KHO_CT> tonkho = new List<HIKH_TON_KHO_CT>();
+                        IList<HIKH_TON_KHO_CT> tonkho;
                         HIKH_TON_KHO_CT dataTK = new HIKH_TON_KHO_CT();
                         lstParamCT = new List<OracleParameter>();
                         lstParamCT.Add(new OracleParameter("p_ID_MAT_HANG", OracleDbType.Decimal, item.ID_HANG_HOA, ParameterDirection.Input));
@@ -561,10 +556,10 @@ namespace HIS_v2.BO.HIDM
                     lstParam.Clear();
                     lstParam.Add(new OracleParameter("p_ID_BD_KHO", OracleDbType.Decimal, data.ID_BD_KHO, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_UNIT_ID", OracleDbType.Decimal, unitID, ParameterDirection.Input));
-                    a = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_DELETE", lstParam);
+                    result = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_DELETE", lstParam);
                 }
 
-                return a == -1 ? "OK" : "Xóa phiếu thất bại !";
+                return result == -1 ? "OK" : "Xóa phiếu thất bại !";
             }
             catch (Exception ex)
             {
@@ -580,11 +575,10 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_BD_KHO", OracleDbType.Decimal, IdPhieu, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_UNIT_ID", OracleDbType.Decimal, unitID, ParameterDirection.Input));
-                int a = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_DELETE", lstParam);
-                return a == -1 ? "OK" : "Xóa phiếu thất bại !";
+                int result = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_DELETE", lstParam);
+                return result == -1 ? "OK" : "Xóa phiếu thất bại !";
             }
             catch (Exception ex)
             {
@@ -601,7 +595,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_DB_KHO_CT", OracleDbType.Decimal, data.ID_DB_KHO_CT, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ID_BD_KHO", OracleDbType.Decimal, data.ID_BD_KHO, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_TRANG_THAI", OracleDbType.Varchar2, data.TRANG_THAI, ParameterDirection.Input));
@@ -627,8 +620,8 @@ namespace HIS_v2.BO.HIDM
                 lstParam.Add(new OracleParameter("p_SO_QD_BV", OracleDbType.Varchar2, data.SO_QD_BV, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_SO_LUONG_SS", OracleDbType.Decimal, data.SO_LUONG_SS, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_VAT", OracleDbType.Decimal, data.VAT, ParameterDirection.Input));
-                int a = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_CT_UPDATE", lstParam);
-                return a == -1 ? "OK" : (data.ID_DB_KHO_CT == 0 ? "Thêm mới " : "Cập nhật ") + "hàng hóa thất bại !";
+                int result = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_CT_UPDATE", lstParam);
+                return result == -1 ? "OK" : (data.ID_DB_KHO_CT == 0 ? "Thêm mới " : "Cập nhật ") + "hàng hóa thất bại !";
             }
             catch (Exception ex)
             {
@@ -647,7 +640,6 @@ namespace HIS_v2.BO.HIDM
             try
             {
                 List<OracleParameter> lstParamCT = new List<OracleParameter>();
-                lstParamCT.Clear();
                 lstParamCT.Add(new OracleParameter("p_ID_DB_KHO_CT", OracleDbType.Decimal, data.ID_DB_KHO_CT, ParameterDirection.Input));
                 lstParamCT.Add(new OracleParameter("p_HAN_DUNG", OracleDbType.Varchar2, data.HAN_DUNG, ParameterDirection.Input));
                 lstParamCT.Add(new OracleParameter("p_SO_LUONG_TT", OracleDbType.Decimal, data.SO_LUONG_TT, ParameterDirection.Input));
@@ -655,8 +647,8 @@ namespace HIS_v2.BO.HIDM
                 lstParamCT.Add(new OracleParameter("p_THANH_TIEN_KO_VAT", OracleDbType.Decimal, data.THANH_TIEN_KO_VAT, ParameterDirection.Input));
                 lstParamCT.Add(new OracleParameter("p_THANH_TIEN_CO_VAT", OracleDbType.Decimal, data.THANH_TIEN_CO_VAT, ParameterDirection.Input));
                 lstParamCT.Add(new OracleParameter("p_VAT", OracleDbType.Decimal, data.VAT, ParameterDirection.Input));
-                int a = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NX_CT_UPDATEGRID", lstParamCT);
-                return a == -1 ? "OK" : "Cập nhật thông tin chi tiết kho thất bại !";
+                int result = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NX_CT_UPDATEGRID", lstParamCT);
+                return result == -1 ? "OK" : "Cập nhật thông tin chi tiết kho thất bại !";
             }
             catch (Exception ex)
             {
@@ -674,12 +666,9 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                HIKH_NHAP_XUAT_CT data = new HIKH_NHAP_XUAT_CT();
-                lstParam.Clear();
-                lstParam.Add(new OracleParameter("p_ID_HANG_HOA", OracleDbType.Decimal, ID, ParameterDirection.Input));
+                                lstParam.Add(new OracleParameter("p_ID_HANG_HOA", OracleDbType.Decimal, ID, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
-                data = DatabaseOracle.ExecuteProcToList<HIKH_NHAP_XUAT_CT>("HIKH_NHAP_HANG_PKG.PRC_GET_CT_DEFAULT", lstParam).FirstOrDefault();
-                return data;
+                return DatabaseOracle.ExecuteProcToList<HIKH_NHAP_XUAT_CT>("HIKH_NHAP_HANG_PKG.PRC_GET_CT_DEFAULT", lstParam).FirstOrDefault();
             }
             catch (Exception ex)
             {
@@ -697,13 +686,10 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                HIKH_NHAP_XUAT_CT data = new HIKH_NHAP_XUAT_CT();
-                lstParam.Clear();
-                lstParam.Add(new OracleParameter("p_ID_HANG_HOA", OracleDbType.Decimal, ID, ParameterDirection.Input));
+                                lstParam.Add(new OracleParameter("p_ID_HANG_HOA", OracleDbType.Decimal, ID, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_SO_LO", OracleDbType.Varchar2, SoLo, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_CUR", OracleDbType.RefCursor, ParameterDirection.Output));
-                data = DatabaseOracle.ExecuteProcToList<HIKH_NHAP_XUAT_CT>("HIKH_NHAP_HANG_PKG.PRC_GET_CT_DEFAULT_XUAT", lstParam).FirstOrDefault();
-                return data;
+                return DatabaseOracle.ExecuteProcToList<HIKH_NHAP_XUAT_CT>("HIKH_NHAP_HANG_PKG.PRC_GET_CT_DEFAULT_XUAT", lstParam).FirstOrDefault();
             }
             catch (Exception ex)
             {
@@ -722,12 +708,11 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_BD_KHO", OracleDbType.Decimal, IDBDKho, ParameterDirection.Input));
                 // The delete is not undone if a later row fails, so a failed import can leave the
                 // voucher with no lines or only some of them.
                 DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_DELETE_CT", lstParam);
-                IList<HIKH_NHAP_XUAT_CT> ctNX = new List<HIKH_NHAP_XUAT_CT>();
+                IList<HIKH_NHAP_XUAT_CT> ctNX;
                 List<OracleParameter> lstParamCT = new List<OracleParameter>();
                 // Catalog data always comes from LOAI 0, whatever the voucher's type.
                 lstParamCT.Add(new OracleParameter("p_LOAI", OracleDbType.Decimal, 0, ParameterDirection.Input));
@@ -738,7 +723,7 @@ namespace HIS_v2.BO.HIDM
                     // Only the first catalog item with the same code is used. An unknown code
                     // gives null, the next line throws, and the catch returns "" instead of an
                     // error text. Rows inserted before that point stay.
-                    HIKH_NHAP_XUAT_CT dataf = ctNX.Where(x => x.MA_HANG == item.MA_HANG).FirstOrDefault();
+                    HIKH_NHAP_XUAT_CT catalogItem = ctNX.Where(x => x.MA_HANG == item.MA_HANG).FirstOrDefault();
                     lstParam.Clear();
                     // Each imported row is inserted as a new line with status "A". The batch and
                     // expiry are blank, VAT is 0, and the counted quantity equals the actual
@@ -746,34 +731,34 @@ namespace HIS_v2.BO.HIDM
                     lstParam.Add(new OracleParameter("p_ID_DB_KHO_CT", OracleDbType.Decimal, 0, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_ID_BD_KHO", OracleDbType.Decimal, IDBDKho, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_TRANG_THAI", OracleDbType.Varchar2, "A", ParameterDirection.Input));
-                    lstParam.Add(new OracleParameter("p_ID_HANG_HOA", OracleDbType.Decimal, dataf.ID_HANG_HOA, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_ID_HANG_HOA", OracleDbType.Decimal, catalogItem.ID_HANG_HOA, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_MA_HANG", OracleDbType.Varchar2, item.MA_HANG, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_TEN_HANG", OracleDbType.Varchar2, item.TEN_HANG, ParameterDirection.Input));
-                    lstParam.Add(new OracleParameter("p_HAM_LUONG", OracleDbType.Varchar2, dataf.HAM_LUONG, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_HAM_LUONG", OracleDbType.Varchar2, catalogItem.HAM_LUONG, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_HOAT_CHAT", OracleDbType.Varchar2, item.HOAT_CHAT, ParameterDirection.Input));
-                    lstParam.Add(new OracleParameter("p_QUY_CACH", OracleDbType.Varchar2, dataf.QUY_CACH, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_QUY_CACH", OracleDbType.Varchar2, catalogItem.QUY_CACH, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_DVT", OracleDbType.Varchar2, item.DVT, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_SO_LO", OracleDbType.Varchar2, "", ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_HAN_DUNG", OracleDbType.Varchar2, "", ParameterDirection.Input));
-                    lstParam.Add(new OracleParameter("p_ID_HANG_SX", OracleDbType.Decimal, dataf.ID_HANG_SX, ParameterDirection.Input));
-                    lstParam.Add(new OracleParameter("p_TEN_HANG_SX", OracleDbType.Varchar2, dataf.TEN_HANG_SX, ParameterDirection.Input));
-                    lstParam.Add(new OracleParameter("p_ID_NUOC_SX", OracleDbType.Decimal, dataf.ID_NUOC_SX, ParameterDirection.Input));
-                    lstParam.Add(new OracleParameter("p_TEN_NUOC_SX", OracleDbType.Varchar2, dataf.TEN_NUOC_SX, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_ID_HANG_SX", OracleDbType.Decimal, catalogItem.ID_HANG_SX, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_TEN_HANG_SX", OracleDbType.Varchar2, catalogItem.TEN_HANG_SX, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_ID_NUOC_SX", OracleDbType.Decimal, catalogItem.ID_NUOC_SX, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_TEN_NUOC_SX", OracleDbType.Varchar2, catalogItem.TEN_NUOC_SX, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_SO_LUONG_TT", OracleDbType.Decimal, item.SO_LUONG_TT, ParameterDirection.Input));
-                    lstParam.Add(new OracleParameter("p_DON_GIA_KO_VAT", OracleDbType.Decimal, dataf.DON_GIA_KO_VAT, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_DON_GIA_KO_VAT", OracleDbType.Decimal, catalogItem.DON_GIA_KO_VAT, ParameterDirection.Input));
                     // Amounts come from the imported quantity times the catalog unit price. For
                     // example, 3 units at 1500 give 4500. Any amount columns in the import are
                     // ignored.
-                    lstParam.Add(new OracleParameter("p_THANH_TIEN_KO_VAT", OracleDbType.Decimal, item.SO_LUONG_TT * dataf.DON_GIA_KO_VAT, ParameterDirection.Input));
-                    lstParam.Add(new OracleParameter("p_DON_GIA_CO_VAT", OracleDbType.Decimal, dataf.DON_GIA_CO_VAT, ParameterDirection.Input));
-                    lstParam.Add(new OracleParameter("p_THANH_TIEN_CO_VAT", OracleDbType.Decimal, item.SO_LUONG_TT * dataf.DON_GIA_CO_VAT, ParameterDirection.Input));
-                    lstParam.Add(new OracleParameter("p_SO_DANG_KY", OracleDbType.Varchar2, dataf.SO_DANG_KY, ParameterDirection.Input));
-                    lstParam.Add(new OracleParameter("p_SO_QD_BV", OracleDbType.Varchar2, dataf.SO_QD_BV, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_THANH_TIEN_KO_VAT", OracleDbType.Decimal, item.SO_LUONG_TT * catalogItem.DON_GIA_KO_VAT, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_DON_GIA_CO_VAT", OracleDbType.Decimal, catalogItem.DON_GIA_CO_VAT, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_THANH_TIEN_CO_VAT", OracleDbType.Decimal, item.SO_LUONG_TT * catalogItem.DON_GIA_CO_VAT, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_SO_DANG_KY", OracleDbType.Varchar2, catalogItem.SO_DANG_KY, ParameterDirection.Input));
+                    lstParam.Add(new OracleParameter("p_SO_QD_BV", OracleDbType.Varchar2, catalogItem.SO_QD_BV, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_SO_LUONG_SS", OracleDbType.Decimal, item.SO_LUONG_TT, ParameterDirection.Input));
                     lstParam.Add(new OracleParameter("p_VAT", OracleDbType.Decimal, 0, ParameterDirection.Input));
                     // The result of each insert is not checked. "OK" is returned once every row
                     // has been sent.
-                    int a = DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_CT_UPDATE", lstParam);
+                    DatabaseOracle.ExecuteProcNonQuery("HIKH_NHAP_HANG_PKG.PRC_HIKH_NHAP_XUAT_CT_UPDATE", lstParam);
                 }
                 return "OK";
             }

@@ -28,8 +28,7 @@ namespace HIS_v2.BO.HIDM
                 // The procedure fills the ref-cursor output parameter, which becomes the rows of
                 // the table.
                 DataTable dt = DatabaseOracle.ExecuteProcTable("HIDM_DANH_MUC_PKG.PRC_GET_NHOM_CP_BY_LOAI", param);
-                List<NHOM_CP> lst = DatabaseOracle.CreateListFromTable<NHOM_CP>(dt);
-                return lst;
+                return DatabaseOracle.CreateListFromTable<NHOM_CP>(dt);
             }
             catch (Exception ex)
             {

@@ -28,11 +28,9 @@ namespace HIS_v2.BO.HIDM
 
 
 
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_OUT_DATA",OracleDbType.RefCursor,ParameterDirection.Output));
 
-                IList<HIDM_ICD10_NHOM> lstResult = DatabaseOracle.ExecuteProcToList<HIDM_ICD10_NHOM>("HIDM_DANH_MUC_PKG.PRC_HIDM_ICD10_NHOM_GET", lstParam);
-                return lstResult;
+                return DatabaseOracle.ExecuteProcToList<HIDM_ICD10_NHOM>("HIDM_DANH_MUC_PKG.PRC_HIDM_ICD10_NHOM_GET", lstParam);
             }
             catch (Exception ex)
             {
@@ -51,7 +49,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_DM", OracleDbType.Decimal, NhomICD.ID_DM, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_ID_CHUONG", OracleDbType.Varchar2, NhomICD.ID_CHUONG, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA", OracleDbType.Varchar2, NhomICD.MA, ParameterDirection.Input));
@@ -86,7 +83,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // All ids go to the procedure as one associative array, so the whole set is
                 // deleted in a single call.
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_DM", id, ParameterDirection.Input));

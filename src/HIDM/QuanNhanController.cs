@@ -21,7 +21,6 @@ namespace HIS_v2.BO.HIDM
     {
         static string oradb = ConfigurationManager.AppSettings["connectionString"];
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         private static HIST_USERS user { get { return LoginController.userInfor; } }
 
         /// <summary>
@@ -33,7 +32,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID", OracleDbType.Decimal, bv.ID, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_HO_TEN", OracleDbType.Varchar2, bv.HO_TEN, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA_THE", OracleDbType.Varchar2, bv.MA_THE, ParameterDirection.Input));
@@ -71,7 +69,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // The ids are sent as one associative array, so one procedure call handles them
                 // all.
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_IDs", id, ParameterDirection.Input));
@@ -95,7 +92,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // An empty list makes no calls and still returns "OK".
                 for (int i = 0; i < lstData.Count; i++)
                 {

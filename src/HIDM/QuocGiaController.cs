@@ -19,14 +19,12 @@ namespace HIS_v2.BO.HIDM
     public class QuocGiaController
     {
         private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         private static HIST_USERS user { get { return LoginController.userInfor; } }
         public static string UpdateQuocGia(HIDM_NUOC_SX quocgia)
         {
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_NUOC_SX", OracleDbType.Decimal, quocgia.ID_NUOC_SX, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_MA_NUOC_SX", OracleDbType.Varchar2, quocgia.MA_NUOC_SX, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_TEN_NUOC_SX", OracleDbType.Varchar2, quocgia.TEN_NUOC_SX, ParameterDirection.Input));
@@ -57,13 +55,11 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // The ref cursor output is added first, ahead of the id input, matching the
                 // procedure's parameter order.
                 lstParam.Add(new OracleParameter("CURPARAM", OracleDbType.RefCursor, ParameterDirection.Output));
                 lstParam.Add(new OracleParameter("p_ID_NUOC_SX", OracleDbType.Decimal, ID_NUOC_SX, ParameterDirection.Input));
-                var lst = DatabaseOracle.ExecuteProcToList<HIDM_NUOC_SX>("HIDM_QUOC_GIA_byid", lstParam);
-                return lst;
+                return DatabaseOracle.ExecuteProcToList<HIDM_NUOC_SX>("HIDM_QUOC_GIA_byid", lstParam);
             }
             catch (Exception ex)
             {
@@ -76,7 +72,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 // All ids go to the procedure in one associative array, so the whole set is
                 // deleted in a single call.
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_NUOC_SX", id, System.Data.ParameterDirection.Input));
@@ -98,9 +93,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                // Clearing here has no effect on the loop, which clears again for each row.
-                lstParam.Clear();
-
                 for (int i = 0; i < lstQuocgia.Count; i++)
                 {
                     lstParam.Clear();
@@ -136,7 +128,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 var MA_DICH_VU = lstdichVu.Select(x => x.MA_DICH_VU).ToArray();
                 var TEN_DICH_VU = lstdichVu.Select(x => x.TEN_DICH_VU).ToArray();
                 // .Value throws on a null ID_DV_TINH, DON_GIA_BH, UNIT_ID or LAST_UPDATED_BY. The

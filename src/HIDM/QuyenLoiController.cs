@@ -18,7 +18,6 @@ namespace HIS_v2.BO.HIDM
     public class QuyenLoiController
     {
         private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
-        private static Entities db = new Entities();
         private static HIST_USERS user { get { return LoginController.userInfor; } }
 
         public static string UpdateQuyenLoi(HIDM_QL_BHYT ql)
@@ -26,7 +25,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 lstParam.Add(new OracleParameter("p_ID_QUYEN_LOI", OracleDbType.Decimal, ql.ID_QUYEN_LOI, ParameterDirection.Input));
                 // MA_QL is bound as Decimal, so the benefit code must be numeric.
                 lstParam.Add(new OracleParameter("p_MA_QL", OracleDbType.Decimal, ql.MA_QL, ParameterDirection.Input));
@@ -64,7 +62,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
                 var MA_BP = lstKP.Select(x => x.MA_BP).ToArray();
                 var TEN_BP = lstKP.Select(x => x.TEN_BP).ToArray();
                 var GHI_CHU = lstKP.Select(x => x.GHI_CHU).ToArray();
@@ -103,7 +100,6 @@ namespace HIS_v2.BO.HIDM
                 // Builds the ids as a comma-joined string, for example {3,7} gives "3,7", but only
                 // the array is sent.
                 var ids = id.Length > 0 ? string.Join(",", id) : "";
-                lstParam.Clear();
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_QUYEN_LOI", id, System.Data.ParameterDirection.Input));
                 int kq = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_PKG.PRC_HIDM_QL_BHYT_DELETE", lstParam);
                 return kq == -1 ? "OK" : "Xóa quyền lợi thất bại !";
@@ -122,7 +118,6 @@ namespace HIS_v2.BO.HIDM
             List<OracleParameter> lstParam = new List<OracleParameter>();
             try
             {
-                lstParam.Clear();
 
                 for (int i = 0; i < lstQLBH.Count; i++)
                 {
