@@ -1,6 +1,3 @@
-using System.Data.SqlClient;
-using DalmevexMES.Common.DBHelper;
-
 namespace HIS_v2.BO.Models
 {
     /// <summary>

@@ -1,5 +1,3 @@
-using System.Data.SqlClient;
-
 namespace HIS_v2.BO.Models
 {
     /// <summary>

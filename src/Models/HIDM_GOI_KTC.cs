@@ -1,7 +1,4 @@
 using System;
-using System.Data.SqlClient;
-using log4net;
-using DalmevexMES.Common.DBHelper;
 
 namespace HIS_v2.BO.Models
 {

@@ -1,7 +1,3 @@
-using System.Data.SqlClient;
-using log4net;
-using DalmevexMES.Common.DBHelper;
-
 namespace HIS_v2.BO.Models
 {
     /// <summary>

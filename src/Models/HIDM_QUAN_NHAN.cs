@@ -1,6 +1,4 @@
 using System;
-using System.Data.SqlClient;
-using DalmevexMES.Common.DBHelper;
 
 namespace HIS_v2.BO.Models
 {

@@ -1,5 +1,3 @@
-using System.ComponentModel.DataAnnotations;
-
 namespace HIS_v2.BO.Models
 {
 	/// <summary>

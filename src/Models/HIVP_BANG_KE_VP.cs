@@ -1,7 +1,5 @@
 using System;
 
-using System.ComponentModel.DataAnnotations;
-using System.ComponentModel.DataAnnotations.Schema;
 
 
 namespace HIS_v2.BO.Models

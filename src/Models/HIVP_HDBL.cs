@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using System.ComponentModel.DataAnnotations;
-using System.ComponentModel.DataAnnotations.Schema;
 
 
 namespace HIS_v2.BO.Models

@@ -1,5 +1,3 @@
-using System.ComponentModel.DataAnnotations;
-
 namespace HIS_v2.BO.Models {
 	/// <summary>
 	/// Ties a form element to a rule by rule id, form number and element id.

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel.DataAnnotations;
 
 namespace HIS_v2.BO.Models {
 	/// <summary>

@@ -1,5 +1,3 @@
-using System.Web;
-
 namespace HIS_v2.BO.Models.HIDT
 {
     /// <summary>

@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel.DataAnnotations.Schema;
-using System.Dynamic;
 
 namespace HIS_v2.BO.Models.HIKH
 {

@@ -1,6 +1,3 @@
-using System.ComponentModel.DataAnnotations;
-using System.Xml.Serialization;
-
 namespace HIS_v2.BO.Models.HIKH
 {
     /// <summary>

@@ -1,6 +1,4 @@
-using log4net;
 using System;
-using System.Data.Common;
 
 namespace HIS_v2.BO.Models.HIKH
 {

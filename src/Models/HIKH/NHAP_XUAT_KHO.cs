@@ -1,6 +1,3 @@
-using log4net;
-using System.ComponentModel.DataAnnotations;
-
 namespace HIS_v2.BO.Models.HIKH
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using System.Runtime.Serialization;
 
 namespace HIS_v2.BO.Models.HISTORY
