@@ -606,7 +606,7 @@ namespace HIS_v2.BO.HIST
         /// </summary>
         public static void UpdateSoLuongDichVu(decimal idDichVu, int loaiDichVu, decimal soLuong, string ngayYLenh)
         {
-            if (loaiDichVu == 0)
+            if (loaiDichVu == (int)HIKB_DICH_VU.LoaiDichVu.CongKham)
             {
                 // Type 0 matches on id, type and date; the other branch matches on id and date
                 // only, whatever the type.
@@ -650,13 +650,13 @@ namespace HIS_v2.BO.HIST
         {
             try
             {
-                if (loaiDichVu == 0)
+                if (loaiDichVu == (int)HIKB_DICH_VU.LoaiDichVu.CongKham)
                 {
                     // Type 0 ignores the order date and removes the first entry of that id.
                     var CurrentDV = DICH_VU.FirstOrDefault(x => x.ID_DICH_VU == idDichVu && x.LOAI_DICH_VU == loaiDichVu);
                     DICH_VU.Remove(CurrentDV);
                 }
-                else if (4 == loaiDichVu)
+                else if (loaiDichVu == (int)HIKB_DICH_VU.LoaiDichVu.GIUONG)
                 {
                     // Type 4 must match id, type and date.
                     var CurrentDV = DICH_VU.FirstOrDefault(x => x.ID_DICH_VU == idDichVu && x.LOAI_DICH_VU == loaiDichVu && x.NGAY_Y_LENH == ngayYLenh);
@@ -682,7 +682,7 @@ namespace HIS_v2.BO.HIST
         {
             foreach (HIKB_DICH_VU item in DICH_VU)
             {
-                if (item.LOAI_DICH_VU == 0)
+                if (item.LOAI_DICH_VU == (int)HIKB_DICH_VU.LoaiDichVu.CongKham)
                 {
                     item.NGAY_Y_LENH = ngayYLenh;
                 }
@@ -698,7 +698,7 @@ namespace HIS_v2.BO.HIST
             {
                 // The matches are copied first because removing from DICH_VU while looping over it
                 // would throw.
-                var listTemp = DICH_VU.Where(x => x.LOAI_DICH_VU == 0).ToList();
+                var listTemp = DICH_VU.Where(x => x.LOAI_DICH_VU == (int)HIKB_DICH_VU.LoaiDichVu.CongKham).ToList();
                 foreach (HIKB_DICH_VU item in listTemp)
                 {
                     DICH_VU.Remove(item);
@@ -719,7 +719,7 @@ namespace HIS_v2.BO.HIST
         {
             try
             {
-                if (loaiDichVu == 2)
+                if (loaiDichVu == (int)HIKB_DICH_VU.LoaiDichVu.DICH_VU_KY_THUAT)
                 {
                     foreach (HIKB_DICH_VU item in DICH_VU)
                     {
