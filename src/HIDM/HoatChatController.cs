@@ -45,11 +45,11 @@ namespace HIS_v2.BO.HIDM
                 lstParam.Add(new OracleParameter("p_ENABLED_FLAG", OracleDbType.Varchar2, hoatChat.ENABLED_FLAG, ParameterDirection.Input));
                 lstParam.Add(new OracleParameter("p_UPDATED_BY", OracleDbType.Decimal, hoatChat.UPDATED_BY, ParameterDirection.Input));
 
-                int reTable = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_HIDM_HOAT_CHAT_UPDATE", lstParam);
+                int result = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_HIDM_HOAT_CHAT_UPDATE", lstParam);
                 // Any result other than -1 counts as failure. A stored procedure call through
                 // ODP.NET reports -1 rows, so -1 is the success marker. An ID of 0 marks a new
                 // record, which picks the "add" wording over the "update" wording.
-                return reTable == -1 ? "OK" : (hoatChat.ID_HOAT_CHAT == 0 ? "Thêm mới " : "Cập nhật thông tin ") + "hoạt chất thất bại !";
+                return result == -1 ? "OK" : (hoatChat.ID_HOAT_CHAT == 0 ? "Thêm mới " : "Cập nhật thông tin ") + "hoạt chất thất bại !";
             }
             catch (Exception ex)
             {
@@ -69,8 +69,8 @@ namespace HIS_v2.BO.HIDM
                 // whole selection.
                 lstParam.Add(DatabaseOracle.CreateDecimalAssociativeArray("p_ID_HOAT_CHAT", id, ParameterDirection.Input));
 
-                int reTable = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_HIDM_HOAT_CHAT_DELETE", lstParam);
-                return reTable == -1 ? "OK" : "Xóa hoạt chất thất bại !";
+                int result = DatabaseOracle.ExecuteProcNonQuery("HIDM_DANH_MUC_DUOC_PKG.PRC_HIDM_HOAT_CHAT_DELETE", lstParam);
+                return result == -1 ? "OK" : "Xóa hoạt chất thất bại !";
             }
             catch (Exception ex)
             {
@@ -120,8 +120,8 @@ namespace HIS_v2.BO.HIDM
 
                 // One procedure call carries the whole batch as parallel associative arrays,
                 // rather than one call per row.
-                int reTable = DatabaseOracle.ExecuteProcNonQuery("HIDM_DICH_VU_PKG.PRC_HIDM_DICH_VU_KCB_IMPORT", lstParam);
-                return reTable == -1 ? "OK" : "Nhập thông tin từ excel thất bại !";
+                int result = DatabaseOracle.ExecuteProcNonQuery("HIDM_DICH_VU_PKG.PRC_HIDM_DICH_VU_KCB_IMPORT", lstParam);
+                return result == -1 ? "OK" : "Nhập thông tin từ excel thất bại !";
             }
             catch (Exception ex)
             {
